@@ -4,9 +4,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 
-using GLEnum;
-using GLLocalString;
-using GLLocalString.FormatCode;
 
 
 /// <summary>

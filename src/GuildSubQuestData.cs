@@ -4,7 +4,7 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// One mission's progress inside a guild quest: state, timing and per-condition counts and strings.

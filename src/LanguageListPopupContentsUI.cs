@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using fastJSON;
 
 [AddComponentMenu("Project/Popup/ServerListPopup/LanguageListPopupContentsUI")]
 public class LanguageListPopupContentsUI : MonoBehaviour 

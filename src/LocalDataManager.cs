@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using System;
-using JStruct;
+using static JStruct;
 
 /// <summary>
 /// 	<para>LocalDataManager</para>

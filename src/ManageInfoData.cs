@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Globalization;
-using Facebook.Unity;
 
 /// <summary>
 /// These values come from a single server settings record in the constructor. The lookup tables

@@ -1,6 +1,5 @@
 using UnityEngine;
-using JStruct.QuestCodeData;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// Read-only copy of one end condition from the quest table; the meaning of Condition1 to

@@ -1,6 +1,4 @@
 using UnityEngine;
-using JStruct.QuestCodeData;
-using GLEnum;
 using System;
 
 /// <summary>

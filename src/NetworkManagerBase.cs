@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Networking;
 
 /// <summary>
 /// Base transport hooks. Subclasses override these virtual methods to swap encryption or

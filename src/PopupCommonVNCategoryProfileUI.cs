@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameDataEnum;
-using fastJSON;
-using com.dralelio.UAFramework;
 
 
 //프로필 ( ProfileSprite ) 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Mod.Serialize;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 using System.Collections.Generic;
-using GLLocalString;
-using GLLocalString.FormatCode;
 
-using JStruct.QuestCodeData;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// Static quest definition with its missions, compared by quest ID alone.

@@ -1,11 +1,8 @@
 using UnityEngine;
 
 using System.Collections.Generic;
-using GLLocalString;
-using GLLocalString.FormatCode;
 
-using JStruct.QuestCodeData;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// Static definition of one mission: text IDs, required time, optional visual novel, end conditions

@@ -1,4 +1,4 @@
-using GLEnum;
+using static GLEnum;
 using System;
 using System.Text;
 using UnityEngine;

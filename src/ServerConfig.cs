@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
-using CaveWars.Data;
 using UnityEngine;
-using Belvito;
 
 public class ServerConfig
 {

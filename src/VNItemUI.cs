@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// 비주얼 노벨 아이템 UI

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// 비주얼 노벨 재생 아이템 UI

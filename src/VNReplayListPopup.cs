@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GLEnum;
+using static GLEnum;
 
 /// <summary>
 /// 비주얼 노벨 재생목록 팝업

@@ -1,4 +1,4 @@
-using JStruct;
+using static JStruct;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using System.Security.Cryptography;
 using System.Text;
 using System.IO;
@@ -7,8 +6,6 @@ using System.IO.Compression;
 using System;
 using System.Linq;
 
-using BrirevanGames.GodsQuest2048;
-using Tavernlib;
 
 namespace ValraBex
 {
