@@ -75,7 +75,7 @@ public class AccountChoicePopup : MiniFramePopupBase
     protected override void FindGameObjects()
     {
         // UIRoot.PopupRootObj
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/AccountPopup")) as GameObject;
+        m_PopupRootObj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/AccountPopup")) as GameObject;
         // Parent under the game UI root before base.FindGameObjects runs, so the popup sits in the
         // same hierarchy as the other popups.
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
@@ -125,6 +125,7 @@ public class AccountChoicePopup : MiniFramePopupBase
     {
         // Shows the loading overlay, which LoginCallBack hides again.
         GL.Inst.ShowLoadingPopup();
+        GL.Inst.LoginMgr.Login(loginType, LoginCallBack);
     }
 
     //------------------------------------------------------------------------------

@@ -165,24 +165,24 @@ public class AccountChoicePopupUI : MonoBehaviour
     //------------------------------------------------------------------------------
     void Button_GoogleLogin()
     {
-        // Each button plays the click sound and then passes its login type to the login manager.
-        // The result is not handled here.
+        // Each button plays the click sound and then passes its login type to the popup, which
+        // signs in through the login manager. The result is not handled here.
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
-        GL.Inst.LoginMgr.Login(GLEnum.LoginType.GooglePlayID);
+        m_AccountPopup.Login(GLEnum.LoginType.GooglePlayID);
     }
 
     //------------------------------------------------------------------------------
     void Button_GameCenterLogin()
     {
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
-        GL.Inst.LoginMgr.Login(GLEnum.LoginType.GameCenterID);
+        m_AccountPopup.Login(GLEnum.LoginType.GameCenterID);
     }
 
     //------------------------------------------------------------------------------
     void Button_FacebookLogin()
     {
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
-        GL.Inst.LoginMgr.Login(GLEnum.LoginType.FacebookID);
+        m_AccountPopup.Login(GLEnum.LoginType.FacebookID);
     }
 
     //------------------------------------------------------------------------------
@@ -200,7 +200,7 @@ public class AccountChoicePopupUI : MonoBehaviour
     {
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
 
-        GL.Inst.LoginMgr.Login(GLEnum.LoginType.GuestID);
+        m_AccountPopup.Login(GLEnum.LoginType.GuestID);
     }
 
     //------------------------------------------------------------------------------

@@ -159,7 +159,7 @@ public class AlertPopup : ScalablePopupBase
     {
         // The prefab is loaded on every open, and all content sections start inactive; InitScripts
         // turns on only the one for the chosen type.
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/AlertPopup")) as GameObject;
+        m_PopupRootObj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/AlertPopup")) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
 
         m_PopupPanelObj = m_PopupRootObj.transform.Find("PopupPanel").gameObject;

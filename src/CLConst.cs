@@ -62,7 +62,7 @@ public class CLConst
     {
         Color            chattingTitleColor = new Color32(255, 255, 255, 255);
 
-        if(messageClass == GLEnum.ChattingMessageClass.Announcement)
+        if(messageClass == GLEnum.ChattingMessageClass.Notice)
         {
             chattingTitleColor = new Color32(246, 41, 39, 255);
             return chattingTitleColor;

@@ -82,7 +82,7 @@ public class ChoicePopup : ScalablePopupBase
     protected override void FindGameObjects()
     {
         // UIRoot.PopupRootObj
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/ChoicePopup")) as GameObject;
+        m_PopupRootObj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/ChoicePopup")) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
 
         // 부모 PopupPanelObj

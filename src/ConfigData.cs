@@ -237,7 +237,7 @@ public class ConfigData
     {
         get
         {
-			GLEnum.LoginType loginType = (GLEnum.LoginType)ConfigData.CPlayerPrefs.GetInt(LOGIN_TYPE_KEY, (int)GLEnum.LoginType.Invalid);
+			GLEnum.LoginType loginType = (GLEnum.LoginType)ConfigData.CPlayerPrefs.GetInt(LOGIN_TYPE_KEY, (int)GLEnum.LoginType.None);
 			if (!GL.Inst.IsKakao && loginType == GLEnum.LoginType.KakaoID)
 				return GLEnum.LoginType.None;
 			// Gameroom Check : 게임룸에서는 SNS방식 중 FB 밖에 없음
@@ -268,7 +268,7 @@ public class ConfigData
     {
         get
         {
-			return (GLEnum.LoginType)ConfigData.CPlayerPrefs.GetInt(LAST_LOGIN_TYPE_KEY, (int)(GLEnum.LoginType.Invalid));
+			return (GLEnum.LoginType)ConfigData.CPlayerPrefs.GetInt(LAST_LOGIN_TYPE_KEY, (int)(GLEnum.LoginType.None));
         }
         set
         {

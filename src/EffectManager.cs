@@ -127,7 +127,7 @@ public class EffectManager : MonoBehaviour
 	{
 		// Relies on the effect types being numbered from 0 up to MAX_EFFECT. Every value in that
 		// range has a list, because CreateEffectList builds one for each.
-		int count = (int)GLEnum.EffectType.MAX_EFFECT;
+		int count = (int)GLEnum.EffectType.Count;
 
 		for(int i=0; i<count; i++)
 		{
@@ -158,7 +158,7 @@ public class EffectManager : MonoBehaviour
 	{
 		m_EffectListDict = new Dictionary<GLEnum.EffectType, List<GameObject>>();
 
-		int count = (int)GLEnum.EffectType.MAX_EFFECT;
+		int count = (int)GLEnum.EffectType.Count;
 
 		List<GameObject> objList = null;
 		for (int i=0;i<count;i++)
@@ -371,7 +371,7 @@ public class EffectManager : MonoBehaviour
 
 	private void PrintEffectList()
 	{
-		int count = (int)GLEnum.EffectType.MAX_EFFECT;
+		int count = (int)GLEnum.EffectType.Count;
 
 		List<GameObject> objList = null;
 		for (int i = 0; i < count; i++)

@@ -35,6 +35,11 @@ public class GL
     // Device의 휴대폰 국가코드 획득을 위한 정의
     private const string        GET_USERCOUNTRY_FUNCNAME = "getUserCountry";
 
+    // PlayerPrefs에 저장하는 bool 값
+    public const int            INT_TRUE = 1;
+    public const int            INT_FALSE = 0;
+    public const bool           BOOL_TRUE = true;
+
     // Main Manager
     private GameObject          m_GameUIRootObj = null;
     private GameObject          m_UICameraObj = null;
@@ -99,7 +104,7 @@ public class GL
     // 상태창 밴배경그림 체크
     private bool m_ScreenReSize;
 
-    public GLEnum.GameVNMode m_GameVNMode = GLEnum.GameVNMode.NONE;
+    public GLEnum.GameVNMode m_GameVNMode = GLEnum.GameVNMode.None;
 
     // singleton회 시킨 생성자
     private GL()

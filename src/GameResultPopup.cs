@@ -229,9 +229,10 @@ public class GameResultPopup : ScalablePopupBase {
     void AccessTokenCallBack( CommonCBData _cbData ) {
         // A zero result code means success, which marks the network as working and closes the
         // popup with the result set to 1.
-        if ( 0 == _cbData.FuncResCode ) {
+        if ( GL.Inst.CheckNTCommonCBData( _cbData ) ) {
             GL.Inst.NetWorkSuccess( true );
             var data = _cbData as AccessTokenCBData;
+            GL.Inst.RankMgr.SetAccessTokenData( data );
 
             m_BtnOKClicked = 1;
             HidePopup();

@@ -85,7 +85,7 @@ public class LanguageListPopup : MiniFramePopupBase
     protected override void FindGameObjects()
     {
         // Popup Root
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/LanguageListPopup")) as GameObject;
+        m_PopupRootObj = Object.Instantiate(Resources.Load("Prefabs/Popup/LanguageListPopup")) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform; ;
 
         // Popup Panel

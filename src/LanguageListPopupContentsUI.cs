@@ -210,9 +210,10 @@ public class LanguageListPopupContentsUI : MonoBehaviour
 
         // Config is updated before the string manager reloads. IsOK must be true before ClosePopup
         // so that DestroyPopup fires the ending callback.
-        DM.Inst.ConfigData.LanguageCode = SelectedLanguageData;
+        DM.Inst.ConfigData.LanguageCode = DM.Inst.ConfigData.SavedLanguageCode = SelectedLanguageData;
 
         GL.Inst.LocalStringMgr.ReSetting(SelectedLanguageData);
+        GL.Inst.HideLoadingPopup();
 
         // 팝업 닫기
 

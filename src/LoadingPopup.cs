@@ -100,7 +100,7 @@ public class LoadingPopup : LoadingPopupBase
     protected override void FindGameObjects()
     {
         // Root
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/LoadingPopup")) as GameObject;
+        m_PopupRootObj = Object.Instantiate(Resources.Load("Prefabs/Popup/LoadingPopup")) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform; ;
 
         // Popup Panel
@@ -179,7 +179,7 @@ public class LoadingPopup : LoadingPopupBase
     /// </summary>
     private void UpdateCheckClosePopup()
     {
-        if (m_PopupState != GLEnum.PopupState.None)
+        if (m_PopupState != PopupState.None)
         {
             m_CheckClosePopup = false;
             HidePopup();

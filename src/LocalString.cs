@@ -563,14 +563,13 @@ public class LocalStringManager : MonoBehaviour
 	private void SetServerString(SystemLanguage lang)
 	{
 		bool successCheck = false;
-		// On failure the saved language is cleared, so the next start does not retry the cached
-		// file, and the built-in strings for lang take over.
+		// On failure the built-in strings for lang take over. The saved language stays, as it is
+		// also the language picked in the language list, which has no cached file.
 		m_TempServerLocalString = new ServerLocalString(lang, delegate(bool isOK)
 		{
 			successCheck = isOK;
 			if (!isOK)
 			{
-				DM.Inst.ConfigData.SavedLanguageCode = SystemLanguage.Unknown;
 				SetSourceString(lang);
 			}
 		});

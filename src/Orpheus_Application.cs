@@ -22,6 +22,9 @@ public class Orpheus_Application : MonoBehaviour
     //------------------------------------------------------------------------------
     void Update()
     {
+        CheckEscapeKey();
+        CheckMenuKey();
+        CheckNumKey();
     }
 
     //------------------------------------------------------------------------------

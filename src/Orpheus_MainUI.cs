@@ -538,7 +538,7 @@ public class Orpheus_MainUI : MonoBehaviour
         Button_ContentBGIClick();
 
         GL.Inst.ShowLoadingPopup();
-        GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
+        GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false);
     }
 
 
@@ -557,7 +557,7 @@ public class Orpheus_MainUI : MonoBehaviour
 
         if (GL.Inst.LoginMgr.IsLogin && GL.Inst.IsNetwork)
         {
-            GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
+            GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false);
         }
         else
         {
@@ -588,6 +588,7 @@ public class Orpheus_MainUI : MonoBehaviour
             GL.Inst.NetWorkSuccess(true);
 
             AccessTokenCBData at_CBData = _cbData as AccessTokenCBData;
+            GL.Inst.RankMgr.SetAccessTokenData(at_CBData);
 
             GL.Inst.m_ScoreMode = true;
             m_Orpheus_MainScene.StageSceneEnter();
@@ -681,7 +682,7 @@ public class Orpheus_MainUI : MonoBehaviour
         StopCoroutine("C_Button_StageOpen");
         GL.Inst.ShowLoadingPopup();
         //HttpNet serverScoreList
-        GL.Inst.HttpNetMgr.ServerScoreList(GLEnum.RankViewType.TotalScore, 0, 50, ServerScoreListCallBack);
+        GL.Inst.HttpNetMgr.ServerScoreList(GLConst.APP_ID, 0, 50, ServerScoreListCallBack, false);
     }
 
     void ServerScoreListCallBack(CommonCBData _cbData)

@@ -124,6 +124,7 @@ public class PopupCommonTabbedFrameUI2 : MonoBehaviour
 			// More than four titles are cut to four; an empty array hides every button, and a null
 			// array throws.
 			m_ActivatedTabCount = Mathf.Min(value.Length, TABBUTTON_MAX_COUNT);
+			m_TabButtonsObj.SetActive(true);
 			// Runs over all four slots so that buttons past the title count are hidden again.
 			for (int i=0; i<TABBUTTON_MAX_COUNT; ++i)
 			{

@@ -147,7 +147,7 @@ public class QLoadingPopup : QuickPopupBase
 
     protected override void FindGameObjects()
     {
-        m_PopupRootObj = Instantiate(Resources.Load("Prefabs/Popup/QLoadingPopup")) as GameObject;
+        m_PopupRootObj = Object.Instantiate(Resources.Load("Prefabs/Popup/QLoadingPopup")) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
 
         m_PopupPanelObj = m_PopupRootObj.transform.Find("PopupPanel").gameObject;

@@ -134,7 +134,7 @@ public class QuestListPopupContentsUI : RecyclerView {
   /// nothing and are skipped.
   /// </summary>
   public void SetNewMarkUpdateRewardMark() {
-    for (GLEnum.QuestListType i = GLEnum.QuestListType.Main; i < GLEnum.QuestListType.TapNum; ++i) {
+    for (GLEnum.QuestListType i = GLEnum.QuestListType.Main; i < GLEnum.QuestListType.Count; ++i) {
       UISprite newMarkSprite = m_QuestPopup.GetActivateNewMarkSprite((int)i);
       if (newMarkSprite) {
         newMarkSprite.spriteName = SNConst.GetQuestEventBtnNewMarkSpriteName(GLEnum.QuestProgressType.Reward);

@@ -96,7 +96,7 @@ public class QuickPopupBase : PopupBase
             m_DestroyCallBack();
         }
 
-        Destroy(m_PopupRootObj);
+        UnityEngine.Object.Destroy(m_PopupRootObj);
     }
 
     public override void ClosePopup()
@@ -139,8 +139,8 @@ public class QuickPopupBase : PopupBase
     //BG FG를 출력/혹은 출력을 연기하게 한다
     protected virtual void LoadBGPanel() // 1초 뒤에 나타나는 배경 처리
     {
-        m_PopupBGPanelObj = Instantiate(Resources.Load("Prefabs/Popup/Common/CommonPopupBGPanel")) as GameObject;
-        m_PopupFGPanelObj = Instantiate(Resources.Load("Prefabs/Popup/Common/CommonPopupFGPanel")) as GameObject;
+        m_PopupBGPanelObj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/Common/CommonPopupBGPanel")) as GameObject;
+        m_PopupFGPanelObj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Popup/Common/CommonPopupFGPanel")) as GameObject;
 
         m_PopupBGPanelObj.transform.parent = GL.Inst.GameUIRootObj.transform;
         m_PopupBGPanelObj.SetActive(true);

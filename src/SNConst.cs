@@ -1362,7 +1362,7 @@ public class SNConst
         ManageInfoData.UserSymbolData userFlag = null;
 
         // Banners are looked up by markID and every other symbol type by flagID.
-        int toUseBannerOrFlagID = symbolType == UserSymbolType.Banner ? markID: flagID;
+        int toUseBannerOrFlagID = symbolType == UserSymbolType.Mark ? markID: flagID;
         userFlag = DM.Inst.ManageData.GetUserSymbolData(toUseBannerOrFlagID);
         if (userFlag == null)
         {
@@ -1378,7 +1378,7 @@ public class SNConst
     {
         ManageInfoData.UserSymbolColorData userFlag = null;
 
-        int toUseBannerOrFlagID = symbolType == UserSymbolType.Banner ? markID : flagID;
+        int toUseBannerOrFlagID = symbolType == UserSymbolType.Mark ? markID : flagID;
         // Same lookup order as GetFlagSpriteName. If both lookups miss, the colour is white.
         userFlag = DM.Inst.ManageData.GetUserSymbolColorData(toUseBannerOrFlagID);
         if (userFlag == null)
@@ -1477,7 +1477,7 @@ public class SNConst
             armCntLevel = 6;
 
         // Only the defender side is red. Any other attackFlag value is drawn blue.
-        return string.Format("{0}_Troop{1}", attackFlag == (int)BattleAttackFlag.Defencer ? "Red" : "Blue", armCntLevel);
+        return string.Format("{0}_Troop{1}", attackFlag == (int)BattleAttackFlag.Defence ? "Red" : "Blue", armCntLevel);
     }
 
     public static string GetBattleEffectSpriteName(int armSection)

@@ -31,5 +31,5 @@ public abstract class SceneBase
 	public virtual void UpdateGUI()						{}
 	public virtual void OnApplicationPause(bool pause)	{}
 	public virtual void OnApplicationQuit()				{}
-	public virtual void LaunchNextScene(GLEnum.SceneType nextSceneType, bool isReload)		{}
+	public virtual void LaunchNextScene(GLEnum.SceneType nextSceneType, bool isReload = false)		{}
 }

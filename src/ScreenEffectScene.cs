@@ -24,6 +24,7 @@ public class ScreenEffectScene : MonoBehaviour
 		FindGameObjects();
 		
 		UICamera.onDrag += DestroySubItem;
+		UICamera.onTouch += onTouch;
 	}
 	
 	public GameObject InfoParent

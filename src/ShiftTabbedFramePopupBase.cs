@@ -72,7 +72,7 @@ public class ShiftTabbedFramePopupBase : MovablePopupBase
 
         // The frame is parented under the popup panel before base.FindGameObjects runs, so the
         // base search already includes it.
-        m_CommonFrameUIObj = Instantiate(Resources.Load("Prefabs/Popup/Common/CommonShiftTabbedFrameUI")) as GameObject;
+        m_CommonFrameUIObj = Object.Instantiate(Resources.Load("Prefabs/Popup/Common/CommonShiftTabbedFrameUI")) as GameObject;
         m_CommonFrameUIObj.transform.parent = m_PopupPanelObj.transform;
         SetObjectZPos(m_CommonFrameUIObj, 0f);
 

@@ -68,7 +68,7 @@ public class TabbedFramePopupBase : MovablePopupBase
 
         // The frame is parented under the popup panel before base.FindGameObjects runs, so the
         // base search already includes it.
-        m_CommonFrameUIObj = Instantiate(Resources.Load("Prefabs/Popup/Common/CommonTabbedFrameUI2")) as GameObject;
+        m_CommonFrameUIObj = Object.Instantiate(Resources.Load("Prefabs/Popup/Common/CommonTabbedFrameUI2")) as GameObject;
         m_CommonFrameUIObj.transform.parent = m_PopupPanelObj.transform;
         SetObjectZPos(m_CommonFrameUIObj, 0f);
 

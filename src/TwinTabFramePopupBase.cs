@@ -75,7 +75,7 @@ public class TwinTabFramePopupBase : ScalablePopupBase
             return;
         }
 
-        m_CommonFrameUIObj = Instantiate(Resources.Load("Prefabs/Popup/Common/CommonTwinTabFrameUI")) as GameObject;
+        m_CommonFrameUIObj = Object.Instantiate(Resources.Load("Prefabs/Popup/Common/CommonTwinTabFrameUI")) as GameObject;
         m_CommonFrameUIObj.transform.parent = m_PopupPanelObj.transform;
         SetObjectZPos(m_CommonFrameUIObj, 0f);
 

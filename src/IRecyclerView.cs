@@ -1,0 +1,7 @@
+/// <summary>
+/// A row of a RecyclerView list: the list hands each row the data item it now shows.
+/// </summary>
+public interface IRecyclerView
+{
+	void UpdateItemUI<T>(T data);
+}
