@@ -1931,8 +1931,8 @@ public class GL
 
     public bool CheckNTCommonCBData(CommonCBData cbData)
     {
-        // Only ResCode 0 counts as success. In these overloads the fail callback and callback
-        // dictionary are not used.
+        // Only ResCode 0 counts as success. The overloads that take a fail callback or a callback
+        // dictionary also show the network error popup with them on failure.
         if (cbData.ResCode == 0)
         {
             return true;
@@ -1948,6 +1948,7 @@ public class GL
             return true;
         }
 
+        ShowNTErrorAlertPopup(cbData, failCallBack);
         return false;
     }
 
@@ -1958,6 +1959,7 @@ public class GL
             return true;
         }
 
+        ShowNTErrorAlertPopup(cbData, callBackDict);
         return false;
     }
 

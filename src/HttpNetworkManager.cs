@@ -90,9 +90,9 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
         // child of it. If this object has no parent, Protocols sits at the scene root.
         m_ProtocolObj.transform.parent = this.transform.parent;
 
-        // Default server URL. It can be replaced through ServerUrl, but only components created
-        // after the change pick up the new value.
-        ServerUrl = "http://203.0.113.10/AppRanking/main.do";
+        // Default server URL, or the GAME_SERVER_URL environment variable's. It can be replaced
+        // through ServerUrl, but only components created after the change pick up the new value.
+        ServerUrl = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://203.0.113.10/AppRanking/main.do";
     }
 
     /// <summary>

@@ -38,6 +38,7 @@ namespace Project.Network.Http
 		/// </summary>
 		protected override void ProcessResponse(Dictionary<string, object> dataDict)
 		{
+			m_CallBack(new VNChangeTerrNameCBData { ChangeResCode = JsonUtil.GetIntValue(dataDict, "ChangeResCode") });
 		}
 	}
 }

@@ -44,6 +44,7 @@ namespace Project.Network.Http
         /// </summary>
         protected override void ProcessResponse(Dictionary<string, object> dataDict)
 		{
+			m_CallBack(new VNChangeUserSymbolCBData { ChangeResCode = JsonUtil.GetIntValue(dataDict, "ChangeResCode") });
 		}
 	}
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to the advertisement reward info.
+/// </summary>
+public class AdvertisementRewardInfoCBData : CommonCBData
+{
+}

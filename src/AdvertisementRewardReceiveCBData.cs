@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to receiving an advertisement reward.
+/// </summary>
+public class AdvertisementRewardReceiveCBData : CommonCBData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to the quest count.
+/// </summary>
+public class QuestCountCBData : CommonCBData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to one quest's info.
+/// </summary>
+public class QuestInfoCBData : CommonCBData
+{
+}

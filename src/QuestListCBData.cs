@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to the quest list. The list itself goes to DM.Inst.UserInfoData before the callback.
+/// </summary>
+public class QuestListCBData : CommonCBData
+{
+}

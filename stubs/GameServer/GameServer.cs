@@ -1,0 +1,418 @@
+// Stand-in for the game's server (not the server): answers the protocols the game calls at
+// http://127.0.0.1:<port>/AppRanking/main.do. A request body is SecurityUtil.Encrypt(JSON) with
+// "ProtocolID"; the reply is SecurityUtil.Encrypt(CompressUtil.Compress(JSON)) with "ResCode" (0,
+// or 99 for a protocol it does not answer) and the fields that the protocol's ProcessResponse
+// reads, computed from the request and a small state kept in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Threading.Tasks;
+
+public sealed class GameServer : IDisposable
+{
+	public const string PATH = "/AppRanking/main.do";
+	private const string TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
+	private const int CODE_DATA_VERSION = 1;
+	private const int RANKING_SIZE = 50;
+
+	private readonly HttpListener m_Listener = new HttpListener();
+	private readonly object m_Lock = new object();
+
+	// Ranked play: issued tokens (token -> game ID) and each player's best score, by game ID.
+	private int m_TokenCount;
+	private readonly Dictionary<string, string> m_Tokens = new Dictionary<string, string>();
+	private readonly Dictionary<string, Dictionary<string, object>> m_Scores = new Dictionary<string, Dictionary<string, object>>();
+
+	// Visual novels: the one last asked about takes the scene logs posted after it.
+	private int m_CurrVisualNovelID;
+	private readonly Dictionary<int, List<Dictionary<string, object>>> m_SceneLogs = new Dictionary<int, List<Dictionary<string, object>>>();
+	private readonly Dictionary<int, GLEnum.VNSceneMode> m_SceneModes = new Dictionary<int, GLEnum.VNSceneMode>();
+
+	// Quests: the table (as QuestCodeData sends it) and the player's ordered quests.
+	private static readonly (int QuestID, GLEnum.QuestType Type, int MissionID, int VisualNovelID, bool GoldCondition)[] QUEST_TABLE =
+	{
+		(1, GLEnum.QuestType.Main, 101, 1, false),
+		(2, GLEnum.QuestType.Daily, 201, 0, true),
+		(3, GLEnum.QuestType.Main, 301, 0, false),
+	};
+	private readonly List<Dictionary<string, object>> m_Quests = new List<Dictionary<string, object>>();
+
+	/// <summary>Port 0 takes a free one.</summary>
+	public GameServer(int port)
+	{
+		if (port == 0)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+		}
+		Port = port;
+		m_Listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+
+		string now = Now();
+		GLEnum.QuestProgressType[] startStates = { GLEnum.QuestProgressType.New, GLEnum.QuestProgressType.New, GLEnum.QuestProgressType.Reward };
+		for (int i = 0; i < QUEST_TABLE.Length; i++)
+		{
+			m_Quests.Add(new Dictionary<string, object>
+			{
+				{ "OrderedID", 1001L + i }, { "QuestID", QUEST_TABLE[i].QuestID }, { "MissionID", QUEST_TABLE[i].MissionID },
+				{ "ProgressType", (int)startStates[i] }, { "QuestCreatedTime", now }, { "MissionStartTime", now }, { "MissionEndTime", now },
+				{ "EndConditionList", QUEST_TABLE[i].GoldCondition ? new List<object> { new Dictionary<string, object> { { "ConditionID", 1 }, { "ConditionCount", 0 }, { "ConditionData", "" } } } : new List<object>() },
+			});
+		}
+	}
+
+	public int Port { get; }
+	public string Url { get { return "http://127.0.0.1:" + Port + PATH; } }
+	/// <summary>When set, a request from any other client version is refused with ResCode 2.</summary>
+	public string RequiredClientVersion { get; set; }
+
+	public void Start()
+	{
+		m_Listener.Start();
+		Task.Run(Listen);
+	}
+
+	public void Dispose()
+	{
+		if (m_Listener.IsListening) m_Listener.Stop();
+		m_Listener.Close();
+	}
+
+	private async Task Listen()
+	{
+		while (m_Listener.IsListening)
+		{
+			HttpListenerContext context;
+			try { context = await m_Listener.GetContextAsync(); }
+			catch (Exception) { return; }
+			_ = Task.Run(() => Serve(context));
+		}
+	}
+
+	private void Serve(HttpListenerContext context)
+	{
+		try
+		{
+			string path = context.Request.Url.AbsolutePath;
+			if (context.Request.HttpMethod == "GET" && path.EndsWith("/ServerConfig.json"))
+			{
+				Write(context, 200, JsonUtil.JsonObjectToByteArray(ServerConfig()));
+				return;
+			}
+			if (context.Request.HttpMethod != "POST" || path != PATH)
+			{
+				Write(context, 404, new byte[0]);
+				return;
+			}
+
+			MemoryStream body = new MemoryStream();
+			context.Request.InputStream.CopyTo(body);
+			Dictionary<string, object> request;
+			try { request = JsonUtil.ByteArrayToJsonObject(SecurityUtil.Decrypt(body.ToArray())); }
+			catch (CryptographicException) { request = null; }
+			if (request == null)
+			{
+				Write(context, 400, new byte[0]);
+				return;
+			}
+
+			Dictionary<string, object> reply;
+			lock (m_Lock)
+			{
+				reply = Answer(request);
+			}
+			Write(context, 200, SecurityUtil.Encrypt(CompressUtil.Compress(JsonUtil.JsonObjectToByteArray(reply))));
+		}
+		catch (Exception ex)
+		{
+			Console.Error.WriteLine(ex);
+			try { Write(context, 500, new byte[0]); } catch (Exception) { }
+		}
+	}
+
+	private static void Write(HttpListenerContext context, int status, byte[] data)
+	{
+		context.Response.StatusCode = status;
+		context.Response.ContentLength64 = data.Length;
+		context.Response.OutputStream.Write(data, 0, data.Length);
+		context.Response.Close();
+	}
+
+	private Dictionary<string, object> Answer(Dictionary<string, object> request)
+	{
+		if (RequiredClientVersion != null && JsonUtil.GetStringValue(request, "ClientVersion") != RequiredClientVersion)
+		{
+			return Reply(2, "ResMessage", "This client version is no longer served.", "ClientVersion", RequiredClientVersion, "MarketURL", "market://details?id=game");
+		}
+
+		int protocolID = JsonUtil.GetIntValue(request, "ProtocolID");
+		switch (protocolID)
+		{
+			case HeaderIDs.CreateSession:
+				return Reply(0, "LastClientVersion", JsonUtil.GetStringValue(request, "ClientVersion"), "NoticeID", 0);
+			case HeaderIDs.CheckSession:
+			case HeaderIDs.UserInfo:
+			case HeaderIDs.ArmUnitCodeData:
+			case HeaderIDs.VIPInfoCodeData:
+				return Reply(0);
+			case HeaderIDs.LinkAccountID:
+				return Reply(0, "LinkResCode", 0, "LoginType", JsonUtil.GetIntValue(request, "LoginType"));
+			case HeaderIDs.ServerTime:
+				return Reply(0, "CurrServerTime", Now());
+			case HeaderIDs.CodeDataHashList:
+				return Reply(0, "CodeDataVersion", CODE_DATA_VERSION);
+			case HeaderIDs.ManageInfoCodeData:
+				return Reply(0, "NickNameAliasString", "[player]");
+			case HeaderIDs.QuestCodeData:
+				return Reply(0, "MainStartIntroList", new List<object>(), "QuestDataList", QuestDataList());
+			case HeaderIDs.AccessToken:
+				return AccessToken(request);
+			case HeaderIDs.ServerScoreUpload:
+				return ServerScoreUpload(request);
+			case HeaderIDs.ServerScoreList:
+				return ServerScoreList(request);
+			case HeaderIDs.QuestList:
+				return Reply(0, "UserQuestList", m_Quests.Cast<object>().ToList());
+			case HeaderIDs.QuestProgressOrder:
+				return QuestProgressOrder(request);
+			case HeaderIDs.QuestProgressEnd:
+				return QuestProgressEnd(request);
+			case HeaderIDs.VisualNovelLogList:
+				m_CurrVisualNovelID = JsonUtil.GetIntValue(request, "VisualNovelID");
+				return Reply(0, "LogDataList", SceneLog(m_CurrVisualNovelID).Cast<object>().ToList());
+			case HeaderIDs.VisualNovelSceneDataList:
+				m_CurrVisualNovelID = JsonUtil.GetIntValue(request, "VisualNovelID");
+				return Reply(0, "SceneDataList", SceneDataList(m_CurrVisualNovelID));
+			case HeaderIDs.VisualNovelSceneLog:
+				return VisualNovelSceneLog(request);
+			case HeaderIDs.VNChangeNickName:
+				int nickLength = JsonUtil.GetStringValue(request, "NickName").Trim().Length;
+				return Reply(0, "ChangeResCode", nickLength < 2 || nickLength > 12 ? 2 : 0);
+			case HeaderIDs.VNChangeTerrName:
+				int nameLength = JsonUtil.GetStringValue(request, "TerritoryName").Trim().Length;
+				return Reply(0, "ChangeResCode", nameLength < 1 || nameLength > 12 ? 1 : 0);
+			case HeaderIDs.VNChangeUserSymbol:
+				bool invalid = new[] { "MarkID", "MarkColorID", "FlagID", "FlagColorID" }.Any(key => JsonUtil.GetIntValue(request, key) < 0);
+				return Reply(0, "ChangeResCode", invalid ? 1 : 0);
+			default:
+				return Reply(99, "ResMessage", "Unknown protocol " + protocolID + ".");
+		}
+	}
+
+	private Dictionary<string, object> AccessToken(Dictionary<string, object> request)
+	{
+		string token = "T" + (++m_TokenCount).ToString("D6");
+		m_Tokens[token] = JsonUtil.GetStringValue(request, "GameID");
+		// The score a play must beat to enter a full ranking.
+		List<Dictionary<string, object>> ranking = Ranking();
+		long guideLinePoint = ranking.Count < RANKING_SIZE ? 0 : (long)ranking[RANKING_SIZE - 1]["GamePoint"];
+		return Reply(0, "FuncResCode", 0, "AccessToken", token, "GuideLinePoint", guideLinePoint, "StartTime", Now());
+	}
+
+	private Dictionary<string, object> ServerScoreUpload(Dictionary<string, object> request)
+	{
+		string gameID = JsonUtil.GetStringValue(request, "GameID");
+		string token = JsonUtil.GetStringValue(request, "AccessToken");
+		string owner;
+		if (!m_Tokens.TryGetValue(token, out owner) || owner != gameID)
+		{
+			return Reply(1, "ResMessage", "The access token is not valid.");
+		}
+		m_Tokens.Remove(token);
+
+		long gamePoint = JsonUtil.GetLongValue(request, "GamePoint");
+		Dictionary<string, object> best;
+		if (!m_Scores.TryGetValue(gameID, out best) || gamePoint > (long)best["GamePoint"])
+		{
+			m_Scores[gameID] = new Dictionary<string, object>
+			{
+				{ "GameID", gameID }, { "UserName", JsonUtil.GetStringValue(request, "UserName") }, { "GamePoint", gamePoint },
+				{ "Comment", JsonUtil.GetStringValue(request, "Comment") }, { "EndTime", JsonUtil.GetStringValue(request, "EndTime") },
+			};
+		}
+		return Reply(0);
+	}
+
+	private Dictionary<string, object> ServerScoreList(Dictionary<string, object> request)
+	{
+		int startNum = JsonUtil.GetIntValue(request, "StartNum");
+		int listCount = JsonUtil.GetIntValue(request, "ListCount");
+		List<object> rankingList = Ranking().Skip(Math.Max(startNum, 0)).Take(Math.Max(listCount, 0))
+			.Select((entry, i) => (object)new Dictionary<string, object>(entry) { { "Rank", Math.Max(startNum, 0) + i + 1 } }).ToList();
+		return Reply(0, "StartNum", startNum, "ListCount", listCount, "RankingList", rankingList);
+	}
+
+	/// <summary>Best score first; equal scores keep the order they were first uploaded in.</summary>
+	private List<Dictionary<string, object>> Ranking()
+	{
+		return m_Scores.Values.OrderByDescending(entry => (long)entry["GamePoint"]).ToList();
+	}
+
+	/// <summary>
+	/// Ordered: a new quest is taken on; it is done (Reward) at once when its mission has no
+	/// visual novel or that story's log has ended, and an ordered quest is done when ordered again
+	/// (the story calls it at its end). Abandon drops the quest. Anything else is an invalid target.
+	/// </summary>
+	private Dictionary<string, object> QuestProgressOrder(Dictionary<string, object> request)
+	{
+		GLEnum.QuestProgressType ordered = (GLEnum.QuestProgressType)JsonUtil.GetIntValue(request, "QuestProgressType");
+		Dictionary<string, object> quest = FindQuest(JsonUtil.GetLongValue(request, "OrderedID"));
+		GLEnum.QuestProgressType state = quest == null ? GLEnum.QuestProgressType.None : (GLEnum.QuestProgressType)(int)quest["ProgressType"];
+		bool open = state == GLEnum.QuestProgressType.New || state == GLEnum.QuestProgressType.Ordered || state == GLEnum.QuestProgressType.Reward;
+
+		if (open && ordered == GLEnum.QuestProgressType.Abandon)
+		{
+			state = GLEnum.QuestProgressType.Abandon;
+		}
+		else if (open && ordered == GLEnum.QuestProgressType.Ordered)
+		{
+			int visualNovelID = QUEST_TABLE.First(def => def.QuestID == (int)quest["QuestID"]).VisualNovelID;
+			bool storyDone = visualNovelID == 0 || SceneLog(visualNovelID).Any(log => (int)log["SceneMode"] == (int)GLEnum.VNSceneMode.Finish);
+			if (state == GLEnum.QuestProgressType.New)
+			{
+				quest["MissionStartTime"] = Now();
+			}
+			state = state != GLEnum.QuestProgressType.New || storyDone ? GLEnum.QuestProgressType.Reward : GLEnum.QuestProgressType.Ordered;
+		}
+		else
+		{
+			return Reply(0, "QuestResCode", 1, "ProgressType", (int)ordered);
+		}
+
+		quest["ProgressType"] = (int)state;
+		return Reply(0, "QuestResCode", 0, "ProgressType", (int)ordered);
+	}
+
+	/// <summary>A quest whose mission is done (Reward) ends (Finish); any other is an invalid target.</summary>
+	private Dictionary<string, object> QuestProgressEnd(Dictionary<string, object> request)
+	{
+		Dictionary<string, object> quest = FindQuest(JsonUtil.GetLongValue(request, "OrderedID"));
+		if (quest == null || (int)quest["ProgressType"] != (int)GLEnum.QuestProgressType.Reward)
+		{
+			return Reply(0, "QuestResCode", 1, "HiredLogID", 0);
+		}
+		quest["ProgressType"] = (int)GLEnum.QuestProgressType.Finish;
+		quest["MissionEndTime"] = Now();
+		return Reply(0, "QuestResCode", 0, "HiredLogID", 0);
+	}
+
+	private Dictionary<string, object> FindQuest(long orderedID)
+	{
+		return m_Quests.FirstOrDefault(quest => (long)quest["OrderedID"] == orderedID);
+	}
+
+	/// <summary>JStruct.QuestCodeData.QuestDataList: one mission each, a gold reward, and for a gold
+	/// quest an end condition of 100 gold.</summary>
+	private static List<object> QuestDataList()
+	{
+		return QUEST_TABLE.Select(def => (object)new Dictionary<string, object>
+		{
+			{ "QuestID", def.QuestID }, { "QuestType", (int)def.Type }, { "DailyQuestType", (int)GLEnum.DailyQuestType.Normal },
+			{ "QuestTarget", (int)GLEnum.QuestTargetType.Self }, { "QuestTitleFmID", 0 }, { "DescriptionFmID", 0 }, { "ProfileSpriteName", "" },
+			{ "MissionDataList", new List<object> { new Dictionary<string, object>
+			{
+				{ "MissionID", def.MissionID }, { "MissionTitleFmID", 0 }, { "MissionMessageFmID", 0 }, { "ReqTime", 0 }, { "VisualNovelID", def.VisualNovelID },
+				{ "EndConditionList", def.GoldCondition ? new List<object> { new Dictionary<string, object>
+				{
+					{ "ConditionID", 1 }, { "ConditionType", (int)GLEnum.QuestEndType.Gold }, { "Condition1", 100 },
+					{ "Condition2", 0 }, { "Condition3", 0 }, { "Condition4", 0 }, { "Condition5", 0 },
+				} } : new List<object>() },
+				{ "MissionRewardList", new List<object> { new Dictionary<string, object>
+				{
+					{ "RewardType", (int)GLEnum.QuestRewardType.Gold }, { "RewardCount", 100 }, { "RewardTarget", 0 }, { "ReplaceTarget", 0 },
+				} } },
+			} } },
+		}).ToList();
+	}
+
+	/// <summary>
+	/// Saves a scene of the current story: 0 saved, 2 already saved (move on), 1 the story has
+	/// already ended. A scene this server did not hand out is logged as MoveNext.
+	/// </summary>
+	private Dictionary<string, object> VisualNovelSceneLog(Dictionary<string, object> request)
+	{
+		int sceneID = JsonUtil.GetIntValue(request, "SceneID");
+		List<Dictionary<string, object>> log = SceneLog(m_CurrVisualNovelID);
+		int sceneLogResCode = 0;
+		if (log.Any(entry => (int)entry["SceneMode"] == (int)GLEnum.VNSceneMode.Finish))
+		{
+			sceneLogResCode = 1;
+		}
+		else if (log.Any(entry => (int)entry["SceneID"] == sceneID))
+		{
+			sceneLogResCode = 2;
+		}
+		else
+		{
+			GLEnum.VNSceneMode sceneMode;
+			if (!m_SceneModes.TryGetValue(sceneID, out sceneMode)) sceneMode = GLEnum.VNSceneMode.MoveNext;
+			log.Add(new Dictionary<string, object>
+			{
+				{ "SceneID", sceneID }, { "SceneMode", (int)sceneMode },
+				{ "BranchNodeID", JsonUtil.GetIntValue(request, "BranchNodeID") }, { "LoadingTime", Now() },
+			});
+		}
+		return Reply(0, "SceneLogResCode", sceneLogResCode, "HiredLogID", 0);
+	}
+
+	private List<Dictionary<string, object>> SceneLog(int visualNovelID)
+	{
+		List<Dictionary<string, object>> log;
+		if (!m_SceneLogs.TryGetValue(visualNovelID, out log))
+		{
+			log = new List<Dictionary<string, object>>();
+			m_SceneLogs.Add(visualNovelID, log);
+		}
+		return log;
+	}
+
+	/// <summary>A short story of its own for any ID: scenes ID*100+1 and +2 move on, +3 finishes it.</summary>
+	private List<object> SceneDataList(int visualNovelID)
+	{
+		List<object> scenes = new List<object>();
+		for (int i = 1; i <= 3; i++)
+		{
+			int sceneID = visualNovelID * 100 + i;
+			GLEnum.VNSceneMode sceneMode = i < 3 ? GLEnum.VNSceneMode.MoveNext : GLEnum.VNSceneMode.Finish;
+			m_SceneModes[sceneID] = sceneMode;
+			scenes.Add(new Dictionary<string, object>
+			{
+				{ "SceneID", sceneID }, { "SM", (int)sceneMode }, { "BI", "" }, { "BS", "" },
+				{ "C1", "Scene " + i + " of story " + visualNovelID + "." }, { "C2", "" }, { "C3", "" },
+				{ "BL", new List<object> { new Dictionary<string, object> { { "ID", 1 }, { "NS", i < 3 ? sceneID + 1 : 0 }, { "NC", 0 } } } },
+			});
+		}
+		return scenes;
+	}
+
+	private Dictionary<string, object> ServerConfig()
+	{
+		string root = "http://127.0.0.1:" + Port + "/AppRanking/";
+		return new Dictionary<string, object>
+		{
+			{ "SupportLang", new Dictionary<string, object> { { "Url", root }, { "Ver", 1 }, { "Support", new List<object> { "English", "Korean" } } } },
+			{ "ServerDescUrl", root + "Server_{0}.xml" },
+		};
+	}
+
+	private static Dictionary<string, object> Reply(int resCode, params object[] fields)
+	{
+		Dictionary<string, object> reply = new Dictionary<string, object> { { "ResCode", resCode } };
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			reply[(string)fields[i]] = fields[i + 1];
+		}
+		return reply;
+	}
+
+	private static string Now()
+	{
+		return DateTime.Now.ToString(TIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
+	}
+}
