@@ -1936,8 +1936,8 @@ public class GL
 
     public bool CheckNTCommonCBData(CommonCBData cbData)
     {
-        // Only ResCode 0 counts as success. In these overloads the fail callback and callback
-        // dictionary are not used.
+        // Only ResCode 0 counts as success. The overloads that take a fail callback or a callback
+        // dictionary also show the network error popup with them on failure.
         if (cbData.ResCode == 0)
         {
             return true;
@@ -1953,6 +1953,7 @@ public class GL
             return true;
         }
 
+        ShowNTErrorAlertPopup(cbData, failCallBack);
         return false;
     }
 
@@ -1963,6 +1964,7 @@ public class GL
             return true;
         }
 
+        ShowNTErrorAlertPopup(cbData, callBackDict);
         return false;
     }
 
