@@ -43,8 +43,8 @@ public class CommonPopupEffect : MonoBehaviour
 		m_ElapsedTime += m_IgnoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
 		float progress = Mathf.Clamp01( m_ElapsedTime / m_Duration );
 
-		this.transform.localPosition = Vector3.Lerp( m_FromPosition, m_ToPosition, MathUtil.QuinticOut( progress, 0f, 1f ) );
-		this.transform.localScale = Vector3.Lerp( m_FromScale, m_ToScale, MathUtil.SpringProgress( progress, 0f, 1f ) );
+		this.transform.localPosition = m_FromPosition + ( m_ToPosition - m_FromPosition ) * MathUtil.QuinticOut( progress, 0f, 1f );
+		this.transform.localScale = m_FromScale + ( m_ToScale - m_FromScale ) * MathUtil.SpringProgress( progress, 0f, 1f );
 		m_IconSprite.alpha = progress < FADEOUT_START ? 1f : MathUtil.LinearProgress( ( progress - FADEOUT_START ) / ( 1f - FADEOUT_START ), 1f, -1f );
 
 		if( progress >= 1f )

@@ -45,7 +45,7 @@ public class CommonRewardEffect : MonoBehaviour
 			MathUtil.QuinticOut( progress, m_FromPosition.x, m_ToPosition.x - m_FromPosition.x ),
 			MathUtil.QuinticOut( progress, m_FromPosition.y, m_ToPosition.y - m_FromPosition.y ),
 			m_FromPosition.z );
-		this.transform.localScale = Vector3.Lerp( m_FromScale, m_ToScale, progress );
+		this.transform.localScale = m_FromScale + ( m_ToScale - m_FromScale ) * progress;
 
 		float alpha = progress < FADEOUT_START ? 1f : MathUtil.QuinticIn( ( progress - FADEOUT_START ) / ( 1f - FADEOUT_START ), 1f, -1f );
 		m_IconSprite.alpha = alpha;

@@ -83,7 +83,7 @@ public class GameResultPopup : ScalablePopupBase {
     //------------------------------------------------------------------------------
     protected override void FindGameObjects() {
         // UIRoot.PopupRootObj
-        m_PopupRootObj = Instantiate( Resources.Load( "Prefabs/Popup/GameResultPopup" ) ) as GameObject;
+        m_PopupRootObj = UnityEngine.Object.Instantiate( Resources.Load( "Prefabs/Popup/GameResultPopup" ) ) as GameObject;
         m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
 
         // 부모 PopupPanelObj

@@ -28,7 +28,7 @@ public static class MathUtil
 	public static float CircularOut(float t, float begin, float change)
 	{
 		t = Mathf.Clamp01(t) - 1f;
-		return change * Mathf.Sqrt(1f - t * t) + begin;
+		return change * (float)System.Math.Sqrt(1f - t * t) + begin;
 	}
 
 	/// <summary>
@@ -38,7 +38,7 @@ public static class MathUtil
 	public static float SpringProgress(float t, float begin, float change)
 	{
 		t = Mathf.Clamp01(t);
-		t = (Mathf.Sin(t * Mathf.PI * (0.2f + 2.5f * t * t * t)) * Mathf.Pow(1f - t, 2.2f) + t) * (1f + (1.2f * (1f - t)));
+		t = (Mathf.Sin(t * Mathf.PI * (0.2f + 2.5f * t * t * t)) * (float)System.Math.Pow(1f - t, 2.2f) + t) * (1f + (1.2f * (1f - t)));
 		return change * t + begin;
 	}
 
@@ -52,6 +52,6 @@ public static class MathUtil
 			return 0f;
 
 		const float PERIOD = 0.3f;
-		return amount * Mathf.Pow(2f, -10f * t) * Mathf.Sin(t * (2f * Mathf.PI) / PERIOD);
+		return amount * (float)System.Math.Pow(2f, -10f * t) * Mathf.Sin(t * (2f * Mathf.PI) / PERIOD);
 	}
 }

@@ -89,8 +89,8 @@ public class Orpheus_StageScene : FadableScene
     public override void DestroyScene()
     {
         // Both objects are destroyed before the camera is restored.
-        Destroy(m_PanelObj);
-        Destroy(m_StageObj);
+        Object.Destroy(m_PanelObj);
+        Object.Destroy(m_StageObj);
 
         GL.Inst.UICamera.orthographicSize = this.temp_cameraOrthographicSize;
         GL.Inst.UICameraPixelRect(this.temp_CameraPixelRect);
@@ -110,7 +110,7 @@ public class Orpheus_StageScene : FadableScene
         m_GameUIRootObj = GL.Inst.GameUIRootObj;
 
         // 패널 할당
-        m_PanelObj = (Instantiate(Resources.Load(SCENE_RES_PATH + "Orpheus_StagePanel")) as GameObject);
+        m_PanelObj = (Object.Instantiate(Resources.Load(SCENE_RES_PATH + "Orpheus_StagePanel")) as GameObject);
         // Parenting under the game UI root puts the panel under that root's UI hierarchy.
         m_PanelObj.transform.parent = m_GameUIRootObj.transform;
 

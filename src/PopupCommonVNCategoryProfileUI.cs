@@ -232,12 +232,12 @@ public class PopupCommonVNCategoryProfileUI : MonoBehaviour
             //현재 실행하는 비쥬얼노벨 데이타 로그의 끝 지점으로 갱신
             DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
             // The log is reset to the episode's last scene, so the replay opens at the end. A
-            // SceneMode of 1 maps to Movie and any other value maps to Text. SceneDataList must
+            // SceneMode of 1 maps to Finish and any other value maps to MoveNext. SceneDataList must
             // not be empty here.
             VisualNovelLogData vnLogData = new VisualNovelLogData()
             {
                 SceneID = data.SceneDataList[data.SceneDataList.Count - 1].SceneID,
-                SceneMode = (GLEnum.VNSceneMode)((data.SceneDataList[data.SceneDataList.Count - 1].SceneMode == 1) ? (int)GLEnum.VNSceneMode.Movie : (int)GLEnum.VNSceneMode.Text)
+                SceneMode = (GLEnum.VNSceneMode)((data.SceneDataList[data.SceneDataList.Count - 1].SceneMode == 1) ? (int)GLEnum.VNSceneMode.Finish : (int)GLEnum.VNSceneMode.MoveNext)
             };
             DM.Inst.VNDataMgr.AddCurrVisualNovelLogData(vnLogData);
             GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);

@@ -212,7 +212,7 @@ public class VNFadableUIBase : MonoBehaviour
 
 
     /// <summary>
-    /// Each fade type is sent to its animation. None, Nothing, Invert and Vibrate never get here
+    /// Each fade type is sent to its animation. None, Normal, Invert and Vibrate never get here
     /// because HasFadeAnim is false for them.
     /// </summary>
     private void DaFadeAnimupdate( float progress )
@@ -552,7 +552,7 @@ public class VNFadableUIBase : MonoBehaviour
     private bool HasFadeAnim()
     {
         return  m_SpriteFadeType != GLEnum.VNSpriteFadeType.None    &&
-                m_SpriteFadeType != GLEnum.VNSpriteFadeType.Nothing &&
+                m_SpriteFadeType != GLEnum.VNSpriteFadeType.Normal  &&
                 m_SpriteFadeType != GLEnum.VNSpriteFadeType.Invert  &&
                 m_SpriteFadeType != GLEnum.VNSpriteFadeType.Vibrate;
     }

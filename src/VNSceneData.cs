@@ -1213,7 +1213,7 @@ public class VNSceneEffectData
         // Types excluded here get a duration of 0, so they add only their delay to the scene's
         // EffectMaxDelay.
         return m_FadeType != GLEnum.VNSpriteFadeType.None
-               && m_FadeType != GLEnum.VNSpriteFadeType.DoNotHide
+               && m_FadeType != GLEnum.VNSpriteFadeType.Normal
                && m_FadeType != GLEnum.VNSpriteFadeType.Invert
                && m_FadeType != GLEnum.VNSpriteFadeType.Vibrate;
     }

@@ -304,8 +304,8 @@ public class VisualNovelData : IEqualityComparer<VisualNovelData>
     }
 
     /// <summary>
-    /// Walks forward from the given scene through Normal scenes with at most one branch until it
-    /// reaches a scene with a choice or a non-Normal mode, and returns that scene. Returns null if
+    /// Walks forward from the given scene through MoveNext scenes with at most one branch until it
+    /// reaches a scene with a choice or a non-MoveNext mode, and returns that scene. Returns null if
     /// given null or if a linked scene ID is not found.
     /// </summary>
     public VNSceneData GetNextEventScene(VNSceneData currSceneData)
@@ -326,7 +326,7 @@ public class VisualNovelData : IEqualityComparer<VisualNovelData>
         }
 
         // シーンを探す
-        if (currSceneData.SceneMode == GLEnum.VNSceneMode.Normal)
+        if (currSceneData.SceneMode == GLEnum.VNSceneMode.MoveNext)
         {
             // 分岐の確認
             if (currSceneData.BranchCount > 1)

@@ -34,7 +34,7 @@ public class VisualNovelReplayPopup : MiniFramePopupBase {
   protected override void FindGameObjects() {
     // The prefab is loaded and parented before the base lookup, which relies on the popup root and
     // panel set here.
-    m_PopupRootObj = Instantiate(Resources.Load( "Prefabs/Popup/VisualNovelReplayPopup")) as GameObject;
+    m_PopupRootObj = Object.Instantiate(Resources.Load( "Prefabs/Popup/VisualNovelReplayPopup")) as GameObject;
     m_PopupRootObj.transform.parent = GL.Inst.GameUIRootObj.transform;
     m_PopupPanelObj = m_PopupRootObj.transform.Find( "PopupPanel").gameObject;
     

@@ -74,7 +74,7 @@ public class VisualNovelScene : FadableScene {
     public override void DestroyScene() {
         // The root object is destroyed before the base teardown so the instantiated prefab does
         // not outlive the scene.
-        Destroy(m_VisualNovelRootObj);
+        Object.Destroy(m_VisualNovelRootObj);
         GL.Inst.SoundMgr.StopAllGlobalSound();
         base.DestroyScene();
     }
@@ -199,9 +199,9 @@ public class VisualNovelScene : FadableScene {
             {
                 GL.Inst.LocalDataMgr.m_StageInfo.TutorialOpenSave();
                 
-                // A NONE popup type means there is no pending game result, so the flow goes to the
+                // A None result means there is no pending game result, so the flow goes to the
                 // main menu. Otherwise the result popup takes over navigation.
-                if (GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_PopupType == GLEnum.PopupType.NONE) {
+                if (GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_PopupType == Utile.Enums.GameResult.None) {
                     // 다음은 챕터 선택 씬으로 가도록 하자.
                     GL.Inst.ShowLoadingPopup();
                     LaunchNextScene(GLEnum.SceneType.Orpheus_Main, false);    
@@ -276,8 +276,8 @@ public class VisualNovelScene : FadableScene {
             // The log entry is set from the last element of SceneDataList, so an empty list would
             // throw here.
             _logData.SceneID = _nscData.SceneDataList[_nscData.SceneDataList.Count - 1].SceneID;
-            // A SceneMode of 1 maps to StoryOnlyMode. Any other value maps to StoryIsSelectedMode.
-            _logData.SceneMode = (_nscData.SceneDataList[_nscData.SceneDataList.Count - 1].SceneMode == 1) ? GLEnum.VNSceneMode.StoryOnlyMode : GLEnum.VNSceneMode.StoryIsSelectedMode;
+            // A SceneMode of 1 maps to Finish. Any other value maps to MoveNext.
+            _logData.SceneMode = (_nscData.SceneDataList[_nscData.SceneDataList.Count - 1].SceneMode == 1) ? GLEnum.VNSceneMode.Finish : GLEnum.VNSceneMode.MoveNext;
             DM.Inst.VNDataMgr.AddCurrVisualNovelLogData(_logData);
             DM.Inst.VNDataMgr.SetNextReplayQuest();
             // This reloads the same scene type with isReload true, so the next replayed story
@@ -296,7 +296,7 @@ public class VisualNovelScene : FadableScene {
     private void FindGameObjects() {
         // The root prefab must contain the child paths used below, or Find returns null and
         // .gameObject throws.
-        m_VisualNovelRootObj = Instantiate(Resources.Load(SCENE_RES_PATH + "VisualNovelRoot")) as GameObject;
+        m_VisualNovelRootObj = Object.Instantiate(Resources.Load(SCENE_RES_PATH + "VisualNovelRoot")) as GameObject;
         m_VisualNovelCamObj = m_VisualNovelRootObj.transform.Find("VisualNovelCamera").gameObject;
         m_VisualNovelUIObj = m_VisualNovelRootObj.transform.Find("VisualNovelPanel/VisualNovelUI").gameObject;
 
@@ -327,7 +327,7 @@ public class VisualNovelScene : FadableScene {
         if (GL.Inst.CheckNTCommonCBData(cbData)) {
             // A user without a kingdom type needs an extra server check before entering the
             // territory.
-            if (DM.Inst.UserInfoData.KingdomType == GLEnum.KingdomType.NONE) {
+            if (DM.Inst.UserInfoData.KingdomType == GLEnum.KingdomType.None) {
                 GL.Inst.HttpNetMgr.CheckTerrKingdomType(CheckTerrKingdomTypeCallBack);
             }
             else {
