@@ -1981,6 +1981,8 @@ public partial class VisualNovelUI : MonoBehaviour
                     break;
 
                 case GLEnum.VNSceneMode.Finish:
+                    // 끝까지 본 스토리는 다시보기 목록에 추가
+                    GL.Inst.LocalDataMgr.m_RewardVNData.AddID(m_VisualNovelData.ID);
                     m_VisualNovelScene.FinishVisualNovel(false);
                     break;
             }
