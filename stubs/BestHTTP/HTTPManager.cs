@@ -1,7 +1,10 @@
 // Stand-in for the HTTP client library (not the library): requests finish on worker threads and
-// wait here until the frame loop calls OnUpdate, which runs their callbacks on its own thread.
+// wait here until OnUpdate runs their callbacks on the frame loop's thread. As the library does, a
+// hidden updater object (made at the first Send, made again once destroyed) calls OnUpdate every frame.
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.StandIn;
 
 namespace BestHTTP
 {
@@ -9,9 +12,25 @@ namespace BestHTTP
 	{
 		private static readonly List<HTTPRequest> s_InFlight = new List<HTTPRequest>();
 		private static readonly ConcurrentQueue<KeyValuePair<HTTPRequest, HTTPResponse>> s_Done = new ConcurrentQueue<KeyValuePair<HTTPRequest, HTTPResponse>>();
+		private static GameObject s_Updater;
+		// Requests sent before the last Player.Reset are dropped with the scene that sent them.
+		private static int s_Generation;
 
-		/// <summary>The frame loop calls this once per frame: progress for requests in flight, then
-		/// the callback of each request finished since the last call, in the order they finished.</summary>
+		static HTTPManager()
+		{
+			Player.Resetting += () =>
+			{
+				lock (s_InFlight)
+				{
+					s_Generation++;
+					s_InFlight.Clear();
+				}
+				s_Done.Clear();
+			};
+		}
+
+		/// <summary>Once per frame: progress for requests in flight, then the callback of each
+		/// request finished since the last call, in the order they finished.</summary>
 		public static void OnUpdate()
 		{
 			HTTPRequest[] inFlight;
@@ -29,21 +48,40 @@ namespace BestHTTP
 			}
 		}
 
-		internal static void Started(HTTPRequest request)
+		internal static int Started(HTTPRequest request)
 		{
+			if (s_Updater == null)
+			{
+				s_Updater = new GameObject("HTTP Update Delegator");
+				s_Updater.AddComponent<UpdateDelegator>();
+				Object.DontDestroyOnLoad(s_Updater);
+			}
 			lock (s_InFlight)
 			{
 				s_InFlight.Add(request);
+				return s_Generation;
 			}
 		}
 
-		internal static void Finished(HTTPRequest request, HTTPResponse response)
+		internal static void Finished(HTTPRequest request, HTTPResponse response, int generation)
 		{
 			lock (s_InFlight)
 			{
+				if (generation != s_Generation)
+				{
+					return;
+				}
 				s_InFlight.Remove(request);
+				s_Done.Enqueue(new KeyValuePair<HTTPRequest, HTTPResponse>(request, response));
 			}
-			s_Done.Enqueue(new KeyValuePair<HTTPRequest, HTTPResponse>(request, response));
+		}
+
+		private sealed class UpdateDelegator : MonoBehaviour
+		{
+			private void Update()
+			{
+				OnUpdate();
+			}
 		}
 	}
 }

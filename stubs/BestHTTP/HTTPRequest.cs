@@ -1,5 +1,5 @@
 // Stand-in for the HTTP client library (not the library): one request over System.Net.Http, whose
-// callback is delivered on the frame loop's thread by HTTPManager.OnUpdate.
+// callback is delivered on the frame loop's thread (HTTPManager.OnUpdate, called every frame).
 using System;
 using System.IO;
 using System.Net.Http;
@@ -28,6 +28,7 @@ namespace BestHTTP
 		private long m_TimeoutTicks = TimeSpan.FromSeconds(60).Ticks;
 		private long m_Downloaded, m_Length, m_Reported = -1;
 		private volatile bool m_ConnectTimedOut;
+		private int m_Generation;
 
 		public HTTPRequest(Uri uri, Action<HTTPRequest, HTTPResponse> callback)
 		{
@@ -57,7 +58,7 @@ namespace BestHTTP
 
 		public void Send()
 		{
-			HTTPManager.Started(this);
+			m_Generation = HTTPManager.Started(this);
 			Task.Run(Run);
 		}
 
@@ -93,7 +94,7 @@ namespace BestHTTP
 					Exception = ex;
 				}
 			}
-			HTTPManager.Finished(this, response);
+			HTTPManager.Finished(this, response, m_Generation);
 		}
 
 		private async Task<HTTPResponse> Fetch(HttpClient client, CancellationToken token)

@@ -138,16 +138,43 @@ public class UICamera : MonoBehaviour
 	}
 
 	public delegate void VectorDelegate(GameObject go, Vector2 delta);
+	public delegate void ObjectDelegate(GameObject go);
 
 	public static VectorDelegate onDrag;
+	// Every touch, with the object touched, before the object gets its events.
+	public static ObjectDelegate onTouch;
 	public static MouseOrTouch currentTouch;
 	public static Vector2 lastEventPosition;
 	public static GameObject selectedObject;
 	// The camera that sees the UI: the first UICamera's own camera unless the host sets another.
 	public static Camera mainCamera;
 
+	// The statics do not outlive the scene: Player.Reset clears them.
+	static UICamera() { UnityEngine.StandIn.Player.Resetting += () => { onDrag = null; onTouch = null; currentTouch = null; lastEventPosition = Vector2.zero; selectedObject = null; mainCamera = null; }; }
+
 	void Awake()
 	{
 		if (mainCamera == null) mainCamera = GetComponent<Camera>();
+	}
+
+	// Stand-in only (not in the library), for hosts and tests:
+	/// A tap on go at screenPos: sets currentTouch, lastEventPosition, selectedObject; runs onTouch; sends OnPress(true), OnPress(false), OnClick.
+	public static void Tap(GameObject go, Vector2 screenPos)
+	{
+		currentTouch = new MouseOrTouch();
+		lastEventPosition = screenPos;
+		selectedObject = go;
+		onTouch?.Invoke(go);
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// A drag of go by delta: sets currentTouch.delta; runs onDrag; sends OnDrag(delta).
+	public static void Drag(GameObject go, Vector2 delta)
+	{
+		currentTouch = new MouseOrTouch { delta = delta };
+		onDrag?.Invoke(go, delta);
+		go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
 	}
 }

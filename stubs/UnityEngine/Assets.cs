@@ -25,9 +25,41 @@ namespace UnityEngine
 		public int width, height;
 	}
 
+	// Keeps the image file it was loaded from (no pixels): a PNG's size is read from its header.
 	public class Texture2D : Texture
 	{
+		static readonly byte[] s_Png = { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 };
+		byte[] m_File;
+
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+
+		// PNG or JPEG data; anything else is refused (false), as the engine does.
+		public bool LoadImage(byte[] data)
+		{
+			bool png = data != null && data.Length >= 24 && data.AsSpan(0, 8).SequenceEqual(s_Png);
+			bool jpeg = data != null && data.Length >= 3 && data[0] == 0xFF && data[1] == 0xD8 && data[2] == 0xFF;
+			if (!png && !jpeg) return false;
+			m_File = (byte[])data.Clone();
+			if (png) { width = BigEndian(data, 16); height = BigEndian(data, 20); }
+			return true;
+		}
+
+		// The image file it was loaded from (kept as it came: no re-encoding without pixels); otherwise a
+		// PNG header of its size (signature and IHDR, no pixels).
+		public byte[] EncodeToPNG()
+		{
+			if (m_File != null) return (byte[])m_File.Clone();
+			var png = new byte[33];
+			s_Png.CopyTo(png, 0);
+			png[11] = 13;
+			Encoding.ASCII.GetBytes("IHDR").CopyTo(png, 12);
+			for (int i = 0; i < 4; i++) { png[16 + i] = (byte)(width >> (24 - 8 * i)); png[20 + i] = (byte)(height >> (24 - 8 * i)); }
+			png[24] = 8;
+			png[25] = 6;
+			return png;
+		}
+
+		static int BigEndian(byte[] b, int at) { return b[at] << 24 | b[at + 1] << 16 | b[at + 2] << 8 | b[at + 3]; }
 	}
 
 	public class Sprite : Object
@@ -105,6 +137,7 @@ namespace UnityEngine
 				else if (s_TextExt.Contains(ext)) a = new TextAsset(File.ReadAllBytes(file));
 				else if (ext == ".png") a = sprite ? new Sprite() : (Object)new Texture2D(0, 0);
 				else if (ext == ".wav" || ext == ".ogg") a = new AudioClip();
+				else if (ext == ".ttf" || ext == ".otf") a = new Font();
 				else return null;
 				a.name = name;
 				s_Cache[key] = a;
@@ -205,7 +238,17 @@ namespace UnityEngine
 		public string error { get { return isDone ? m_Task.Result.error : null; } }
 		public byte[] bytes { get { return isDone ? m_Task.Result.bytes : new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
-		public Texture2D texture { get { return new Texture2D(0, 0) { name = Path.GetFileNameWithoutExtension(m_Url) }; } }
+		// A new texture each time, from the bytes when they are an image (else left blank, as the engine's
+		// texture for data that is no image).
+		public Texture2D texture
+		{
+			get
+			{
+				var t = new Texture2D(2, 2) { name = Path.GetFileNameWithoutExtension(m_Url) };
+				t.LoadImage(bytes);
+				return t;
+			}
+		}
 		public AssetBundle assetBundle { get { return AssetBundle.LoadFromMemory(bytes); } }
 		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) { return new AudioClip { name = Path.GetFileNameWithoutExtension(m_Url) }; }
 		public void Dispose() { }

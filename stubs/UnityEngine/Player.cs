@@ -28,6 +28,11 @@ namespace UnityEngine.StandIn
 		public static bool QuitCalled { get; internal set; }
 		/// Exceptions that game code threw inside lifecycle calls and coroutines (logged, as the engine does).
 		public static readonly List<Exception> Errors = new List<Exception>();
+		/// Social: whether the local user's sign-in succeeds; every report sent ("score <board> <value>", "progress <id> <percent>").
+		public static bool SocialSignIn = true;
+		public static readonly List<string> SocialReports = new List<string>();
+		/// Raised at the end of Reset, for other stand-ins to clear their own static state.
+		public static event Action Resetting;
 
 		/// Screen size in pixels (1080x1920 unless told).
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
@@ -43,7 +48,7 @@ namespace UnityEngine.StandIn
 		/// Sends OnApplicationPause(paused) to every live behaviour.
 		public static void Pause(bool paused) { Life.Broadcast("OnApplicationPause", paused); }
 
-		/// Destroys every object (without callbacks); clears loop, coroutines, time, input, caches; default screen, platform, language, Resources root.
+		/// Destroys every object (without callbacks); clears loop, coroutines, time, input, caches, social user and reports; default screen, platform, language, Resources root; then raises Resetting.
 		public static void Reset()
 		{
 			foreach (var go in Life.s_Scene.ToArray()) Life.Kill(go, false);
@@ -65,6 +70,10 @@ namespace UnityEngine.StandIn
 			Platform = RuntimePlatform.WindowsPlayer;
 			Language = SystemLanguage.English;
 			PlayerPrefs.s_Data = null;
+			SocialSignIn = true;
+			SocialReports.Clear();
+			Social.s_User = new Social.LocalUser();
+			Resetting?.Invoke();
 		}
 	}
 

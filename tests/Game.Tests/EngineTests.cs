@@ -237,4 +237,46 @@ public class EngineTests
 		Assert.Equal("[]", ((TextAsset)bundle.LoadAsset("other", typeof(TextAsset))).text);
 		Assert.Equal("{\"ResCode\":0}", ((TextAsset)bundle.LoadAllAssetsAsync(typeof(TextAsset)).asset).text);
 	}
+
+	[Fact]
+	public void ADownloadedImageRoundTripsThroughTheCacheFileAndOtherDataIsRefused()
+	{
+		Player.Reset();
+		// a PNG's signature and header (8x4), as an image server would send it
+		byte[] png = { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 8, 0, 0, 0, 4, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
+		string file = Path.Combine(TempDir(), "banner.png");
+		File.WriteAllBytes(file, png);
+		var www = new WWW(file);
+		while (!www.isDone) System.Threading.Thread.Sleep(1);
+
+		// ImageCacheManager saves EncodeToPNG and DM.ReadImageEncryptionFile loads it back
+		var cached = new Texture2D(2, 2);
+		Assert.True(cached.LoadImage(www.texture.EncodeToPNG()));
+		Assert.Equal(new[] { 8, 4 }, new[] { cached.width, cached.height });
+		Assert.Equal(png, cached.EncodeToPNG());
+		Assert.False(new Texture2D(2, 2).LoadImage(Encoding.UTF8.GetBytes("<html>404</html>")));
+	}
+
+	[Fact]
+	public void ASignedInLocalUserHasAnIdAndItsReportsAreRecordedUntilReset()
+	{
+		Player.Reset();
+		bool? signedIn = null, reported = null;
+		// LoginManager: a sign-in without an id counts as failed
+		Social.localUser.Authenticate(ok => signedIn = ok);
+		Assert.True(signedIn);
+		Assert.False(string.IsNullOrEmpty(Social.localUser.id));
+		Social.ReportProgress("achievement_Star_7", 100.0, ok => reported = ok);
+		Social.ReportScore(1234, "leaderboard_score_attack", null);
+		Assert.True(reported);
+		Assert.Equal(new[] { "progress achievement_Star_7 100", "score leaderboard_score_attack 1234" }, Player.SocialReports);
+
+		Player.Reset();
+		Player.SocialSignIn = false;
+		Social.localUser.Authenticate(ok => signedIn = ok);
+		Social.ReportProgress("achievement_Star_7", 100.0, ok => reported = ok);
+		Assert.False(signedIn);
+		Assert.False(reported);
+		Assert.Empty(Player.SocialReports);
+	}
 }

@@ -3,30 +3,34 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using BestHTTP;
+using UnityEngine.StandIn;
 using Xunit;
 
+// The client's callbacks come on the frame loop, with no call from the game or the host.
 public class NetworkHttpTests
 {
-	private static void PumpUntil(Func<bool> done, int seconds)
+	private static void StepUntil(Func<bool> done, int seconds)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 		while (!done() && DateTime.UtcNow < end)
 		{
-			HTTPManager.OnUpdate();
+			Player.Step(0.01f);
 			Thread.Sleep(10);
 		}
 	}
 
 	[Fact]
-	public void TheCallbackRunsOnceOnThePumpingThreadWithAnyHttpStatus()
+	public void TheCallbackRunsOnceOnTheFrameLoopWithAnyHttpStatusAlsoAfterAReset()
 	{
+		Player.Reset();
 		using (GameServer server = new GameServer(0))
 		{
 			server.Start();
 			int calls = 0, thread = -1;
 			HTTPRequest finished = null;
 			HTTPResponse response = null;
-			HTTPRequest request = new HTTPRequest(new Uri("http://127.0.0.1:" + server.Port + "/nothing/here"), (req, res) =>
+			Uri uri = new Uri("http://127.0.0.1:" + server.Port + "/nothing/here");
+			HTTPRequest request = new HTTPRequest(uri, (req, res) =>
 			{
 				calls++;
 				thread = Environment.CurrentManagedThreadId;
@@ -37,20 +41,27 @@ public class NetworkHttpTests
 
 			Thread.Sleep(500);
 			Assert.Equal(0, calls);
-			PumpUntil(() => calls > 0, 10);
-			HTTPManager.OnUpdate();
+			StepUntil(() => calls > 0, 10);
+			Player.Step(0.01f);
 
 			Assert.Equal(1, calls);
 			Assert.Equal(Environment.CurrentManagedThreadId, thread);
 			Assert.Same(request, finished);
 			Assert.Equal(HTTPRequestStates.Finished, request.State);
 			Assert.Equal(404, response.StatusCode);
+
+			// the reset destroyed the updater object: the next request makes another
+			Player.Reset();
+			new HTTPRequest(uri, (req, res) => calls++).Send();
+			StepUntil(() => calls > 1, 10);
+			Assert.Equal(2, calls);
 		}
 	}
 
 	[Fact]
 	public void ASilentServerTimesOutAfterTheTimeoutRaisedInFlightAndAClosedPortIsAnError()
 	{
+		Player.Reset();
 		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
 		silent.Start();
 		try
@@ -65,7 +76,7 @@ public class NetworkHttpTests
 			request.Send();
 			request.Timeout += TimeSpan.FromSeconds(1);
 
-			PumpUntil(() => state != null, 10);
+			StepUntil(() => state != null, 10);
 			Assert.Equal(HTTPRequestStates.TimedOut, state);
 			Assert.True(DateTime.UtcNow - sent >= TimeSpan.FromSeconds(1.2));
 
@@ -73,7 +84,7 @@ public class NetworkHttpTests
 			HTTPRequest refused = new HTTPRequest(new Uri("http://127.0.0.1:" + port + "/"), (req, res) => state = req.State);
 			state = null;
 			refused.Send();
-			PumpUntil(() => state != null, 10);
+			StepUntil(() => state != null, 10);
 			Assert.Equal(HTTPRequestStates.Error, state);
 			Assert.NotNull(refused.Exception);
 		}

@@ -16,6 +16,9 @@ public class NguiTests
 		void OnPick(GameObject button) { Calls.Add("pick " + button.name); }
 		void OnExit(GameObject button) { Calls.Add("exit " + button.name); }
 		void OnScrollValueChange() { Calls.Add("scroll"); }
+		void OnPress(bool pressed) { Calls.Add("press " + pressed); }
+		void OnClick() { Calls.Add("click " + (UICamera.selectedObject == gameObject)); }
+		void OnDrag(Vector2 delta) { Calls.Add("drag " + delta.x); }
 	}
 
 	static void Steps(int count, float dt)
@@ -188,5 +191,55 @@ public class NguiTests
 		Assert.True(scroll.RestrictWithinBounds(true));
 		Assert.Equal(1f, scroll.verticalScrollBar.value, 4);
 		Assert.Equal(-950f, panel.baseClipRegion.y + panel.clipOffset.y - 150f, 3);
+	}
+
+	[Fact]
+	public void ATapTellsOnTouchBeforePressAndClickAndResetDropsTheRegisteredCallbacks()
+	{
+		Player.Reset();
+		var screen = new GameObject("Map").AddComponent<Popup>();
+		// ScreenEffectScene registers both and reads lastEventPosition in onTouch
+		UICamera.onTouch += go => screen.Calls.Add("touch " + go.name + " " + UICamera.lastEventPosition.x);
+		UICamera.onDrag += (go, delta) => screen.Calls.Add("onDrag " + delta.x);
+
+		UICamera.Tap(screen.gameObject, new Vector2(40, 50));
+		UICamera.Drag(screen.gameObject, new Vector2(-3, 0));
+		Assert.Equal(new[] { "touch Map 40", "press True", "press False", "click True", "onDrag -3", "drag -3" }, screen.Calls);
+		Assert.Equal(-3f, UICamera.currentTouch.delta.x);
+
+		Player.Reset();
+		Assert.Null(UICamera.onTouch);
+		Assert.Null(UICamera.onDrag);
+		Assert.Null(UICamera.selectedObject);
+	}
+
+	[Fact]
+	public void AViewsSecondTweenScaleStartsDisabledAndPlaysOnlyOnceEnabled()
+	{
+		Player.Reset();
+		string root = Path.Combine(Path.GetTempPath(), "ngui-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(root);
+		// Orpheus_MainUI's chapter icon: the first TweenScale hides the old icon, the second shows the new one
+		File.WriteAllText(Path.Combine(root, "TopMenu.prefab"),
+			"State/Icon  UISprite TweenScale TweenScale TweenScale.enabled = false TweenScale.to = 0, 0, 1 " +
+			"TweenScale#2.enabled = false TweenScale#2.from = 0, 0, 1 TweenScale#2.duration = 0.2\n");
+		Player.ResourcesRoot = root;
+		var menu = Object.Instantiate(Resources.Load("TopMenu")) as GameObject;
+		var icon = menu.transform.Find("State/Icon");
+		var tweens = icon.GetComponents<TweenScale>();
+		Assert.Equal(2, tweens.Length);
+		Assert.Equal(new Vector3(0, 0, 1), tweens[0].to);
+		Assert.Equal(new Vector3(0, 0, 1), tweens[1].from);
+
+		Steps(3, 0.1f);
+		Assert.False(tweens[0].enabled || tweens[1].enabled);
+		Assert.Equal(Vector3.one, icon.localScale);
+
+		tweens[1].ResetToBeginning();
+		tweens[1].enabled = true;
+		Assert.Equal(new Vector3(0, 0, 1), icon.localScale);
+		Steps(4, 0.1f);
+		Assert.Equal(Vector3.one, icon.localScale);
+		Assert.False(tweens[1].enabled);
 	}
 }
