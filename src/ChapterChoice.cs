@@ -42,7 +42,7 @@ public class ChapterChoice : MonoBehaviour
 
         // Same icon names as the top bar, e.g. index 3 gives chapter_icon_03.
         m_IconSprite.spriteName = string.Format("chapter_icon_{0:00}", _chapterIndex);
-        m_IconSprite.color = _enabled ? Color.white : Color.gray;
+        m_IconSprite.color = _enabled ? Color.white : new Color(0.5f, 0.5f, 0.5f);
         m_ChapterNumberLabel.text = (_chapterIndex + 1).ToString();
         m_StarSumLabel.text = _starSum.ToString();
 

@@ -32,8 +32,8 @@ public class CloudPlane : MonoBehaviour
     /// </summary>
     public void CloudShow(Action _coveredAction)
     {
-        StopAllCoroutines();
-        StartCoroutine(C_CloudShow(_coveredAction));
+        StopCoroutine("C_CloudShow");
+        StartCoroutine("C_CloudShow", _coveredAction);
     }
 
     IEnumerator C_CloudShow(Action _coveredAction)

@@ -93,12 +93,6 @@ public class OptionPopup : MiniFramePopupBase
     }
 
     //------------------------------------------------------------------------------
-    public void ShowAccountChoicePopup()
-    {
-        GL.Inst.PopupMgr.ShowPopup<AccountChoicePopup>();
-    }
-
-    //------------------------------------------------------------------------------
     /// <summary>
     /// The story texts and the title font follow the new language, and the current scene is
     /// loaded again so every label on screen is redrawn in it.

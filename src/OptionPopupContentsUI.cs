@@ -13,7 +13,6 @@ public class OptionPopupContentsUI : MonoBehaviour
     private GameObject m_EFMObj;
     private GameObject m_VibrateObj;
     private GameObject m_LanguageObj;
-    private GameObject m_AccountObj;
 
     // 켜짐 표시
     private GameObject m_BGMCheckObj;
@@ -24,7 +23,6 @@ public class OptionPopupContentsUI : MonoBehaviour
     private UILabel m_EFMLabel;
     private UILabel m_VibrateLabel;
     private UILabel m_LanguageLabel;
-    private UILabel m_AccountLabel;
 
     //==============================================================================
 	//  Init
@@ -47,7 +45,6 @@ public class OptionPopupContentsUI : MonoBehaviour
         m_EFMObj = listTrans.Find("EFM").gameObject;
         m_VibrateObj = listTrans.Find("Vibrate").gameObject;
         m_LanguageObj = listTrans.Find("Language").gameObject;
-        m_AccountObj = listTrans.Find("Account").gameObject;
 
         m_BGMCheckObj = m_BGMObj.transform.Find("CheckBox/FGSprite").gameObject;
         m_EFMCheckObj = m_EFMObj.transform.Find("CheckBox/FGSprite").gameObject;
@@ -57,7 +54,6 @@ public class OptionPopupContentsUI : MonoBehaviour
         m_EFMLabel = m_EFMObj.transform.Find("LabelOffset/NameLabel").GetComponent<UILabel>();
         m_VibrateLabel = m_VibrateObj.transform.Find("LabelOffset/NameLabel").GetComponent<UILabel>();
         m_LanguageLabel = m_LanguageObj.transform.Find("LabelOffset/NameLabel").GetComponent<UILabel>();
-        m_AccountLabel = m_AccountObj.transform.Find("LabelOffset/NameLabel").GetComponent<UILabel>();
     }
 
     //------------------------------------------------------------------------------
@@ -67,7 +63,6 @@ public class OptionPopupContentsUI : MonoBehaviour
         GL.Inst.InstallButtonMsg(m_EFMObj, gameObject, "OnEFMClick");
         GL.Inst.InstallButtonMsg(m_VibrateObj, gameObject, "OnVibrateClick");
         GL.Inst.InstallButtonMsg(m_LanguageObj, gameObject, "OnLanguageClick");
-        GL.Inst.InstallButtonMsg(m_AccountObj, gameObject, "OnAccountClick");
     }
 
     //------------------------------------------------------------------------------
@@ -77,7 +72,6 @@ public class OptionPopupContentsUI : MonoBehaviour
         m_EFMLabel.text = GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.OptSoundEFM);
         m_VibrateLabel.text = GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.OptVibrate);
         m_LanguageLabel.text = GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.OptChangeLanguage);
-        m_AccountLabel.text = GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.Login);
     }
 
     //------------------------------------------------------------------------------
@@ -126,12 +120,5 @@ public class OptionPopupContentsUI : MonoBehaviour
     {
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
         m_OptionPopup.ShowLanguageListPopup();
-    }
-
-    //------------------------------------------------------------------------------
-    void OnAccountClick()
-    {
-        GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
-        m_OptionPopup.ShowAccountChoicePopup();
     }
 }

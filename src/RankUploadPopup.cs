@@ -96,8 +96,8 @@ public class RankUploadPopup : MiniFramePopupBase
 
     //------------------------------------------------------------------------------
     /// <summary>
-    /// On success the score becomes the player's ranked score and the popup closes; on failure it
-    /// stays open so the upload can be tried again.
+    /// On success the score becomes the player's ranked score and the popup closes; on failure the
+    /// error is shown and the popup stays open so the upload can be tried again.
     /// </summary>
     void ServerScoreUploadCallBack(CommonCBData cbData)
     {
@@ -107,6 +107,10 @@ public class RankUploadPopup : MiniFramePopupBase
         {
             GL.Inst.RankMgr.RankedMyPoint = m_Score;
             HidePopup();
+        }
+        else
+        {
+            GL.Inst.ShowNTErrorAlertPopup(cbData);
         }
     }
 

@@ -1902,6 +1902,16 @@ public partial class VisualNovelUI : MonoBehaviour
             {
                 case GLEnum.VNSceneMode.InputPlayerName:
                 case GLEnum.VNSceneMode.InputTerritoryName:
+                    // 이름 입력 UI 표시. Its OK button hands the text to OnInputEnd.
+                    bool isNickName = m_SceneData.SceneMode == GLEnum.VNSceneMode.InputPlayerName;
+                    m_InputUI.InputTitle = GL.Inst.LocalStringMgr.GetButtonString(isNickName ? GLEnum.ButtonStringType.OptNickName : GLEnum.ButtonStringType.OptTerritoryName);
+                    m_InputUI.MinCharCount = isNickName ? DM.Inst.ManageData.MinCharNickName : DM.Inst.ManageData.MinCharTerrName;
+                    m_InputUI.MaxCharCount = isNickName ? DM.Inst.ManageData.MaxCharNickName : DM.Inst.ManageData.MaxCharTerrName;
+                    m_InputUI.FilterText = DM.Inst.ManageData.NameFilterText;
+                    m_InputUI.DefaultValue = isNickName ? DM.Inst.UserInfoData.NickName : null;
+                    m_InputUIParentObj.SetActive(true);
+                    m_InputUI.SetUIData();
+                    break;
                 case GLEnum.VNSceneMode.InputUserSymbol:
                     break;
             }
