@@ -178,7 +178,7 @@ public sealed class GameServer : IDisposable
 			case HeaderIDs.ServerScoreList:
 				return ServerScoreList(request);
 			case HeaderIDs.QuestList:
-				return Reply(0, "UserQuestList", m_Quests.Cast<object>().ToList());
+				return Reply(0, "QuestDataList", QuestDataList(), "UserQuestList", m_Quests.Cast<object>().ToList());
 			case HeaderIDs.QuestProgressOrder:
 				return QuestProgressOrder(request);
 			case HeaderIDs.QuestProgressEnd:
@@ -258,6 +258,7 @@ public sealed class GameServer : IDisposable
 	/// Ordered: a new quest is taken on; it is done (Reward) at once when its mission has no
 	/// visual novel or that story's log has ended, and an ordered quest is done when ordered again
 	/// (the story calls it at its end). Abandon drops the quest. Anything else is an invalid target.
+	/// A reply of 0 carries the changed quest as a one-entry UserQuestList.
 	/// </summary>
 	private Dictionary<string, object> QuestProgressOrder(Dictionary<string, object> request)
 	{
@@ -286,7 +287,7 @@ public sealed class GameServer : IDisposable
 		}
 
 		quest["ProgressType"] = (int)state;
-		return Reply(0, "QuestResCode", 0, "ProgressType", (int)ordered);
+		return Reply(0, "QuestResCode", 0, "ProgressType", (int)ordered, "UserQuestList", new List<object> { quest });
 	}
 
 	/// <summary>A quest whose mission is done (Reward) ends (Finish); any other is an invalid target.</summary>

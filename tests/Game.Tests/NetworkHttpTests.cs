@@ -1,96 +1,76 @@
-using System;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
-using BestHTTP;
-using UnityEngine.StandIn;
+using System.Text;
 using Xunit;
 
-// The client's callbacks come on the frame loop, with no call from the game or the host.
+// The failures ProtocolBase maps before the caller hears of them.
 public class NetworkHttpTests
 {
-	private static void StepUntil(Func<bool> done, int seconds)
+	private static string Message(GLEnum.MessageStringType type)
 	{
-		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-		while (!done() && DateTime.UtcNow < end)
-		{
-			Player.Step(0.01f);
-			Thread.Sleep(10);
-		}
+		return GL.Inst.LocalStringMgr.GetMessageString(type);
+	}
+
+	private static CommonCBData AskQuestList()
+	{
+		return NetworkGame.Send<CommonCBData>((net, cb) => net.QuestList(cb));
 	}
 
 	[Fact]
-	public void TheCallbackRunsOnceOnTheFrameLoopWithAnyHttpStatusAlsoAfterAReset()
+	public void A500AnUnreachableServerAndATimeoutAreEach99WithTheirOwnMessage()
 	{
-		Player.Reset();
-		using (GameServer server = new GameServer(0))
+		string url;
+		using (HttpListener failing = NetworkGame.Answering(500, new byte[0], out url))
 		{
-			server.Start();
-			int calls = 0, thread = -1;
-			HTTPRequest finished = null;
-			HTTPResponse response = null;
-			Uri uri = new Uri("http://127.0.0.1:" + server.Port + "/nothing/here");
-			HTTPRequest request = new HTTPRequest(uri, (req, res) =>
-			{
-				calls++;
-				thread = Environment.CurrentManagedThreadId;
-				finished = req;
-				response = res;
-			});
-			request.Send();
-
-			Thread.Sleep(500);
-			Assert.Equal(0, calls);
-			StepUntil(() => calls > 0, 10);
-			Player.Step(0.01f);
-
-			Assert.Equal(1, calls);
-			Assert.Equal(Environment.CurrentManagedThreadId, thread);
-			Assert.Same(request, finished);
-			Assert.Equal(HTTPRequestStates.Finished, request.State);
-			Assert.Equal(404, response.StatusCode);
-
-			// the reset destroyed the updater object: the next request makes another
-			Player.Reset();
-			new HTTPRequest(uri, (req, res) => calls++).Send();
-			StepUntil(() => calls > 1, 10);
-			Assert.Equal(2, calls);
+			NetworkGame.Start(url);
+			CommonCBData reply = AskQuestList();
+			Assert.Equal(99, reply.ResCode);
+			Assert.Equal(Message(GLEnum.MessageStringType.NTMSG_ErrorServer), reply.ResMessage);
 		}
-	}
 
-	[Fact]
-	public void ASilentServerTimesOutAfterTheTimeoutRaisedInFlightAndAClosedPortIsAnError()
-	{
-		Player.Reset();
+		NetworkGame.Start("http://127.0.0.1:" + NetworkGame.FreePort() + GameServer.PATH);
+		CommonCBData unreachable = AskQuestList();
+		Assert.Equal(99, unreachable.ResCode);
+		Assert.Equal(Message(GLEnum.MessageStringType.NTMSG_ErrorNetwork), unreachable.ResMessage);
+
 		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
 		silent.Start();
 		try
 		{
-			int port = ((IPEndPoint)silent.LocalEndpoint).Port;
-			HTTPRequestStates? state = null;
-			HTTPRequest request = new HTTPRequest(new Uri("http://127.0.0.1:" + port + "/"), (req, res) => state = req.State);
-			request.MethodType = HTTPMethods.Post;
-			request.RawData = new byte[] { 1, 2, 3 };
-			request.Timeout = TimeSpan.FromMilliseconds(300);
-			DateTime sent = DateTime.UtcNow;
-			request.Send();
-			request.Timeout += TimeSpan.FromSeconds(1);
-
-			StepUntil(() => state != null, 10);
-			Assert.Equal(HTTPRequestStates.TimedOut, state);
-			Assert.True(DateTime.UtcNow - sent >= TimeSpan.FromSeconds(1.2));
-
-			silent.Stop();
-			HTTPRequest refused = new HTTPRequest(new Uri("http://127.0.0.1:" + port + "/"), (req, res) => state = req.State);
-			state = null;
-			refused.Send();
-			StepUntil(() => state != null, 10);
-			Assert.Equal(HTTPRequestStates.Error, state);
-			Assert.NotNull(refused.Exception);
+			NetworkGame.Start("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + GameServer.PATH);
+			((HttpNetworkManager)GL.Inst.HttpNetMgr).RequestTimeout = 1;
+			CommonCBData timedOut = AskQuestList();
+			Assert.Equal(99, timedOut.ResCode);
+			Assert.Equal(Message(GLEnum.MessageStringType.NTMSG_ErrorTimeout), timedOut.ResMessage);
 		}
 		finally
 		{
 			silent.Stop();
+		}
+	}
+
+	[Fact]
+	public void AnOldClientHearsCode2WithTheMarketAndAReplyThatDoesNotDecryptIs99()
+	{
+		using (GameServer server = new GameServer(0) { RequiredClientVersion = "Ver.2.0.00" })
+		{
+			server.Start();
+			NetworkGame.Start(server.Url);
+			CommonCBData old = AskQuestList();
+			Assert.Equal(2, old.ResCode);
+			Assert.Equal("Ver.2.0.00", old.ClientVersion);
+			Assert.Equal("market://details?id=game", old.MarketURL);
+			Assert.Equal(Message(GLEnum.MessageStringType.NTMSG_ErrorClientVersion), old.ResMessage);
+		}
+
+		// ProcessServerError puts the server-error text in place of "The response data is null."
+		string url;
+		using (HttpListener plain = NetworkGame.Answering(200, Encoding.UTF8.GetBytes("{\"ResCode\":0}"), out url))
+		{
+			NetworkGame.Start(url);
+			CommonCBData unreadable = AskQuestList();
+			Assert.Equal(99, unreadable.ResCode);
+			Assert.Equal(Message(GLEnum.MessageStringType.NTMSG_ErrorServer), unreadable.ResMessage);
 		}
 	}
 }

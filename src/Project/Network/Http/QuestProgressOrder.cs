@@ -35,6 +35,13 @@ namespace Project.Network.Http
 		/// </summary>
 		protected override void ProcessResponse(Dictionary<string, object> dataDict)
 		{
+			// The changed quest comes back as a one-entry UserQuestList; its row in the quest list
+			// follows it (UserQuestDataUpdatedCallBack).
+			foreach (Dictionary<string, object> userQuest in JsonUtil.GetListValue(dataDict, "UserQuestList"))
+			{
+				DM.Inst.UserInfoData.ExtractUserQuestData(userQuest);
+			}
+
 			m_CallBack(new QuestProgressOrderCBData
 			{
 				QuestResCode = JsonUtil.GetIntValue(dataDict, "QuestResCode"),

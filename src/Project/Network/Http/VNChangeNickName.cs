@@ -35,9 +35,16 @@ namespace Project.Network.Http
 		/// </summary>
 		protected override void ProcessResponse(Dictionary<string, object> dataDict)
 		{
+			int changeResCode = JsonUtil.GetIntValue(dataDict, "ChangeResCode");
+			// 0: the name is the player's now; the story's name placeholder reads it.
+			if (0 == changeResCode)
+			{
+				DM.Inst.UserInfoData.NickName = m_NickName;
+			}
+
 			m_CallBack(new VNChangeNickNameCBData
 			{
-				ChangeResCode = JsonUtil.GetIntValue(dataDict, "ChangeResCode")
+				ChangeResCode = changeResCode
 			});
 		}
 	}
