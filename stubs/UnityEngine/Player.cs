@@ -34,6 +34,9 @@ namespace UnityEngine.StandIn
 		/// Raised at the end of Reset, for other stand-ins to clear their own static state.
 		public static event Action Resetting;
 
+		/// The live objects of the scene (active in the hierarchy, not destroyed), in the order they were made.
+		public static IEnumerable<GameObject> Objects { get { foreach (var go in Life.s_Scene.ToArray()) if (go.Live) yield return go; } }
+
 		/// Screen size in pixels (1080x1920 unless told).
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 

@@ -1,0 +1,128 @@
+// The start: does the engine's part and no more. It sets the Resources root, the persistent data
+// folder and the screen, makes the start scene's object "GlobalScripts" with Orpheus_Application,
+// and runs the frame loop until Application.Quit or the end of input. Input device: one action a
+// line on standard input (tap <object path>, swipe left|right|up|down, key <KeyCode>,
+// wait <seconds>, show, quit); after each action the loop runs on for half a second.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+static class Program
+{
+	const float FRAME = 1f / 30f;
+	const float AFTER_ACTION = 0.5f;
+	const float SWIPE_PIXELS = 300f;
+
+	static int Main()
+	{
+		Player.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+		Player.DataPath = Environment.GetEnvironmentVariable("PLAY_DATA_PATH") ?? Path.Combine(AppContext.BaseDirectory, "PlayData");
+		Directory.CreateDirectory(Player.DataPath);
+		Player.SetScreen(1080, 1920);
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_URL")))
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:8080/AppRanking/main.do");
+
+		// The start scene holds one object.
+		new GameObject("GlobalScripts").AddComponent<Orpheus_Application>();
+
+		// Piped input runs in game time only (each action, then half a second); at a terminal the
+		// loop also runs in real time while waiting for a line.
+		var lines = new BlockingCollection<string>();
+		new Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
+		while (!Player.QuitCalled)
+		{
+			string line;
+			if (Console.IsInputRedirected) { if (!lines.TryTake(out line, -1)) break; }
+			else if (!lines.TryTake(out line)) { if (lines.IsCompleted) break; Frame(); Thread.Sleep((int)(FRAME * 1000)); continue; }
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			Console.WriteLine("> " + line + "   (t=" + Time.realtimeSinceStartup.ToString("0.0") + "s)");
+			Do(line);
+		}
+		if (!Player.QuitCalled) { Application.Quit(); Frame(); }
+		return Player.Errors.Count == 0 ? 0 : 1;
+	}
+
+	static void Do(string line)
+	{
+		string[] w = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+		string arg = w.Length > 1 ? w[1].Trim() : "";
+		switch (w[0])
+		{
+			case "tap":
+				GameObject go = Pick(arg);
+				if (go == null) return;
+				// As the UI camera's ray: an object whose collider is off cannot be touched.
+				Collider collider = go.GetComponent<Collider>();
+				if (collider != null && !collider.enabled) { Console.WriteLine("not touchable now: " + PathOf(go)); return; }
+				UICamera.Tap(go, new Vector2(Screen.width / 2f, Screen.height / 2f));
+				break;
+			case "swipe":
+				Vector2 dir = arg == "left" ? new Vector2(-1, 0) : arg == "right" ? new Vector2(1, 0) : arg == "up" ? new Vector2(0, 1) : arg == "down" ? new Vector2(0, -1) : Vector2.zero;
+				if (dir == Vector2.zero) { Console.WriteLine("swipe left|right|up|down"); return; }
+				Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+				Player.MousePosition = centre;
+				Player.MouseButtons[0] = true;
+				Frame();
+				for (int i = 1; i <= 3; i++) { Player.MousePosition = centre + (Vector3)(dir * (SWIPE_PIXELS * i / 3f)); Frame(); }
+				Player.MouseButtons[0] = false;
+				Frame();
+				break;
+			case "key":
+				if (!Enum.TryParse(arg, out KeyCode key)) { Console.WriteLine("keys: " + string.Join(" ", Enum.GetNames(typeof(KeyCode)))); return; }
+				Player.Keys.Add(key);
+				Frame();
+				Player.Keys.Remove(key);
+				break;
+			case "wait":
+				if (!float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float s)) { Console.WriteLine("wait <seconds>"); return; }
+				Run(s);
+				return;
+			case "show":
+				foreach (GameObject o in Player.Objects)
+				{
+					UILabel label = o.GetComponent<UILabel>();
+					if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+						Console.WriteLine("  " + PathOf(o) + ": " + label.text.Replace("\n", "\\n"));
+				}
+				return;
+			case "quit":
+				Application.Quit();
+				Frame();
+				return;
+			default:
+				Console.WriteLine("actions: tap <object path>, swipe left|right|up|down, key <KeyCode>, wait <seconds>, show, quit");
+				return;
+		}
+		Run(AFTER_ACTION);
+	}
+
+	static void Run(float seconds)
+	{
+		for (float t = 0f; t < seconds - 0.0001f && !Player.QuitCalled; t += FRAME) Frame();
+	}
+
+	static void Frame() { Player.Step(FRAME); }
+
+	// The object whose hierarchy path is the given path, or ends with it (a unique name will do).
+	static GameObject Pick(string path)
+	{
+		path = path.Trim('/');
+		List<GameObject> found = Player.Objects.Where(o => { string p = PathOf(o); return p == path || p.EndsWith("/" + path); }).ToList();
+		if (found.Count == 1) return found[0];
+		Console.WriteLine(found.Count == 0 ? "no active object " + path : "several objects end with " + path + ":\n  " + string.Join("\n  ", found.Select(PathOf)));
+		return null;
+	}
+
+	static string PathOf(GameObject go)
+	{
+		string p = go.name;
+		for (Transform t = go.transform.parent; t != null; t = t.parent) p = t.name + "/" + p;
+		return p;
+	}
+}
