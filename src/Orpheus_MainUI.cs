@@ -691,7 +691,7 @@ public class Orpheus_MainUI : MonoBehaviour
         // and failure.
         GL.Inst.HideLoadingPopup();
         ServerScoreListCBData sc_CBData = _cbData as ServerScoreListCBData;
-        if (GL.Inst.CheckNTCommonCBData(sc_CBData))
+        if (GL.Inst.CheckNTCommonCBData(_cbData))
         {
 
             GL.Inst.RankMgr.RankDataInit(sc_CBData.RankingListObj, sc_CBData.m_StartNum, sc_CBData.m_ListCount);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -69,6 +70,20 @@ public static class GameHost
 		for (float t = 0f; !done(); t += FRAME)
 		{
 			if (t >= maxSeconds)
+				return false;
+			Player.Step(FRAME);
+		}
+		return true;
+	}
+
+	/// As StepUntil, with real time passing between frames (up to maxSeconds of it), so that replies
+	/// from a server come in.
+	public static bool WaitUntil(Func<bool> done, float maxSeconds = 20f)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(maxSeconds);
+		for (; !done(); Thread.Sleep(2))
+		{
+			if (DateTime.UtcNow >= end)
 				return false;
 			Player.Step(FRAME);
 		}
