@@ -81,7 +81,8 @@ static class Program
 				break;
 			case "wait":
 				if (!float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float s)) { Console.WriteLine("wait <seconds>"); return; }
-				Run(s);
+				// As a person waits: in real time too, so that the server's replies come in.
+				for (float t = 0f; t < s - 0.0001f && !Player.QuitCalled; t += FRAME) { Frame(); Thread.Sleep((int)(FRAME * 1000)); }
 				return;
 			case "show":
 				foreach (GameObject o in Player.Objects)

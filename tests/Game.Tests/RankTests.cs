@@ -1,53 +1,63 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Text;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
+// Score mode and the ranking, sign-in and achievements, ads: from the main map as a player plays.
 public class RankTests
 {
-	static void Swipe(Vector2 dir)
+	// The game started to the main map against the server at url.
+	static void StartToMain(string url)
 	{
-		Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-		Player.MousePosition = centre;
-		Player.MouseButtons[0] = true;
-		Player.Step(GameHost.FRAME);
-		for (int i = 1; i <= 3; i++) { Player.MousePosition = centre + (Vector3)(dir * (100f * i)); Player.Step(GameHost.FRAME); }
-		Player.MouseButtons[0] = false;
-		GameHost.Step(0.5f);
+		string before = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+		try { GameHost.StartToMain(); }
+		finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", before); }
+	}
+
+	static void Tap(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		Assert.True(go != null, path + " is not on screen");
+		UICamera.Tap(go, Vector2.zero);
+	}
+
+	static bool Shown(string name)
+	{
+		return GameObject.Find(name) != null;
 	}
 
 	[Fact]
-	public void Scratch()
+	public void ARefusedTokenOrRankingShowsTheAlertAndStaysOnTheMap()
 	{
-		using (GameServer server = new GameServer(0))
+		string url;
+		byte[] refusal = SecurityUtil.Encrypt(CompressUtil.Compress(Encoding.UTF8.GetBytes("{\"ResCode\":1}")));
+		using (HttpListener server = NetworkGame.Answering(200, refusal, out url))
 		{
-			server.Start();
-			string before = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-			try
-			{
-				GameHost.StartToMain();
-				UICamera.Tap(GameObject.Find("Btn_StageScene_Open"), Vector2.zero);
-				Assert.True(GameHost.WaitUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage), string.Join("\n", Player.Errors));
-				GameHost.Step(2f);
-				Console.WriteLine("token " + GL.Inst.RankMgr.AccessToken + " score mode " + GL.Inst.m_ScoreMode);
-				Vector2[] dirs = { new Vector2(0, 1), new Vector2(-1, 0), new Vector2(0, 1), new Vector2(1, 0) };
-				for (int i = 0; i < 400 && GameObject.Find("GameResultPopup(Clone)") == null && Player.Errors.Count == 0; i++)
-					Swipe(dirs[i % 4]);
-				Console.WriteLine("errors " + string.Join("\n", Player.Errors));
-				Console.WriteLine("popup " + (GameObject.Find("GameResultPopup(Clone)") != null) + " score " + (GameObject.FindObjectOfType(typeof(Stage)) as Stage)?.BindGame.score);
-				foreach (var l in Player.Objects.Select(o => o.GetComponent<UILabel>()).Where(l => l != null && l.gameObject.activeInHierarchy))
-					Console.WriteLine(l.transform.name + ": " + l.text);
-				return;
-				UICamera.Tap(GameObject.Find("Btn_Rank_Popup_Open"), Vector2.zero);
-				Assert.True(GameHost.WaitUntil(() => GameObject.Find("ScoreRankListPopup(Clone)") != null), string.Join("\n", Player.Errors));
-				GameHost.Step(1f);
-				foreach (var l in Player.Objects.Select(o => o.GetComponent<UILabel>()).Where(l => l != null && l.gameObject.activeInHierarchy))
-					Console.WriteLine(l.transform.name + ": " + l.text);
-				Assert.Empty(Player.Errors);
-			}
-			finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", before); }
+			StartToMain(url);
+
+			// Score mode: the token is refused, so the alert shows and the map stays (a failed token once counted as success).
+			Tap("Btn_StageScene_Open");
+			Assert.True(GameHost.WaitUntil(() => Shown("AlertPopup(Clone)")));
+			GameHost.Step(1f);
+			Assert.False(GL.Inst.m_ScoreMode);
+			Assert.Equal(GLEnum.SceneType.Orpheus_Main, GL.Inst.SceneMgr.CurrSceneType);
+			Assert.False(Shown("LoadingPopup(Clone)"));
+			Tap("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn01");
+			GameHost.Step(1f);
+			Assert.False(Shown("AlertPopup(Clone)"));
+
+			// The ranking: the refused list shows the alert too (its reply was read as a list and threw), and no list.
+			Tap("Btn_Rank_Popup_Open");
+			Assert.True(GameHost.WaitUntil(() => Shown("AlertPopup(Clone)")));
+			GameHost.Step(1f);
+			Assert.False(Shown("ScoreRankListPopup(Clone)"));
+			Assert.False(Shown("LoadingPopup(Clone)"));
+			Assert.Equal(GLEnum.SceneType.Orpheus_Main, GL.Inst.SceneMgr.CurrSceneType);
+			Assert.Empty(Player.Errors);
 		}
 	}
 }
