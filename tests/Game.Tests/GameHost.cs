@@ -75,6 +75,20 @@ public static class GameHost
 		return true;
 	}
 
+	/// Steps frames, waiting in real time between them, until done() holds (true) or maxRealSeconds
+	/// have passed (false): for replies from outside the loop, such as HTTP.
+	public static bool StepUntilReal(Func<bool> done, float maxRealSeconds = 10f)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(maxRealSeconds);
+		for (; !done(); System.Threading.Thread.Sleep(5))
+		{
+			if (DateTime.UtcNow >= end)
+				return false;
+			Player.Step(FRAME);
+		}
+		return true;
+	}
+
 	/// A key held for one frame and released in the next.
 	public static void Press(KeyCode key)
 	{

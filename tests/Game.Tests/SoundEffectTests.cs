@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+// Sound by scene and settings, the effects and the touch effect, the web image cache, the server list.
+public class SoundEffectTests
+{
+	static AudioSource Music(string scene, string clip)
+	{
+		GameObject holder = GameObject.Find("Sounds/" + scene);
+		return holder == null ? null : holder.GetComponents<AudioSource>().SingleOrDefault(a => a.clip.name == clip);
+	}
+
+	[Fact]
+	public void SceneChangeSwitchesTheSceneSoundsAndMusicOffSilencesTheMusic()
+	{
+		GameHost.NewProcess();
+		GameHost.Start();
+		Assert.True(GameHost.StepUntil(() => Music("LogoScene", "EFM_Logo") != null));
+
+		// The main scene's list replaces the logo's, and its music loops.
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
+		GameHost.Step(1f);
+		Assert.Null(GameObject.Find("Sounds/LogoScene"));
+		AudioSource music = Music("Orpheus_Main", "BGM_MainScene");
+		Assert.True(music.isPlaying && music.loop);
+
+		// Music off (as the options do): silent, and a scene change while off starts no music.
+		DM.Inst.ConfigData.BGMOn = false;
+		GL.Inst.SoundMgr.UpdateSoundState();
+		Assert.False(music.isPlaying);
+		GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.Orpheus_Main, true);
+		GameHost.Step(2f);
+		Assert.False(music.isPlaying);
+
+		// Music back on: the loop the new scene asked for starts.
+		DM.Inst.ConfigData.BGMOn = true;
+		GL.Inst.SoundMgr.UpdateSoundState();
+		Assert.True(music.isPlaying);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void InstantMessageAndSpendEffectShowAndAreGoneAfterTheirDuration()
+	{
+		GameHost.StartToMain();
+		GL.Inst.ShowInstantMessage("Saved", 1f);
+		GameHost.Step(0.3f);
+
+		GameObject effect = GameObject.Find("MainEffectPanel(Clone)/InstantMessageEffect(Clone)");
+		UILabel label = effect.transform.Find("MessageLabel").GetComponent<UILabel>();
+		UISprite plate = effect.transform.Find("BGSprite").GetComponent<UISprite>();
+		Assert.Equal("Saved", label.text);
+		Assert.Equal(1f, label.alpha);
+		Assert.Equal((int)(label.printedSize.x + 60f), plate.width);
+
+		GameHost.Step(0.8f);
+		Assert.True(effect != null);
+		GameHost.Step(0.5f);
+		Assert.True(effect == null);
+
+		// A spend flies up from where it was made, red with its minus sign, and is gone after its duration.
+		GL.Inst.ShowDiaConsumeEffect(new Vector3(10f, 20f, 0f), 1500);
+		GameHost.Step(0.1f);
+		GameObject spend = GameObject.Find("MainEffectPanel(Clone)/CommonRewardEffect(Clone)");
+		Assert.Equal("CashIcon_Dia", spend.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal("[ff3d3d]-1,500[-]", spend.transform.Find("CountLabel").GetComponent<UILabel>().text);
+		Assert.InRange(spend.transform.localPosition.y, 21f, 89f);
+		GameHost.Step(0.6f);
+		Assert.True(spend == null);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TouchShowsTheTouchEffectUnlessItIsOffAndClearsSubInfo()
+	{
+		GameHost.StartToMain();
+		GameObject panel = GameObject.Find("ScreenEffectPanel");
+		GameObject button = GameObject.Find("ChapterChoice/ChapterButton");
+		GameObject info = new GameObject("Info");
+		info.transform.parent = panel.transform.Find("SubInfo");
+
+		UICamera.Tap(button, new Vector2(540f, 960f));
+		GameHost.Step(0.1f);
+		GameObject touch = panel.transform.Cast<Transform>().Select(t => t.gameObject).Single(g => g.name == "TouchEffect(Clone)");
+		Assert.True(touch.activeSelf);
+		Assert.Equal(UICamera.mainCamera.ScreenToWorldPoint(new Vector3(540f, 960f, 0f)), touch.transform.position);
+		Assert.True(info == null);
+		GameHost.Step(5f);
+		Assert.True(touch == null);
+
+		DM.Inst.ConfigData.TouchEffectOn = false;
+		UICamera.Tap(button, new Vector2(540f, 960f));
+		GameHost.Step(0.1f);
+		Assert.DoesNotContain(panel.transform.Cast<Transform>(), t => t.name == "TouchEffect(Clone)");
+		Assert.Empty(Player.Errors);
+	}
+
+	// A web server on 127.0.0.1: a small PNG at /img.png, 404 for anything else; counts requests.
+	sealed class ImageServer : IDisposable
+	{
+		public static readonly byte[] Png = { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 4, 0, 0, 0, 3, 8, 6, 0, 0, 0 };
+		readonly HttpListener m_Listener = new HttpListener();
+		public readonly string Url;
+		public int Requests;
+
+		public ImageServer()
+		{
+			Url = "http://127.0.0.1:" + NetworkGame.FreePort() + "/";
+			m_Listener.Prefixes.Add(Url);
+			m_Listener.Start();
+			new Thread(() =>
+			{
+				try
+				{
+					while (true)
+					{
+						HttpListenerContext c = m_Listener.GetContext();
+						Interlocked.Increment(ref Requests);
+						if (c.Request.Url.AbsolutePath == "/img.png")
+							c.Response.OutputStream.Write(Png, 0, Png.Length);
+						else
+							c.Response.StatusCode = 404;
+						c.Response.Close();
+					}
+				}
+				catch (Exception) { }
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Dispose() { m_Listener.Close(); }
+	}
+
+	[Fact]
+	public void ImageCacheDownloadsOnceForTwoRequestsAndTheNextStartReadsTheFile()
+	{
+		using (ImageServer server = new ImageServer())
+		{
+			string data = GameHost.StartToMain();
+			string url = server.Url + "img.png";
+			List<Texture2D> got = new List<Texture2D>();
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			Assert.True(GameHost.StepUntilReal(() => got.Count == 2));
+			Assert.Equal(1, server.Requests);
+			Assert.All(got, t => Assert.Equal(4, t.width));
+
+			// Saved encrypted under the URL's MD5; a third request is answered from memory at once.
+			byte[] file = File.ReadAllBytes(Path.Combine(data, "ImageCache", ValraBex.Utils.Md5Sum(url)));
+			Assert.NotEqual(ImageServer.Png, file);
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			Assert.Same(got[0], got[2]);
+
+			// The next start reads the file and downloads nothing.
+			GameHost.StartToMain(data);
+			Texture2D read = null;
+			ImageCacheManager.Inst.GetImage((u, t) => read = t, url);
+			Assert.Equal(3, read.height);
+			Assert.Equal(1, server.Requests);
+			Assert.Empty(Player.Errors);
+		}
+	}
+
+	[Fact]
+	public void ImageThatFailsCallsBackNullAndIsNotCached()
+	{
+		using (ImageServer server = new ImageServer())
+		{
+			string data = GameHost.StartToMain();
+			string url = server.Url + "missing.png";
+			List<Texture2D> got = new List<Texture2D>();
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			Assert.True(GameHost.StepUntilReal(() => got.Count == 2));
+			Assert.Equal(new Texture2D[] { null, null }, got);
+			Assert.False(Directory.Exists(Path.Combine(data, "ImageCache")));
+
+			// Not kept as a failure either: the next request tries again.
+			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
+			Assert.True(GameHost.StepUntilReal(() => got.Count == 3));
+			Assert.Equal(2, server.Requests);
+			Assert.Empty(Player.Errors);
+		}
+	}
+
+	[Fact]
+	public void ServerListParsesServersInOrderWithTheirNamesByLanguage()
+	{
+		GameHost.StartToMain();
+		DM.Inst.ConfigData.LanguageCode = SystemLanguage.Korean;
+		GL.Inst.ServerCfg.SetServerData(JsonUtil.JsonDeserialize(@"{""ServerList"":[
+			{""Active"":1,""ServerID"":3,""ServerName"":""Third"",""ServerNames"":[{""Korean"":""셋""},{""English"":""Three""}],""ServerOrder"":2,
+			 ""ServerUrl"":""http://127.0.0.1:8080/AppRanking/main.do"",""RequestTimeout"":15,""SupportLoginType"":5,
+			 ""ServerState"":1,""StateStartTime"":""2024-05-01 10:00:00"",""StateDurationTime"":3600},
+			{""Active"":1,""ServerID"":1,""ServerName"":""First"",""ServerNames"":[{""English"":""One""}],""ServerOrder"":1},
+			{""Active"":0,""ServerID"":2,""ServerName"":""Closed"",""ServerNames"":[{""Korean"":""닫힘""}],""ServerOrder"":0}]}"));
+
+		// Only servers in service are listed, sorted by their order; a name in the player's language, else the plain one.
+		List<ServerConfig.ServerData> servers = GL.Inst.ServerCfg.ServerDataList;
+		servers.Sort();
+		Assert.Equal(new[] { 1, 3 }, servers.Select(s => s.ServerID));
+		Assert.Equal(new[] { "First", "셋" }, servers.Select(s => s.ServerName));
+		DM.Inst.ConfigData.LanguageCode = SystemLanguage.English;
+		Assert.Equal(new[] { "One", "Three" }, servers.Select(s => s.ServerName));
+
+		ServerConfig.ServerData third = GL.Inst.ServerCfg.GetServerData(3);
+		Assert.Equal(15, third.RequestTimeout);
+		Assert.True(third.IsSupportLoginType((GLEnum.LoginType)2) && !third.IsSupportLoginType((GLEnum.LoginType)1));
+		Assert.Equal(new DateTime(2024, 5, 1, 11, 0, 0), third.StateEndTime);
+
+		// A server out of service: no data, but its name still shows for the player's last login there.
+		Assert.Null(GL.Inst.ServerCfg.GetServerData(2));
+		LoginServerData last = new LoginServerData(JsonUtil.JsonDeserialize(@"{""ServerType"":2,""NickName"":""Elin"",""LastLoginTime"":""2024-05-01 09:30:00""}"));
+		Assert.Equal("Closed", last.ServerName);
+		Assert.Equal(new DateTime(2024, 5, 1, 9, 30, 0), last.LastLoginTime);
+	}
+}
