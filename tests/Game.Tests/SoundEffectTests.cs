@@ -220,4 +220,23 @@ public class SoundEffectTests
 		Assert.Equal("Closed", last.ServerName);
 		Assert.Equal(new DateTime(2024, 5, 1, 9, 30, 0), last.LastLoginTime);
 	}
+
+	[Fact]
+	public void SavedBlobsSurviveARestartAndABrokenOneReadsAsNothing()
+	{
+		string data = GameHost.StartToMain();
+		DM.Inst.ConfigData.SaveChatBlackListData(new List<string> { "Elin", "Aurel" });
+		DM.Inst.ConfigData.SaveArmPresetData(new Dictionary<int, long> { { 1, 20L } });
+
+		GameHost.StartToMain(data);
+		Assert.Equal(new List<string> { "Elin", "Aurel" }, DM.Inst.ConfigData.LoadChatBlackListData<List<string>>());
+		Assert.Equal(20L, DM.Inst.ConfigData.LoadArmPresetData<Dictionary<int, long>>()[1]);
+
+		// A preset that no longer reads is dropped.
+		PlayerPrefs.SetString("ArmPreset", "AAAA");
+		GameHost.StartToMain(data);
+		Assert.Null(DM.Inst.ConfigData.LoadArmPresetData<Dictionary<int, long>>());
+		Assert.False(PlayerPrefs.HasKey("ArmPreset"));
+		Assert.Empty(Player.Errors);
+	}
 }
