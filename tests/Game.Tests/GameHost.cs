@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -76,12 +75,12 @@ public static class GameHost
 		return true;
 	}
 
-	/// As StepUntil, with real time passing between frames (up to maxSeconds of it), so that replies
-	/// from a server come in.
-	public static bool WaitUntil(Func<bool> done, float maxSeconds = 20f)
+	/// Steps frames, waiting in real time between them, until done() holds (true) or maxRealSeconds
+	/// have passed (false): for replies from outside the loop, such as HTTP.
+	public static bool StepUntilReal(Func<bool> done, float maxRealSeconds = 10f)
 	{
-		DateTime end = DateTime.UtcNow.AddSeconds(maxSeconds);
-		for (; !done(); Thread.Sleep(2))
+		DateTime end = DateTime.UtcNow.AddSeconds(maxRealSeconds);
+		for (; !done(); System.Threading.Thread.Sleep(5))
 		{
 			if (DateTime.UtcNow >= end)
 				return false;

@@ -41,7 +41,7 @@ public class RankTests
 
 			// Score mode: the token is refused, so the alert shows and the map stays (a failed token once counted as success).
 			Tap("Btn_StageScene_Open");
-			Assert.True(GameHost.WaitUntil(() => Shown("AlertPopup(Clone)")));
+			Assert.True(GameHost.StepUntilReal(() => Shown("AlertPopup(Clone)")));
 			GameHost.Step(1f);
 			Assert.False(GL.Inst.m_ScoreMode);
 			Assert.Equal(GLEnum.SceneType.Orpheus_Main, GL.Inst.SceneMgr.CurrSceneType);
@@ -52,7 +52,7 @@ public class RankTests
 
 			// The ranking: the refused list shows the alert too (its reply was read as a list and threw), and no list.
 			Tap("Btn_Rank_Popup_Open");
-			Assert.True(GameHost.WaitUntil(() => Shown("AlertPopup(Clone)")));
+			Assert.True(GameHost.StepUntilReal(() => Shown("AlertPopup(Clone)")));
 			GameHost.Step(1f);
 			Assert.False(Shown("ScoreRankListPopup(Clone)"));
 			Assert.False(Shown("LoadingPopup(Clone)"));
