@@ -109,12 +109,16 @@ static class Program
 
 	static void Frame() { Player.Step(FRAME); }
 
-	// The object whose hierarchy path is the given path, or ends with it (a unique name will do).
+	// The object whose hierarchy path is the given path, or ends with it (a unique name will do);
+	// "path#n" takes the n-th of several, in the order they are listed.
 	static GameObject Pick(string path)
 	{
+		int n, hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash); else n = 0;
 		path = path.Trim('/');
 		List<GameObject> found = Player.Objects.Where(o => { string p = PathOf(o); return p == path || p.EndsWith("/" + path); }).ToList();
-		if (found.Count == 1) return found[0];
+		if (n == 0 && found.Count == 1) return found[0];
+		if (n >= 1 && n <= found.Count) return found[n - 1];
 		Console.WriteLine(found.Count == 0 ? "no active object " + path : "several objects end with " + path + ":\n  " + string.Join("\n  ", found.Select(PathOf)));
 		return null;
 	}
