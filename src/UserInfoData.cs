@@ -188,11 +188,14 @@ public class UserInfoData
 	}
 
 	/// <summary>
-	/// Quests of these types that can be shown: known definition and mission, not abandoned.
+	/// Quests of these types that can be shown: known definition and mission, not abandoned; in
+	/// the list's order (UserQuestData.CompareTo), which the quest list keeps when it updates.
 	/// </summary>
 	public List<UserQuestData> GetUserQuestValidList(QuestType[] questTypes)
 	{
-		return m_UserQuestList.FindAll(data => IsValidQuest(data) && Array.IndexOf(questTypes, data.QuestData.QuestType) >= 0);
+		List<UserQuestData> validList = m_UserQuestList.FindAll(data => IsValidQuest(data) && Array.IndexOf(questTypes, data.QuestData.QuestType) >= 0);
+		validList.Sort();
+		return validList;
 	}
 
 	// 보상 받을 퀘스트가 있는지 (탭 New 마크)

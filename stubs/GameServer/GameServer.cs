@@ -32,12 +32,13 @@ public sealed class GameServer : IDisposable
 	private readonly Dictionary<int, List<Dictionary<string, object>>> m_SceneLogs = new Dictionary<int, List<Dictionary<string, object>>>();
 	private readonly Dictionary<int, GLEnum.VNSceneMode> m_SceneModes = new Dictionary<int, GLEnum.VNSceneMode>();
 
-	// Quests: the table (as QuestCodeData sends it) and the player's ordered quests.
+	// Quests: the table (as QuestCodeData sends it; a mission without a story has VisualNovelID -1)
+	// and the player's ordered quests.
 	private static readonly (int QuestID, GLEnum.QuestType Type, int MissionID, int VisualNovelID, bool GoldCondition)[] QUEST_TABLE =
 	{
 		(1, GLEnum.QuestType.Main, 101, 1, false),
-		(2, GLEnum.QuestType.Daily, 201, 0, true),
-		(3, GLEnum.QuestType.Main, 301, 0, false),
+		(2, GLEnum.QuestType.Daily, 201, -1, true),
+		(3, GLEnum.QuestType.Main, 301, -1, false),
 	};
 	private readonly List<Dictionary<string, object>> m_Quests = new List<Dictionary<string, object>>();
 
@@ -274,7 +275,7 @@ public sealed class GameServer : IDisposable
 		else if (open && ordered == GLEnum.QuestProgressType.Ordered)
 		{
 			int visualNovelID = QUEST_TABLE.First(def => def.QuestID == (int)quest["QuestID"]).VisualNovelID;
-			bool storyDone = visualNovelID == 0 || SceneLog(visualNovelID).Any(log => (int)log["SceneMode"] == (int)GLEnum.VNSceneMode.Finish);
+			bool storyDone = visualNovelID < 0 || SceneLog(visualNovelID).Any(log => (int)log["SceneMode"] == (int)GLEnum.VNSceneMode.Finish);
 			if (state == GLEnum.QuestProgressType.New)
 			{
 				quest["MissionStartTime"] = Now();

@@ -85,9 +85,9 @@ public class NetworkServerTests
 
 			NetworkGame.Send<QuestListCBData>((net, cb) => net.QuestList(cb));
 			List<UserQuestData> main = user.GetUserQuestValidList(new[] { GLEnum.QuestType.Main });
-			Assert.Equal(new long[] { 1001, 1003 }, main.Select(quest => quest.OrderedID));
-			Assert.True(main[0].MissionData.HasVisualNovel);
-			Assert.Equal(GLEnum.QuestProgressType.New, main[0].ProgressType);
+			Assert.Equal(new long[] { 1003, 1001 }, main.Select(quest => quest.OrderedID));
+			Assert.True(main[1].MissionData.HasVisualNovel);
+			Assert.Equal(GLEnum.QuestProgressType.New, main[1].ProgressType);
 
 			// the story not played yet, the quest is ordered; the reply's entry moves its row
 			QuestProgressOrderCBData order = NetworkGame.Send<QuestProgressOrderCBData>((net, cb) => net.QuestProgressOrder(1001, GLEnum.QuestProgressType.Ordered, cb));
