@@ -65,7 +65,9 @@ static class Program
 			case "swipe":
 				Vector2 dir = arg == "left" ? new Vector2(-1, 0) : arg == "right" ? new Vector2(1, 0) : arg == "up" ? new Vector2(0, 1) : arg == "down" ? new Vector2(0, -1) : Vector2.zero;
 				if (dir == Vector2.zero) { Console.WriteLine("swipe left|right|up|down"); return; }
-				Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+				// On the board in the lower half, as a finger would be: the screen's exact centre is
+				// the UI camera's origin, which the stage takes for "no press".
+				Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 3f, 0f);
 				Player.MousePosition = centre;
 				Player.MouseButtons[0] = true;
 				Frame();
@@ -90,6 +92,11 @@ static class Program
 					if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 						Console.WriteLine("  " + PathOf(o) + ": " + label.text.Replace("\n", "\\n"));
 				}
+				// The stage's board as the player sees it: top row first, 10000 a penalty card.
+				Stage stage = UnityEngine.Object.FindObjectOfType<Stage>();
+				if (stage != null)
+					for (int y = 3; y >= 0; y--)
+						Console.WriteLine("  board | " + string.Join(" ", Enumerable.Range(0, 4).Select(x => stage.BindGame.table.GetValue(x, y)).Select(v => v == 0 ? "    ." : v.ToString().PadLeft(5))));
 				return;
 			case "quit":
 				Application.Quit();
