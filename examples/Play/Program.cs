@@ -93,7 +93,7 @@ static class Program
 						Console.WriteLine("  " + PathOf(o) + ": " + label.text.Replace("\n", "\\n"));
 				}
 				// The stage's board as the player sees it: top row first, 10000 a penalty card.
-				Stage stage = UnityEngine.Object.FindObjectOfType<Stage>();
+				Stage stage = (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage));
 				if (stage != null)
 					for (int y = 3; y >= 0; y--)
 						Console.WriteLine("  board | " + string.Join(" ", Enumerable.Range(0, 4).Select(x => stage.BindGame.table.GetValue(x, y)).Select(v => v == 0 ? "    ." : v.ToString().PadLeft(5))));

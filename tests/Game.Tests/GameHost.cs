@@ -75,6 +75,23 @@ public static class GameHost
 		return true;
 	}
 
+	/// A finger drawn across the screen (x right, y up, in pixels): pressed in the lower half (not
+	/// at the exact centre, the UI camera's origin), moved over three frames, released.
+	public static void Swipe(Vector2 pixels)
+	{
+		Vector3 from = new Vector3(Screen.width / 2f, Screen.height / 3f, 0f);
+		Player.MousePosition = from;
+		Player.MouseButtons[0] = true;
+		Player.Step(FRAME);
+		for (int i = 1; i <= 3; i++)
+		{
+			Player.MousePosition = from + (Vector3)(pixels * i / 3f);
+			Player.Step(FRAME);
+		}
+		Player.MouseButtons[0] = false;
+		Player.Step(FRAME);
+	}
+
 	/// A key held for one frame and released in the next.
 	public static void Press(KeyCode key)
 	{
