@@ -91,6 +91,10 @@ static class Program
 					UILabel label = o.GetComponent<UILabel>();
 					if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 						Console.WriteLine("  " + PathOf(o) + ": " + label.text.Replace("\n", "\\n"));
+					// A popup's pictures say what labels do not (a result, its stars): their names.
+					UISprite sprite = o.GetComponent<UISprite>();
+					if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName) && PathOf(o).Contains("Popup(Clone)/"))
+						Console.WriteLine("  " + PathOf(o) + ": [" + sprite.spriteName + "]");
 				}
 				// The stage's board as the player sees it: top row first, 10000 a penalty card.
 				Stage stage = (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage));

@@ -289,4 +289,216 @@ public class StageTests
 		Assert.Equal(GameResult.Clear, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_PopupType);
 		Assert.Equal(4, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_stageNumber);
 	}
+
+	// ---- the rules the puzzle rests on -------------------------------------------------------
+
+	[Fact]
+	public void AMoveMergesEachCardOnlyOnce()
+	{
+		BindGame game = Board(
+			"2 2 4 .",
+			"2 2 2 2",
+			". . . .",
+			"4 . . .");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.Equal("4 4 . .", Row(game, 3).Replace(" 2", " ."));
+		Assert.Equal("4 4 . .", Row(game, 2).Replace(" 2", " ."));
+		Assert.Equal(6, Cards(game));   // five left and the one new card
+
+		// DOWN is toward y + 1, the top row on screen (a swipe up); UP toward the bottom row.
+		SetBoard(game, ". . . .", ". . . .", "8 . . .", "8 . . .");
+		Assert.True(game.Move(DIRECTION.DOWN));
+		Assert.Equal(16, game.table.GetValue(0, 3));
+		SetBoard(game, "4 . . .", "4 . . .", ". . . .", ". . . .");
+		Assert.True(game.Move(DIRECTION.UP));
+		Assert.Equal(8, game.table.GetValue(0, 0));
+	}
+
+	[Fact]
+	public void PenaltyAnd4096CardsNeverMerge()
+	{
+		BindGame game = Board(
+			". . . .",
+			". . . .",
+			"2 . . .",
+			"P P 4096 4096");
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.Equal("P P 4096 4096", Row(game, 0));
+		Assert.Equal(2, game.table.GetValue(3, 1));
+	}
+
+	[Fact]
+	public void TheScoreIsRecomputedFromTheBoardByTheTable()
+	{
+		// 4 → 2, and each step up three times more: 2 + 6 + ... + 118098; 2 and penalties score 0.
+		BindGame game = Board(
+			"4 8 16 32",
+			"64 128 256 512",
+			"1024 2048 4096 2",
+			"P . . .");
+		game.UpdateScore();
+		Assert.Equal(177146, game.score);
+		game.table.RemoveBlock(game.table.GetBlock(2, 1));
+		game.UpdateScore();
+		Assert.Equal(177146 - 118098, game.score);
+	}
+
+	[Fact]
+	public void AMoveThatChangesNothingAddsNoCard()
+	{
+		BindGame game = Board(". . . .", ". . . .", ". . . .", "2 4 . .");
+		Assert.False(game.Move(DIRECTION.LEFT));
+		Assert.False(game.Move(DIRECTION.UP));
+		Assert.False(game.Move(DIRECTION.CLICK));
+		Assert.Equal(2, Cards(game));
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.Equal(3, Cards(game));
+	}
+
+	[Fact]
+	public void AFullBoardFailsOnlyWithNoEqualPairOfCards()
+	{
+		int failed = 0;
+		BindGame game = Board(
+			"2 4 2 4",
+			"4 2 4 2",
+			"2 4 2 4",
+			"4 2 4 2");
+		game.m_MissionFaild = () => failed++;
+
+		// A pair left to merge: no failure.
+		game.table.SetValue(0, 0, 2);
+		game.CheckFinishStatus();
+		Assert.Equal(0, failed);
+
+		// Two penalty cards side by side are no pair.
+		game.table.SetValue(0, 0, P);
+		game.table.SetValue(1, 0, P);
+		Assert.False(game.Move(DIRECTION.LEFT));
+		Assert.True(game.StageIsFailed());
+		Assert.Equal(1, failed);
+
+		// A penalty card with no room fails the stage even while a pair is left.
+		game.stage_is_failed = false;
+		game.table.SetValue(0, 0, 2);
+		game.table.SetValue(1, 0, 2);
+		game.AddPenalty(false);
+		Assert.True(game.StageIsFailed());
+		Assert.Equal(2, failed);
+	}
+
+	[Fact]
+	public void AStageClearsOnlyWithBothItsScoreAndItsTargetCards()
+	{
+		// Stage 1-1: a score of 30 and one 16.
+		StartToMap();
+		Stage stage = EnterStage(1);
+		BindGame game = stage.BindGame;
+
+		// The target card alone (a 16 for 18 points).
+		SetBoard(game, ". . . .", ". . . .", ". . . .", "8 8 . .");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.True(game.ObjectiveIsCompleted(OBJECTIVE_TYPE.CARD));
+		GameHost.Step(1f);
+		Assert.False(game.StageIsCompleted());
+		Assert.Null(Popup);
+
+		// The score alone (30 points of eights).
+		game.StartNewGame(0, false, new List<Card>());
+		stage.PlayGame(true);
+		SetBoard(game, ". . . .", "4 4 . .", "2 8 2 8", "8 2 8 2");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.True(game.score >= 30);
+		GameHost.Step(1f);
+		Assert.False(game.StageIsCompleted());
+		Assert.Null(Popup);
+
+		// Then the target card too: the stage is cleared.
+		game.table.SetValue(2, 3, 8);
+		game.table.SetValue(3, 3, 8);
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.True(game.StageIsCompleted());
+		Assert.True(GameHost.StepUntil(() => Popup != null));
+		GameHost.Step(0.5f);
+		Assert.Equal("Result_Clear", ResultShown);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheClockGivesStarsByTimeLeftDropsPenaltyCardsAndFailsTheStageAtZero()
+	{
+		// Stage 1-1: 120 s, a penalty card every 60 s: three stars above 60 s left, two above 30,
+		// one above 0.
+		StartToMap();
+		Stage stage = EnterStage(1);
+		Assert.True(GameHost.StepUntil(() => Clock == "0101", 200f));
+		Assert.Equal(3, stage.StarCount);
+		Assert.Equal(3, StarsShown);
+		Assert.Equal(0, stage.BindGame.GetValueCount(P));
+		Assert.True(GameHost.StepUntil(() => Clock == "0100", 200f));
+		Assert.Equal(2, stage.StarCount);
+		Assert.Equal(2, StarsShown);
+		Assert.True(GameHost.StepUntil(() => stage.BindGame.GetValueCount(P) == 1, 2f));
+		Assert.True(GameHost.StepUntil(() => Clock == "0030", 200f));
+		Assert.Equal(1, stage.StarCount);
+
+		// The clock item: three minutes more (one owned at first), three stars again.
+		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Step(1f);
+		Assert.Equal(0, GL.Inst.LocalDataMgr.m_Item.Clock);
+		Assert.Equal("0330", Clock);
+		Assert.Equal(3, stage.StarCount);
+		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Step(1f);
+		Assert.Equal("0329", Clock);
+
+		// Out of time: the stage fails (or, at random, offers its lucky chance), nothing is saved.
+		Assert.True(GameHost.StepUntil(() => Popup != null, 300f));
+		GameHost.Step(0.5f);
+		Assert.Contains(ResultShown, new[] { "Result_Failed", "Result_LuckyChance" });
+		Assert.Equal(0, stage.StarCount);
+		Assert.Equal(-1, PlayerPrefs.GetInt("StageInfo_1_1_Result", -1));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheHammersThirdTapInARowOnACardBreaksIt()
+	{
+		StartToMap();
+		Stage stage = EnterStage(1);
+		BindGame game = stage.BindGame;
+		// Swiped until a 4 is on the board (2 points).
+		Vector2[] order = { new Vector2(-300, 0), new Vector2(0, -300), new Vector2(300, 0), new Vector2(0, 300) };
+		for (int n = 0; game.GetValueCount(4) == 0 && n < 40; n++)
+		{
+			GameHost.Swipe(order[n % 4]);
+			GameHost.Step(0.2f);
+		}
+		GameHost.Step(1f);
+		Assert.Equal(1, game.GetValueCount(4));
+		int score = game.score;
+		GameObject four = Player.Objects.Single(o => o.name == "card_4");
+		GameObject other = Player.Objects.First(o => o.name == "card_2");
+		int cards = Cards(game);
+
+		// Two taps, a tap on another card, and again: the count starts over.
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(other, Centre);
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(four, Centre);
+		GameHost.Step(0.5f);
+		Assert.Equal(cards, Cards(game));
+		Assert.Equal(3, GL.Inst.LocalDataMgr.m_Item.Hammer);
+
+		// The third in a row: the card is gone, its points with it, one hammer used.
+		UICamera.Tap(four, Centre);
+		GameHost.Step(1f);
+		Assert.Equal(0, game.GetValueCount(4));
+		Assert.Equal(cards - 1, Cards(game));
+		Assert.Equal(score - 2, game.score);
+		Assert.Equal(2, GL.Inst.LocalDataMgr.m_Item.Hammer);
+		Assert.True(four == null);
+		Assert.Empty(Player.Errors);
+	}
 }
