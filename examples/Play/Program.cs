@@ -65,7 +65,9 @@ static class Program
 			case "swipe":
 				Vector2 dir = arg == "left" ? new Vector2(-1, 0) : arg == "right" ? new Vector2(1, 0) : arg == "up" ? new Vector2(0, 1) : arg == "down" ? new Vector2(0, -1) : Vector2.zero;
 				if (dir == Vector2.zero) { Console.WriteLine("swipe left|right|up|down"); return; }
-				Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+				// On the board in the lower half, as a finger would be: the screen's exact centre is
+				// the UI camera's origin, which the stage takes for "no press".
+				Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 3f, 0f);
 				Player.MousePosition = centre;
 				Player.MouseButtons[0] = true;
 				Frame();
@@ -90,7 +92,16 @@ static class Program
 					UILabel label = o.GetComponent<UILabel>();
 					if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 						Console.WriteLine("  " + PathOf(o) + ": " + label.text.Replace("\n", "\\n"));
+					// A popup's pictures say what labels do not (a result, its stars): their names.
+					UISprite sprite = o.GetComponent<UISprite>();
+					if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName) && PathOf(o).Contains("Popup(Clone)/"))
+						Console.WriteLine("  " + PathOf(o) + ": [" + sprite.spriteName + "]");
 				}
+				// The stage's board as the player sees it: top row first, 10000 a penalty card.
+				Stage stage = (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage));
+				if (stage != null)
+					for (int y = 3; y >= 0; y--)
+						Console.WriteLine("  board | " + string.Join(" ", Enumerable.Range(0, 4).Select(x => stage.BindGame.table.GetValue(x, y)).Select(v => v == 0 ? "    ." : v.ToString().PadLeft(5))));
 				return;
 			case "quit":
 				Application.Quit();
@@ -110,12 +121,16 @@ static class Program
 
 	static void Frame() { Player.Step(FRAME); }
 
-	// The object whose hierarchy path is the given path, or ends with it (a unique name will do).
+	// The object whose hierarchy path is the given path, or ends with it (a unique name will do);
+	// "path#n" takes the n-th of several, in the order they are listed.
 	static GameObject Pick(string path)
 	{
+		int n, hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash); else n = 0;
 		path = path.Trim('/');
 		List<GameObject> found = Player.Objects.Where(o => { string p = PathOf(o); return p == path || p.EndsWith("/" + path); }).ToList();
-		if (found.Count == 1) return found[0];
+		if (n == 0 && found.Count == 1) return found[0];
+		if (n >= 1 && n <= found.Count) return found[n - 1];
 		Console.WriteLine(found.Count == 0 ? "no active object " + path : "several objects end with " + path + ":\n  " + string.Join("\n  ", found.Select(PathOf)));
 		return null;
 	}
