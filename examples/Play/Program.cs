@@ -109,13 +109,17 @@ static class Program
 
 	static void Frame() { Player.Step(FRAME); }
 
-	// The object whose hierarchy path is the given path, or ends with it (a unique name will do).
+	// The object whose hierarchy path is the given path, or ends with it (a unique name will do);
+	// "<path>#n": the n-th of several (objects made from one template share a path).
 	static GameObject Pick(string path)
 	{
+		int n = 0, hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
 		path = path.Trim('/');
 		List<GameObject> found = Player.Objects.Where(o => { string p = PathOf(o); return p == path || p.EndsWith("/" + path); }).ToList();
+		if (n > 0 && n <= found.Count) return found[n - 1];
 		if (found.Count == 1) return found[0];
-		Console.WriteLine(found.Count == 0 ? "no active object " + path : "several objects end with " + path + ":\n  " + string.Join("\n  ", found.Select(PathOf)));
+		Console.WriteLine(found.Count == 0 ? "no active object " + path : "several objects end with " + path + " (pick one with #n):\n  " + string.Join("\n  ", found.Select(PathOf)));
 		return null;
 	}
 
