@@ -373,7 +373,8 @@ public sealed class GameServer : IDisposable
 		return log;
 	}
 
-	/// <summary>A short story of its own for any ID: scenes ID*100+1 and +2 move on, +3 finishes it.</summary>
+	/// <summary>A short story of its own for any ID: scenes ID*100+1 and +2 move on, +3 finishes it;
+	/// each has one branch, node 0, as a scene without a choice has.</summary>
 	private List<object> SceneDataList(int visualNovelID)
 	{
 		List<object> scenes = new List<object>();
@@ -386,7 +387,7 @@ public sealed class GameServer : IDisposable
 			{
 				{ "SceneID", sceneID }, { "SM", (int)sceneMode }, { "BI", "" }, { "BS", "" },
 				{ "C1", "Scene " + i + " of story " + visualNovelID + "." }, { "C2", "" }, { "C3", "" },
-				{ "BL", new List<object> { new Dictionary<string, object> { { "ID", 1 }, { "NS", i < 3 ? sceneID + 1 : 0 }, { "NC", 0 } } } },
+				{ "BL", new List<object> { new Dictionary<string, object> { { "ID", 0 }, { "NS", i < 3 ? sceneID + 1 : 0 }, { "NC", 0 } } } },
 			});
 		}
 		return scenes;

@@ -25,16 +25,22 @@ public class VisualNovelTests
 		return go == null ? null : go.GetComponent<UILabel>().text;
 	}
 
-	/// Waits until the text box (GameObject.Find sees only active objects) has typed out a scene whose first line is line1.
+	/// Waits until the text box has typed out a scene whose first line is line1 (the typing cover is
+	/// off: GameObject.Find sees only active objects).
 	static void WaitForScene(string line1)
 	{
-		Assert.True(GameHost.StepUntil(() => Line(1) == line1 && Line(3).Length > 0 && GameObject.Find(UI + "Anchor_MM/VisualNovelFG") == null),
+		Assert.True(GameHost.StepUntil(() => Line(1) == line1 && GameObject.Find(UI + "Anchor_MM/VisualNovelFG") == null),
 			"scene not shown: " + line1 + " (shown: " + Line(1) + ")" + (Player.Errors.Count > 0 ? " " + Player.Errors[0] : ""));
 	}
 
 	static void Next()
 	{
 		Tap(UI + "Anchor_MM/Contents/ContentsBG");
+	}
+
+	static T[] All<T>() where T : Component
+	{
+		return Player.Objects.Select(o => o.GetComponent<T>()).Where(c => c != null).ToArray();
 	}
 
 	[Fact]
@@ -57,6 +63,8 @@ public class VisualNovelTests
 		Assert.Equal("[2D1601FF]2048[-] is the card of the High One. It must be rebuilt.", Line(3));
 		Next();
 		WaitForScene("The ground shakes! Another card has fallen.");
+		Assert.Equal(new[] { 1 }, All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID));
+		Assert.Equal("VN_FX_Light", All<VNEffectUI>().Single().m_SceneEffectData.EffectSprite);
 		Next();
 		WaitForScene("But weeds of shadow creep in through the crack,");
 
@@ -69,8 +77,15 @@ public class VisualNovelTests
 		UICamera.Tap(nodes.Single(n => n.m_BranchData.ID == 1).gameObject, Vector2.zero);
 		WaitForScene("Child of the shrine, I am Aurel of the Forge.");
 		Assert.Equal("Aurel", GameObject.Find(UI + "Anchor_MM/Contents/NameTitle/LabelOffset/TitleLabel").GetComponent<UILabel>().text);
+		Assert.Equal(new[] { 1, 2 }, All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID).OrderBy(id => id));
 		Next();
 		WaitForScene("So began the keeper's long task.");
+
+		// The history: the six scenes seen and the choice made.
+		Tap(UI + "Anchor_TR/LogBtn");
+		Assert.Equal(7, Player.Objects.Count(o => o.name == "LogItemUI(Clone)"));
+		Assert.Contains(All<UILabel>(), label => label.text == "Pray to the gods for guidance." && label.name == "ContentsLabel(Clone)");
+		Tap(UI + "Anchor_TR/LogCloseBtn");
 
 		// The end: the story is seen (the stage opens at once next time), unlocked for replay, and
 		// the stage follows.
@@ -145,6 +160,8 @@ public class VisualNovelTests
 
 		WaitForScene("You have closed three cracks, little keeper.");
 		Next();
+		// Both rewards fly up, the second half a second after the first.
+		Assert.True(GameHost.StepUntil(() => All<CommonRewardEffect>().Length == 2, 2f));
 		WaitForScene("Gold from the forge's heart, and stars of crystal.");
 		Next();
 		WaitForScene("Thank you, Lord Aurel!");
@@ -157,5 +174,172 @@ public class VisualNovelTests
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
 		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.FindID(2));
 		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheClosingStoryOfAClearedStageEndsInItsResult()
+	{
+		GameHost.StartToMain();
+		// As stage 1-4's first clear leaves it: the result kept for after its closing story.
+		LocalDataManager.GameResultPopupInfo result = GL.Inst.LocalDataMgr.m_GameResultPopupInfo;
+		result.m_PopupType = Utile.Enums.GameResult.Clear;
+		result.m_Score = 162;
+		result.m_StarCount = 3;
+		Assert.False(GL.Inst.LocalDataMgr.m_StageInfo.GetTutorialOpenCheck(3));
+		GL.Inst.VNMgr.VNSceneEnter(GLEnum.GameVNMode.FinishVN, 3);
+
+		// The map scene moves on by itself after its time.
+		WaitForScene("The cracks around the shrine are sealed at last.");
+		WaitForScene("Do you hear it? Voices are whispering in the wind.");
+		Next();
+		WaitForScene("Go, then, keeper. The road west is long.");
+		Next();
+
+		Assert.True(GameHost.StepUntil(() => GameObject.Find("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel") != null));
+		Assert.Equal("162", GameObject.Find("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel").GetComponent<UILabel>().text);
+		Assert.True(GL.Inst.LocalDataMgr.m_StageInfo.GetTutorialOpenCheck(3));
+		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.FindID(3));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void AStoryStartedWithAQuestLogsItsScenesOnTheServerAndOrdersTheQuestAtItsEnd()
+	{
+		using (GameServer server = new GameServer(0))
+		{
+			server.Start();
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+			try
+			{
+				GameHost.StartToMain();
+				CommonCBData reply = null;
+				GL.Inst.HttpNetMgr.QuestList(cbData => reply = cbData);
+				Assert.True(GameHost.StepUntil(() => reply != null));
+				UserQuestData quest = DM.Inst.UserInfoData.GetMainQuestData();
+				Assert.Equal(1, quest.MissionData.VisualNovelID);
+
+				// As the quest list starts a quest's story: its scenes come from the server.
+				DM.Inst.VNDataMgr.SetCurrVisualNovel(1, quest, GL.Inst.SceneMgr.CurrSceneType);
+				DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
+				GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
+				WaitForScene("Scene 1 of story 1.");
+				Assert.Null(GameObject.Find(UI + "Anchor_TL/OutBtn"));
+				Next();
+				WaitForScene("Scene 2 of story 1.");
+				Next();
+				WaitForScene("Scene 3 of story 1.");
+				Next();
+
+				Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
+				Assert.Equal(GLEnum.QuestProgressType.Reward, DM.Inst.UserInfoData.GetUserQuestData(quest.OrderedID).ProgressType);
+				reply = null;
+				GL.Inst.HttpNetMgr.VisualNovelLogList(1, cbData => reply = cbData);
+				Assert.True(GameHost.StepUntil(() => reply != null));
+				Assert.True(DM.Inst.VNDataMgr.HasCurrVisualNovelLogEnd());
+				Assert.Empty(Player.Errors);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+			}
+		}
+	}
+
+	/// A story's scene data as the game loads it: the bundle in its TextAsset, then the JSON.
+	static VisualNovelData LoadStory(int id)
+	{
+		string json = null;
+		GL.Inst.LocalDataMgr.VNBundleDataLoad("JsonAssetBundles/VN_SceneData/Android/VisualNovelJson_EN_" + id, "vnSceneData_" + id + ".json", text => json = text);
+		Assert.True(GameHost.StepUntil(() => json != null));
+		VisualNovelData story = DM.Inst.VNDataMgr.GetVisualNovelData(id);
+		story.ExtractVNSceneData(JsonUtility.FromJson<LocalDataManager.VisualNovelSceneData>(json));
+		return story;
+	}
+
+	/// A scene of its own: its fields over an empty scene 1.
+	static VNSceneData Scene(string fields)
+	{
+		string empty = "\"SceneID\":1,\"MapEffectList\":[],\"SceneBranchList\":[],\"SceneEffectList\":[],\"SceneRewardList\":[],\"SceneCharacterList\":[],";
+		return new VNSceneData(JsonUtility.FromJson<LocalDataManager.VisualNovelSceneData>("{\"SceneDataList\":[{" + empty + fields + "}]}").SceneDataList[0]);
+	}
+
+	[Fact]
+	public void TheEventSceneWalkFollowsSingleBranchesToAChoiceOrAnotherModeAndCarriesTheMusicOn()
+	{
+		GameHost.StartToMain();
+		VisualNovelData story = LoadStory(1);
+
+		Assert.Equal(104, story.GetNextEventScene(story.GetSceneData(101)).ID);
+		Assert.Equal("BGM_VN_Shrine", story.GetSceneData(103).BGSound);
+		Assert.Equal(107, story.GetNextEventScene(story.GetSceneData(105)).ID);
+		Assert.Equal(107, story.GetNextEventScene(story.GetSceneData(107)).ID);
+		Assert.Equal(202, LoadStory(2).GetNextEventScene(DM.Inst.VNDataMgr.GetVisualNovelData(2).StartSceneData).ID);
+		Assert.Null(story.GetNextEventScene(null));
+
+		// A single branch to a scene that is not there ends the walk with nothing.
+		story.AddSceneData(Scene("\"SceneID\":901,\"SceneMode\":0,\"SceneBranchList\":[{\"NodeID\":0,\"NextSceneID\":999}]"));
+		Assert.Null(story.GetNextEventScene(story.GetSceneData(901)));
+	}
+
+	[Fact]
+	public void AnEffectLastsAsItsFadeTypeSaysAndASceneWaitsForItsLatestEffect()
+	{
+		GameHost.StartToMain();
+		int[] fadeTypes = { 0, 1, 2, 4, 8, 14, 15, 16, 20 };
+		VNSceneData scene = Scene("\"SceneEffectList\":[" + string.Join(",", fadeTypes.Select((type, i) =>
+			"{\"EffectOrder\":" + i + ",\"FadeInOutType\":" + type + ",\"EffectDelay\":" + (type == 1 ? "1.0" : "0.0") + "}")) + "]");
+
+		float[] durations = Enumerable.Range(0, fadeTypes.Length).Select(i => scene.GetEffectData(i).EffectDuration).ToArray();
+		Assert.Equal(new[] { 0f, 0.8f, 0.6f, 0.7f, 0f, 0f, 1.4f, 1.5f, 0.7f }, durations);
+		Assert.Equal(1.8f, scene.EffectMaxDelay, 3);
+	}
+
+	[Fact]
+	public void AMapMarkTakesItsColourFromItsStatusType()
+	{
+		GameHost.StartToMain();
+		List<VNSceneMapEffectData> marks = LoadStory(1).GetSceneData(101).GetMapEffectDataList();
+		Assert.Equal(new Color(0xE0 / 255f, 0x40 / 255f, 0x3A / 255f, 1f), marks[0].Color);
+		Assert.Equal(new Color(0x3A / 255f, 0x8F / 255f, 0xE0 / 255f, 1f), marks[2].Color);
+
+		DM.Inst.VNDataMgr.AddMapTypeData(7, "80FF0040");
+		DM.Inst.VNDataMgr.AddMapTypeData(8, "red");
+		marks = Scene("\"MapEffectList\":[{\"StatusType\":7},{\"StatusType\":8},{\"StatusType\":9}]").GetMapEffectDataList();
+		Assert.Equal(new Color(0x80 / 255f, 1f, 0f, 0x40 / 255f), marks[0].Color);
+		Assert.Equal(new Color(0f, 0f, 0f, 0f), marks[1].Color);
+		Assert.Equal(new Color(0f, 0f, 0f, 0f), marks[2].Color);
+	}
+
+	[Fact]
+	public void TheReplayListHoldsOnlyUnlockedStoriesByCategoryInTheirOrder()
+	{
+		GameHost.StartToMain();
+		VisualNovelDataMgr stories = DM.Inst.VNDataMgr;
+		Assert.Empty(stories.GetCategoryDataList());
+
+		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.AddID(3));
+		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.AddID(1));
+		Assert.False(GL.Inst.LocalDataMgr.m_RewardVNData.AddID(3));
+		List<VisualNovelReplayData> list = stories.VisualNovelReplayDataList(stories.GetCategoryDataList(), DM.Inst.UserInfoData.GetUserQuestReplayList());
+		Assert.Equal(new[] { 1 }, list.Select(category => category.VNCategoryData.CategoryID));
+		Assert.Equal(new[] { 1, 3 }, list[0].VNReplayDataList.Select(story => story.VisualNovelID));
+		Assert.Equal("Whispers Beyond the Wall", list[0].VNReplayDataList[1].Title);
+
+		GL.Inst.LocalDataMgr.m_RewardVNData.AddID(4);
+		list = stories.VisualNovelReplayDataList(stories.GetCategoryDataList(), DM.Inst.UserInfoData.GetUserQuestReplayList());
+		Assert.Equal(new[] { 1, 2 }, list.Select(category => category.VNCategoryData.CategoryID).OrderBy(id => id));
+	}
+
+	[Fact]
+	public void AStoryCountsAsSeenOnceItsLogHoldsAFinishScene()
+	{
+		GameHost.StartToMain();
+		VisualNovelDataMgr stories = DM.Inst.VNDataMgr;
+		stories.AddCurrVisualNovelLogData(new VisualNovelLogData { SceneID = 104, SceneMode = GLEnum.VNSceneMode.MoveNext, BranchNodeID = 1 });
+		Assert.False(stories.HasCurrVisualNovelLogEnd());
+		stories.AddCurrVisualNovelLogData(new VisualNovelLogData { SceneID = 107, SceneMode = GLEnum.VNSceneMode.Finish });
+		Assert.True(stories.HasCurrVisualNovelLogEnd());
+		stories.ClearCurrVisualNovelLogData();
+		Assert.False(stories.HasCurrVisualNovelLogEnd());
 	}
 }
