@@ -1,0 +1,504 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Utile.Enums;
+using Xunit;
+
+// The chapter map, the card puzzle of a stage and its result (issue 7).
+public class StageTests
+{
+	const int P = Block.VALUE_PENALTY;
+	static readonly Vector2 Centre = new Vector2(540, 960);
+
+	// ---- helpers -----------------------------------------------------------------------------
+
+	/// The game started to the map with stage 1-1's tutorial story seen and the given saved prefs.
+	static void StartToMap(params (string key, int value)[] prefs)
+	{
+		string path = GameHost.NewProcess();
+		PlayerPrefs.SetInt("TutorialOpen_1", 1);
+		foreach (var (key, value) in prefs)
+			PlayerPrefs.SetInt(key, value);
+		GameHost.StartToMain(path);
+	}
+
+	static void Tap(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		Assert.True(go != null, "no object " + path);
+		UICamera.Tap(go, Centre);
+	}
+
+	static Stage TheStage { get { return (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage)); } }
+
+	/// Taps the stage's icon on the map and waits through the stage scene's 3-2-1 count.
+	static Stage EnterStage(int stageNumber)
+	{
+		Tap("StageGroup/Stage" + stageNumber + "/Icon");
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage && TheStage != null));
+		GameHost.Step(4.5f);
+		return TheStage;
+	}
+
+	static GameResultPopupUI Popup
+	{
+		get { return (GameResultPopupUI)UnityEngine.Object.FindObjectOfType(typeof(GameResultPopupUI)); }
+	}
+
+	static string ResultShown { get { return GameObject.Find("Offset/ResultSprite").GetComponent<UISprite>().spriteName; } }
+
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	static string Clock
+	{
+		get { return string.Concat(new[] { "Minute_0", "Minute_1", "Second_0", "Second_1" }.Select(n => Label("TimerPanel/" + n))); }
+	}
+
+	static int StarsShown
+	{
+		get { return Enumerable.Range(1, 3).Count(i => GameObject.Find("StarPanel/Star_" + i).GetComponent<UISprite>().enabled); }
+	}
+
+	static StageIcon[] Icons { get { return ((StageGroup)UnityEngine.Object.FindObjectOfType(typeof(StageGroup))).GetStageIconArr; } }
+
+	static string StarOf(StageIcon icon)
+	{
+		UISprite star = icon.transform.Find("Star").GetComponent<UISprite>();
+		return star.enabled ? star.spriteName : "-";
+	}
+
+	/// A board for BindGame alone (the game started as far as its managers): rows top (y = 3)
+	/// first, "." empty, "P" a penalty card.
+	static BindGame Board(params string[] rowsTopFirst)
+	{
+		GameHost.NewProcess();
+		GameHost.Start();
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SoundMgr != null));
+		BindGame game = new BindGame();
+		SetBoard(game, rowsTopFirst);
+		return game;
+	}
+
+	static void SetBoard(BindGame game, params string[] rowsTopFirst)
+	{
+		game.table.Initialize();
+		for (int r = 0; r < rowsTopFirst.Length; r++)
+		{
+			string[] cells = rowsTopFirst[r].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			for (int x = 0; x < 4; x++)
+				if (cells[x] != ".")
+					game.table.SetValue(x, 3 - r, cells[x] == "P" ? P : int.Parse(cells[x]));
+		}
+	}
+
+	static string Row(BindGame game, int y)
+	{
+		return string.Join(" ", Enumerable.Range(0, 4).Select(x => game.table.GetValue(x, y)).Select(v => v == 0 ? "." : v == P ? "P" : v.ToString()));
+	}
+
+	static int Cards(BindGame game) { return 16 - game.GetVacantCount(); }
+
+	// ---- jobs --------------------------------------------------------------------------------
+
+	[Fact]
+	public void MapShowsEachStagesStateAndStarsFromSavedResultsAndChangesChapter()
+	{
+		// Two stages of chapter 1 cleared: the third (it has a reward story) is the open one.
+		StartToMap(("StageInfo_1_1_Result", 3), ("StageInfo_1_2_Result", 2));
+		Assert.Equal(new[] { StageIconState.Clear, StageIconState.Clear, StageIconState.BigCrackOpen, StageIconState.CrackLock },
+			Icons.Select(i => i.m_StageIconState));
+		Assert.Equal(new[] { "clear_rank_3", "clear_rank_2", "-", "-" }, Icons.Select(StarOf));
+		Assert.Equal("5/12", Label("ChapterInfo/StarSum"));
+		Assert.False(Icons[3].IconButton.GetComponent<BoxCollider>().enabled);
+		Tap("ChapterButton");
+		GameHost.Step(0.5f);
+		Assert.True(GameObject.Find("IconList/Chapter1").GetComponent<BoxCollider>().enabled);
+		Assert.False(GameObject.Find("IconList/Chapter2").GetComponent<BoxCollider>().enabled);
+
+		// Chapter 1 all cleared: the map opens on chapter 2; the drop-down goes back to chapter 1
+		// behind the clouds.
+		StartToMap(("StageInfo_1_1_Result", 3), ("StageInfo_1_2_Result", 2), ("StageInfo_1_3_Result", 1), ("StageInfo_1_4_Result", 3),
+			("StageInfo_1_AllClear", 1), ("StageInfo_2_1_Result", 1));
+		Assert.Equal("2", Label("ChapterInfo/State/ChapterNumber"));
+		Assert.Equal("1/12", Label("ChapterInfo/StarSum"));
+		Assert.Equal(new[] { StageIconState.Clear, StageIconState.CrackOpen, StageIconState.CrackLock, StageIconState.CrackLock },
+			Icons.Select(i => i.m_StageIconState));
+		Tap("ChapterButton");
+		GameHost.Step(0.5f);
+		Assert.False(GameObject.Find("IconList/Chapter3").GetComponent<BoxCollider>().enabled);
+		Tap("IconList/Chapter1");
+		GameHost.Step(2f);
+		Assert.Equal("1", Label("ChapterInfo/State/ChapterNumber"));
+		Assert.Equal("9/12", Label("ChapterInfo/StarSum"));
+		Assert.All(Icons, i => Assert.Equal(StageIconState.Clear, i.m_StageIconState));
+		Assert.Equal(new[] { "clear_rank_3", "clear_rank_2", "clear_rank_1", "clear_rank_3" }, Icons.Select(StarOf));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void PickingAStageOpensItsTutorialStoryFirstThenTheStage()
+	{
+		// Stage 1-1's tutorial story (VN 1) not seen yet: the story comes first.
+		GameHost.StartToMain();
+		Tap("StageGroup/Stage1/Icon");
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
+		Assert.Equal(GLEnum.GameVNMode.TutorialVN, GL.Inst.m_GameVNMode);
+		Assert.Equal(1, DM.Inst.VNDataMgr.CurrVisualNovelID);
+		Assert.Equal(0, GL.Inst.LocalDataMgr.m_StageInfo.indexStage);
+
+		// Seen: the stage scene with stage 1-1's start cards, target and time.
+		StartToMap();
+		Stage stage = EnterStage(1);
+		Assert.Equal("1-1", Label("TopMenu/StageTitle"));
+		Assert.Equal("30", Label("MissonPanel/TargetScore"));
+		Assert.Equal("0200", Clock);
+		Assert.Equal(2, Cards(stage.BindGame));
+		Assert.Equal(2, Player.Objects.Count(o => o.GetComponent<BlockSprite>() != null));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void AStagePlayedToAClearSavesItsStarsAndOpensTheNext()
+	{
+		StartToMap();
+		Stage stage = EnterStage(1);
+		BindGame game = stage.BindGame;
+
+		// Swiped as a player would, cards kept to the bottom left, until the result shows.
+		Vector2[] order = { new Vector2(0, -300), new Vector2(-300, 0), new Vector2(300, 0), new Vector2(0, 300) };
+		for (int n = 0; n < 150 && Popup == null; n++)
+		{
+			foreach (Vector2 swipe in order)
+			{
+				string before = string.Join("/", Enumerable.Range(0, 4).Select(y => Row(game, y)));
+				GameHost.Swipe(swipe);
+				GameHost.Step(0.2f);
+				if (before != string.Join("/", Enumerable.Range(0, 4).Select(y => Row(game, y))))
+					break;
+			}
+		}
+		GameHost.Step(1f);
+		Assert.NotNull(Popup);
+		Assert.Equal("Result_Clear", ResultShown);
+		Assert.True(game.score >= 30 && game.GetValueCount(16) + game.GetValueCount(32) > 0);
+		Assert.Equal(3, stage.StarCount);
+		Assert.Equal("clear_rank_3", GameObject.Find("Offset/StarSprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal(3, PlayerPrefs.GetInt("StageInfo_1_1_Result"));
+
+		// Out to the map: stage 1-1 shows its three stars and 1-2 is open.
+		Tap("ButtonGroup/Btn_Right");
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
+		GameHost.Step(1f);
+		Assert.Equal(StageIconState.Clear, Icons[0].m_StageIconState);
+		Assert.Equal("clear_rank_3", StarOf(Icons[0]));
+		Assert.Equal(StageIconState.CrackOpen, Icons[1].m_StageIconState);
+		Assert.Equal("3/12", Label("ChapterInfo/StarSum"));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheResultPopupsButtonsRouteByTheResult()
+	{
+		// Stages 1-1 to 1-3 cleared; on a phone, where the ad stand-in serves the rewarded video.
+		GameHost.NewProcess();
+		PlayerPrefs.SetInt("TutorialOpen_1", 1);
+		for (int s = 1; s <= 3; s++)
+			PlayerPrefs.SetInt("StageInfo_1_" + s + "_Result", 1);
+		Player.Platform = RuntimePlatform.Android;
+		GameHost.Start();
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr != null && GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
+		GameHost.Step(1f);
+
+		// The result as the stage hands it to its HUD (a non-clear becomes a lucky chance at random
+		// there), then a button of the popup.
+		Action<GameResult, string> result = (r, button) =>
+		{
+			TheStage.PlayGame(false);
+			TheStage.luckyChanceCheck = r == GameResult.LuckyChance;
+			GameObject.Find("StageUI").GetComponent<Orpheus_StageUI>().ResultShowCtrl(false, r, false, false);
+			Assert.True(GameHost.StepUntil(() => Popup != null));
+			GameHost.Step(0.5f);
+			Assert.Equal("Result_" + r, ResultShown);
+			Tap("ButtonGroup/" + button);
+		};
+		Action<GLEnum.SceneType> next = type =>
+		{
+			SceneBase old = GL.Inst.SceneMgr.CurrScene;
+			Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrScene != old && GL.Inst.SceneMgr.CurrSceneType == type));
+			GameHost.Step(type == GLEnum.SceneType.Orpheus_Stage ? 4.5f : 1f);
+		};
+
+		// Left: a clear goes on to the next stage, a failure replays it.
+		EnterStage(1);
+		result(GameResult.Clear, "Btn_Left");
+		next(GLEnum.SceneType.Orpheus_Stage);
+		Assert.Equal("1-2", Label("TopMenu/StageTitle"));
+		result(GameResult.Failed, "Btn_Left");
+		next(GLEnum.SceneType.Orpheus_Stage);
+		Assert.Equal("1-2", Label("TopMenu/StageTitle"));
+
+		// Right on a lucky chance: the rewarded video, then the same stage goes on with a minute
+		// more, one more hammer and a new count.
+		Stage stage = TheStage;
+		int hammers = GL.Inst.LocalDataMgr.m_Item.Hammer;
+		Func<int> seconds = () => int.Parse(Clock.Substring(0, 2)) * 60 + int.Parse(Clock.Substring(2));
+		int before = seconds();
+		result(GameResult.LuckyChance, "Btn_Right");
+		GameHost.Step(4.5f);
+		Assert.Null(Popup);
+		Assert.Same(stage, TheStage);
+		Assert.Equal(hammers + 1, GL.Inst.LocalDataMgr.m_Item.Hammer);
+		Assert.InRange(seconds() - before, 58, 60);
+		int resumed = seconds();
+		GameHost.Step(2f);
+		Assert.True(seconds() < resumed);
+
+		// Left on a lucky chance, right on a failure or a clear: out to the map.
+		result(GameResult.LuckyChance, "Btn_Left");
+		next(GLEnum.SceneType.Orpheus_Main);
+		EnterStage(1);
+		result(GameResult.Failed, "Btn_Right");
+		next(GLEnum.SceneType.Orpheus_Main);
+		EnterStage(1);
+		result(GameResult.Clear, "Btn_Right");
+		next(GLEnum.SceneType.Orpheus_Main);
+		Assert.Empty(Player.Errors);
+
+		// A clear of a stage with a reward story offers it (VN 2 after stage 1-3).
+		EnterStage(3);
+		result(GameResult.Clear, "Btn_VNOpen");
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
+		Assert.Equal(GLEnum.GameVNMode.RewardVN, GL.Inst.m_GameVNMode);
+		Assert.Equal(2, DM.Inst.VNDataMgr.CurrVisualNovelID);
+	}
+
+	[Fact]
+	public void AClearOfAStageWithAnUnseenClosingStoryPlaysTheStoryBeforeThePopup()
+	{
+		// Stage 1-4 closes with VN 3.
+		StartToMap(("StageInfo_1_1_Result", 1), ("StageInfo_1_2_Result", 1), ("StageInfo_1_3_Result", 1));
+		Stage stage = EnterStage(4);
+		stage.PlayGame(false);
+		GameObject.Find("StageUI").GetComponent<Orpheus_StageUI>().ResultShowCtrl(false, GameResult.Clear, false, false);
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
+		Assert.Null(Popup);
+		Assert.Equal(GLEnum.GameVNMode.FinishVN, GL.Inst.m_GameVNMode);
+		Assert.Equal(3, DM.Inst.VNDataMgr.CurrVisualNovelID);
+		Assert.Equal(GameResult.Clear, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_PopupType);
+		Assert.Equal(4, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_stageNumber);
+	}
+
+	// ---- the rules the puzzle rests on -------------------------------------------------------
+
+	[Fact]
+	public void AMoveMergesEachCardOnlyOnce()
+	{
+		BindGame game = Board(
+			"2 2 4 .",
+			"2 2 2 2",
+			". . . .",
+			"4 . . .");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.Equal("4 4 . .", Row(game, 3).Replace(" 2", " ."));
+		Assert.Equal("4 4 . .", Row(game, 2).Replace(" 2", " ."));
+		Assert.Equal(6, Cards(game));   // five left and the one new card
+
+		// DOWN is toward y + 1, the top row on screen (a swipe up); UP toward the bottom row.
+		SetBoard(game, ". . . .", ". . . .", "8 . . .", "8 . . .");
+		Assert.True(game.Move(DIRECTION.DOWN));
+		Assert.Equal(16, game.table.GetValue(0, 3));
+		SetBoard(game, "4 . . .", "4 . . .", ". . . .", ". . . .");
+		Assert.True(game.Move(DIRECTION.UP));
+		Assert.Equal(8, game.table.GetValue(0, 0));
+	}
+
+	[Fact]
+	public void PenaltyAnd4096CardsNeverMerge()
+	{
+		BindGame game = Board(
+			". . . .",
+			". . . .",
+			"2 . . .",
+			"P P 4096 4096");
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.Equal("P P 4096 4096", Row(game, 0));
+		Assert.Equal(2, game.table.GetValue(3, 1));
+	}
+
+	[Fact]
+	public void TheScoreIsRecomputedFromTheBoardByTheTable()
+	{
+		// 4 → 2, and each step up three times more: 2 + 6 + ... + 118098; 2 and penalties score 0.
+		BindGame game = Board(
+			"4 8 16 32",
+			"64 128 256 512",
+			"1024 2048 4096 2",
+			"P . . .");
+		game.UpdateScore();
+		Assert.Equal(177146, game.score);
+		game.table.RemoveBlock(game.table.GetBlock(2, 1));
+		game.UpdateScore();
+		Assert.Equal(177146 - 118098, game.score);
+	}
+
+	[Fact]
+	public void AMoveThatChangesNothingAddsNoCard()
+	{
+		BindGame game = Board(". . . .", ". . . .", ". . . .", "2 4 . .");
+		Assert.False(game.Move(DIRECTION.LEFT));
+		Assert.False(game.Move(DIRECTION.UP));
+		Assert.False(game.Move(DIRECTION.CLICK));
+		Assert.Equal(2, Cards(game));
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.Equal(3, Cards(game));
+	}
+
+	[Fact]
+	public void AFullBoardFailsOnlyWithNoEqualPairOfCards()
+	{
+		int failed = 0;
+		BindGame game = Board(
+			"2 4 2 4",
+			"4 2 4 2",
+			"2 4 2 4",
+			"4 2 4 2");
+		game.m_MissionFaild = () => failed++;
+
+		// A pair left to merge: no failure.
+		game.table.SetValue(0, 0, 2);
+		game.CheckFinishStatus();
+		Assert.Equal(0, failed);
+
+		// Two penalty cards side by side are no pair.
+		game.table.SetValue(0, 0, P);
+		game.table.SetValue(1, 0, P);
+		Assert.False(game.Move(DIRECTION.LEFT));
+		Assert.True(game.StageIsFailed());
+		Assert.Equal(1, failed);
+
+		// A penalty card with no room fails the stage even while a pair is left.
+		game.stage_is_failed = false;
+		game.table.SetValue(0, 0, 2);
+		game.table.SetValue(1, 0, 2);
+		game.AddPenalty(false);
+		Assert.True(game.StageIsFailed());
+		Assert.Equal(2, failed);
+	}
+
+	[Fact]
+	public void AStageClearsOnlyWithBothItsScoreAndItsTargetCards()
+	{
+		// Stage 1-1: a score of 30 and one 16.
+		StartToMap();
+		Stage stage = EnterStage(1);
+		BindGame game = stage.BindGame;
+
+		// The target card alone (a 16 for 18 points).
+		SetBoard(game, ". . . .", ". . . .", ". . . .", "8 8 . .");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.True(game.ObjectiveIsCompleted(OBJECTIVE_TYPE.CARD));
+		GameHost.Step(1f);
+		Assert.False(game.StageIsCompleted());
+		Assert.Null(Popup);
+
+		// The score alone (30 points of eights).
+		game.StartNewGame(0, false, new List<Card>());
+		stage.PlayGame(true);
+		SetBoard(game, ". . . .", "4 4 . .", "2 8 2 8", "8 2 8 2");
+		Assert.True(game.Move(DIRECTION.LEFT));
+		Assert.True(game.score >= 30);
+		GameHost.Step(1f);
+		Assert.False(game.StageIsCompleted());
+		Assert.Null(Popup);
+
+		// Then the target card too: the stage is cleared.
+		game.table.SetValue(2, 3, 8);
+		game.table.SetValue(3, 3, 8);
+		Assert.True(game.Move(DIRECTION.RIGHT));
+		Assert.True(game.StageIsCompleted());
+		Assert.True(GameHost.StepUntil(() => Popup != null));
+		GameHost.Step(0.5f);
+		Assert.Equal("Result_Clear", ResultShown);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheClockGivesStarsByTimeLeftDropsPenaltyCardsAndFailsTheStageAtZero()
+	{
+		// Stage 1-1: 120 s, a penalty card every 60 s: three stars above 60 s left, two above 30,
+		// one above 0.
+		StartToMap();
+		Stage stage = EnterStage(1);
+		Assert.True(GameHost.StepUntil(() => Clock == "0101", 200f));
+		Assert.Equal(3, stage.StarCount);
+		Assert.Equal(3, StarsShown);
+		Assert.Equal(0, stage.BindGame.GetValueCount(P));
+		Assert.True(GameHost.StepUntil(() => Clock == "0100", 200f));
+		Assert.Equal(2, stage.StarCount);
+		Assert.Equal(2, StarsShown);
+		Assert.True(GameHost.StepUntil(() => stage.BindGame.GetValueCount(P) == 1, 2f));
+		Assert.True(GameHost.StepUntil(() => Clock == "0030", 200f));
+		Assert.Equal(1, stage.StarCount);
+
+		// The clock item: three minutes more (one owned at first), three stars again.
+		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Step(1f);
+		Assert.Equal(0, GL.Inst.LocalDataMgr.m_Item.Clock);
+		Assert.Equal("0330", Clock);
+		Assert.Equal(3, stage.StarCount);
+		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Step(1f);
+		Assert.Equal("0329", Clock);
+
+		// Out of time: the stage fails (or, at random, offers its lucky chance), nothing is saved.
+		Assert.True(GameHost.StepUntil(() => Popup != null, 300f));
+		GameHost.Step(0.5f);
+		Assert.Contains(ResultShown, new[] { "Result_Failed", "Result_LuckyChance" });
+		Assert.Equal(0, stage.StarCount);
+		Assert.Equal(-1, PlayerPrefs.GetInt("StageInfo_1_1_Result", -1));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
+	public void TheHammersThirdTapInARowOnACardBreaksIt()
+	{
+		StartToMap();
+		Stage stage = EnterStage(1);
+		BindGame game = stage.BindGame;
+		// Swiped until a 4 is on the board (2 points).
+		Vector2[] order = { new Vector2(-300, 0), new Vector2(0, -300), new Vector2(300, 0), new Vector2(0, 300) };
+		for (int n = 0; game.GetValueCount(4) == 0 && n < 40; n++)
+		{
+			GameHost.Swipe(order[n % 4]);
+			GameHost.Step(0.2f);
+		}
+		GameHost.Step(1f);
+		Assert.Equal(1, game.GetValueCount(4));
+		int score = game.score;
+		GameObject four = Player.Objects.Single(o => o.name == "card_4");
+		GameObject other = Player.Objects.First(o => o.name == "card_2");
+		int cards = Cards(game);
+
+		// Two taps, a tap on another card, and again: the count starts over.
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(other, Centre);
+		UICamera.Tap(four, Centre);
+		UICamera.Tap(four, Centre);
+		GameHost.Step(0.5f);
+		Assert.Equal(cards, Cards(game));
+		Assert.Equal(3, GL.Inst.LocalDataMgr.m_Item.Hammer);
+
+		// The third in a row: the card is gone, its points with it, one hammer used.
+		UICamera.Tap(four, Centre);
+		GameHost.Step(1f);
+		Assert.Equal(0, game.GetValueCount(4));
+		Assert.Equal(cards - 1, Cards(game));
+		Assert.Equal(score - 2, game.score);
+		Assert.Equal(2, GL.Inst.LocalDataMgr.m_Item.Hammer);
+		Assert.True(four == null);
+		Assert.Empty(Player.Errors);
+	}
+}
