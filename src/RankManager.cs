@@ -1,11 +1,10 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 
 /// <summary>
 /// Score-mode ranking: the access token and guideline score from the AccessToken reply, the
 /// ranking list from the ServerScoreList reply and the player's own ranked score.
-/// Each ranking entry carries Rank, GameID, UserName, GamePoint, Comment and EndTime.
+/// Each ranking entry carries Rank, GameID, UserName and GamePoint.
 /// </summary>
 [AddComponentMenu("Project/Global/Managers/RankManager")]
 public class RankManager : MonoBehaviour
@@ -15,8 +14,6 @@ public class RankManager : MonoBehaviour
 	private const string GAME_ID_KEY		= "GameID";
 	private const string USER_NAME_KEY		= "UserName";
 	private const string GAME_POINT_KEY		= "GamePoint";
-	private const string COMMENT_KEY		= "Comment";
-	private const string END_TIME_KEY		= "EndTime";
 	#endregion
 
 	public class RankData
@@ -25,8 +22,6 @@ public class RankManager : MonoBehaviour
 		public string	m_GameID;
 		public string	m_UserName;
 		public long		m_GamePoint;
-		public string	m_Comment;
-		public DateTime	m_EndTime;
 		public bool		m_IsMine;
 	}
 
@@ -34,8 +29,6 @@ public class RankManager : MonoBehaviour
 	private string			m_AccessToken = string.Empty;
 	private long			m_GuideLinePoint = 0;
 	private long			m_RankedMyPoint = 0;
-	private int				m_StartNum = 0;
-	private int				m_ListCount = 0;
 	private List<RankData>	m_RankDataList = new List<RankData>();
 	#endregion
 
@@ -45,8 +38,6 @@ public class RankManager : MonoBehaviour
 		m_AccessToken = string.Empty;
 		m_GuideLinePoint = 0;
 		m_RankedMyPoint = 0;
-		m_StartNum = 0;
-		m_ListCount = 0;
 		m_RankDataList.Clear();
 	}
 	#endregion
@@ -64,8 +55,6 @@ public class RankManager : MonoBehaviour
 		set { m_RankedMyPoint = value; }
 	}
 
-	public int StartNum { get { return m_StartNum; } }
-	public int ListCount { get { return m_ListCount; } }
 	public List<RankData> RankDataList { get { return m_RankDataList; } }
 
 	// 목록에 있는 내 기록 (없으면 null)
@@ -84,8 +73,6 @@ public class RankManager : MonoBehaviour
 	/// </summary>
 	public void RankDataInit(List<object> rankingList, int startNum, int listCount)
 	{
-		m_StartNum = startNum;
-		m_ListCount = listCount;
 		m_RankDataList.Clear();
 
 		if (rankingList == null)
@@ -101,8 +88,6 @@ public class RankManager : MonoBehaviour
 			rankData.m_GameID = JsonUtil.GetStringValue(dataDict, GAME_ID_KEY);
 			rankData.m_UserName = JsonUtil.GetStringValue(dataDict, USER_NAME_KEY);
 			rankData.m_GamePoint = JsonUtil.GetLongValue(dataDict, GAME_POINT_KEY);
-			rankData.m_Comment = JsonUtil.GetStringValue(dataDict, COMMENT_KEY);
-			rankData.m_EndTime = GL.Inst.TimeMgr.ParseExact(JsonUtil.GetStringValue(dataDict, END_TIME_KEY));
 			rankData.m_IsMine = string.IsNullOrEmpty(myGameID) == false && rankData.m_GameID == myGameID;
 
 			if (rankData.m_IsMine)

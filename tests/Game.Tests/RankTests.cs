@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Text;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -33,6 +31,15 @@ public class RankTests
 	static Stage TheStage { get { return (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage)); } }
 
 	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	/// Stage 1-1 (its tutorial story seen) from the map, after the count.
+	static Stage EnterStage()
+	{
+		Tap("StageGroup/Stage1/Icon");
+		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage && TheStage != null));
+		GameHost.Step(4.5f);
+		return TheStage;
+	}
 
 	[Fact]
 	public void AScoreModeRunUploadsItsScoreAndTheRankingListsIt()
@@ -107,10 +114,7 @@ public class RankTests
 		Assert.True(GL.Inst.LoginMgr.IsLogin);
 		Assert.Equal(Social.localUser.id, GL.Inst.LoginMgr.GameID);
 		Assert.Equal(new[] { "progress " + GPGSIds.achievement_Star_7 + " 100" }, Player.SocialReports);
-		Tap("StageGroup/Stage1/Icon");
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage && TheStage != null));
-		GameHost.Step(4.5f);
-		BindGame game = TheStage.BindGame;
+		BindGame game = EnterStage().BindGame;
 		Vector2[] order = { new Vector2(0, -300), new Vector2(-300, 0), new Vector2(300, 0), new Vector2(0, 300) };
 		for (int n = 0; n < 600 && !Shown("GameResultPopup(Clone)"); n++)
 		{
@@ -139,12 +143,9 @@ public class RankTests
 			GameHost.Start();
 			Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr != null && GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
 			GameHost.Step(1f);
-			Tap("StageGroup/Stage1/Icon");
-			Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage && TheStage != null));
-			GameHost.Step(4.5f);
+			Stage stage = EnterStage();
 
 			// A failure that the stage turned into a lucky chance (a 20% draw), then the video button.
-			Stage stage = TheStage;
 			stage.PlayGame(false);
 			stage.luckyChanceCheck = true;
 			GameObject.Find("StageUI").GetComponent<Orpheus_StageUI>().ResultShowCtrl(false, Utile.Enums.GameResult.LuckyChance, false, false);
@@ -168,7 +169,6 @@ public class RankTests
 				Tap("ButtonGroup/Btn_Left");
 				Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
 			}
-			Assert.Same(stage, TheStage ?? stage);
 			Assert.Empty(Player.Errors);
 		}
 	}
