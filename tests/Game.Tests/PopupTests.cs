@@ -146,6 +146,9 @@ public class PopupTests
 
 			// The server sends the main quests new (1001) then done (1003); the one to claim comes first.
 			Assert.Equal(new[] { (1003L, "Reward"), (1001L, "Accept") }, QuestRows());
+			// Claiming a main quest also checks the main-quest story chapter.
+			TapQuestButton(1003, "Reward");
+			Assert.True(GameHost.StepUntilReal(() => QuestRows().Contains((1003L, "Rewarded"))));
 
 			// The daily tab: its quest (no story) is done once accepted, and ends when claimed.
 			Tap("QuestListPopup(Clone)/PopupPanel/CommonTabbedFrameUI2(Clone)/Anchor_TL/Offset/TabUI/TabButtons/Btn01");
