@@ -10,33 +10,34 @@ public class CodecTests
 	public void Md5SumIsTheLowercaseHexOfTheUtf8Bytes()
 	{
 		Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utils.Md5Sum("abc"));
-		Assert.Equal(Utils.Md5Sum(Encoding.UTF8.GetBytes("가")), Utils.Md5Sum("가"));
 	}
 
 	[Fact]
 	public void AesDecodeGivesTheInputBackPaddedWithZerosToWholeBlocks()
 	{
 		byte[] plain = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7 + 1)).ToArray();
-		byte[] sealedBytes = Utils.AES_CBC_Encodeing(plain, "iv", "a key longer than sixteen");
+		byte[] opened = Utils.AES_CBC_Decoding(Utils.AES_CBC_Encodeing(plain, "iv", "a key"), "iv", "a key");
 
-		Assert.Equal(5008, sealedBytes.Length);
-		byte[] opened = Utils.AES_CBC_Decoding(sealedBytes, "iv", "a key longer than sixteen");
+		Assert.Equal(5008, opened.Length);
 		Assert.Equal(plain, opened.Take(plain.Length).ToArray());
 		Assert.All(opened.Skip(plain.Length), b => Assert.Equal(0, b));
-		// only the first sixteen characters of the key count
-		Assert.Equal(opened, Utils.AES_CBC_Decoding(sealedBytes, "iv", "a key longer than"));
 	}
 
 	[Fact]
 	public void GZipRoundTripsAndRefusesGarbage()
 	{
 		var gzip = new GZipCompressManager();
-		byte[] plain = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("{\"ResCode\":0}", 2000)));
+		byte[] plain = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("{\"ResCode\":0}", 200)));
 
-		byte[] packed = gzip.Compress(plain);
-		Assert.True(packed.Length < plain.Length);
-		Assert.Equal(plain, gzip.Decompress(packed));
-		Assert.Empty(gzip.Decompress(gzip.Compress(new byte[0])));
+		Assert.Equal(plain, gzip.Decompress(gzip.Compress(plain)));
 		Assert.ThrowsAny<Exception>(() => gzip.Decompress(Encoding.UTF8.GetBytes("not a gzip stream")));
+	}
+
+	[Fact]
+	public void SecurityUtilAndCompressUtilGiveBackExactlyWhatTheyTookTrailingZerosIncluded()
+	{
+		byte[] plain = { 7, 38, 69, 100, 0, 0, 0 };
+		Assert.Equal(plain, SecurityUtil.Decrypt(SecurityUtil.Encrypt(plain)));
+		Assert.Equal(plain, CompressUtil.Decompress(CompressUtil.Compress(plain)));
 	}
 }

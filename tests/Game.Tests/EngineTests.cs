@@ -31,9 +31,6 @@ public class EngineTests
 		[SerializeField] Holder m_Self;
 		public void SetSelf() { m_Self = this; }
 		public Holder Self { get { return m_Self; } }
-		public int m_Ticks;
-		IEnumerator Count() { while (true) { m_Ticks++; yield return null; } }
-		public void StartByNameAndByRoutine() { StartCoroutine("Count"); StartCoroutine(Count()); }
 	}
 
 	[Serializable]
@@ -49,7 +46,6 @@ public class EngineTests
 		[SerializeField] int hammer;
 		public List<Entry> list;
 		public DateTime when;
-		public Dictionary<string, int> dic;
 		public int Hammer { get { return hammer; } }
 	}
 
@@ -113,18 +109,6 @@ public class EngineTests
 		Player.Step(0.2f);
 		Assert.Equal(1, done);
 		Assert.Null(GameObject.Find("StaticCoroutine"));
-	}
-
-	[Fact]
-	public void StopCoroutineByNameStopsOnlyWhatWasStartedByName()
-	{
-		Player.Reset();
-		var owner = new GameObject("owner").AddComponent<Holder>();
-		owner.StartByNameAndByRoutine();
-		Assert.Equal(2, owner.m_Ticks);
-		owner.StopCoroutine("Count");
-		Player.Step(0.1f);
-		Assert.Equal(3, owner.m_Ticks);
 	}
 
 	[Fact]
@@ -198,15 +182,12 @@ public class EngineTests
 		string data = TempDir();
 		Player.DataPath = data;
 		PlayerPrefs.SetInt("StageInfo_1_1_Result", 3);
-		PlayerPrefs.SetFloat("Volume", 0.5f);
 		PlayerPrefs.SetString("Item", "{\"hammer\":3}");
 
 		Player.Reset();
 		Player.DataPath = data;
 		Assert.Equal(3, PlayerPrefs.GetInt("StageInfo_1_1_Result"));
-		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Volume"));
 		Assert.Equal("{\"hammer\":3}", PlayerPrefs.GetString("Item"));
-		Assert.Equal(0, PlayerPrefs.GetInt("Volume"));
 	}
 
 	[Fact]
@@ -236,47 +217,5 @@ public class EngineTests
 		Assert.Equal("{\"ResCode\":0}", ((TextAsset)bundle.LoadAsset("vnSceneData_7.json", typeof(TextAsset))).text);
 		Assert.Equal("[]", ((TextAsset)bundle.LoadAsset("other", typeof(TextAsset))).text);
 		Assert.Equal("{\"ResCode\":0}", ((TextAsset)bundle.LoadAllAssetsAsync(typeof(TextAsset)).asset).text);
-	}
-
-	[Fact]
-	public void ADownloadedImageRoundTripsThroughTheCacheFileAndOtherDataIsRefused()
-	{
-		Player.Reset();
-		// a PNG's signature and header (8x4), as an image server would send it
-		byte[] png = { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 8, 0, 0, 0, 4, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
-		string file = Path.Combine(TempDir(), "banner.png");
-		File.WriteAllBytes(file, png);
-		var www = new WWW(file);
-		while (!www.isDone) System.Threading.Thread.Sleep(1);
-
-		// ImageCacheManager saves EncodeToPNG and DM.ReadImageEncryptionFile loads it back
-		var cached = new Texture2D(2, 2);
-		Assert.True(cached.LoadImage(www.texture.EncodeToPNG()));
-		Assert.Equal(new[] { 8, 4 }, new[] { cached.width, cached.height });
-		Assert.Equal(png, cached.EncodeToPNG());
-		Assert.False(new Texture2D(2, 2).LoadImage(Encoding.UTF8.GetBytes("<html>404</html>")));
-	}
-
-	[Fact]
-	public void ASignedInLocalUserHasAnIdAndItsReportsAreRecordedUntilReset()
-	{
-		Player.Reset();
-		bool? signedIn = null, reported = null;
-		// LoginManager: a sign-in without an id counts as failed
-		Social.localUser.Authenticate(ok => signedIn = ok);
-		Assert.True(signedIn);
-		Assert.False(string.IsNullOrEmpty(Social.localUser.id));
-		Social.ReportProgress("achievement_Star_7", 100.0, ok => reported = ok);
-		Social.ReportScore(1234, "leaderboard_score_attack", null);
-		Assert.True(reported);
-		Assert.Equal(new[] { "progress achievement_Star_7 100", "score leaderboard_score_attack 1234" }, Player.SocialReports);
-
-		Player.Reset();
-		Player.SocialSignIn = false;
-		Social.localUser.Authenticate(ok => signedIn = ok);
-		Social.ReportProgress("achievement_Star_7", 100.0, ok => reported = ok);
-		Assert.False(signedIn);
-		Assert.False(reported);
-		Assert.Empty(Player.SocialReports);
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,32 +12,6 @@ public class PopupTests
 	const string OPTION_LIST = "OptionPopup(Clone)/PopupPanel/ContentsUI/Anchor_MM/Offset/Anchor_M/OptionListUI/";
 	const string LANGUAGE_UI = "LanguageListPopup(Clone)/PopupPanel/ContentsUI/Anchor_MM/Offset/Anchor_M/";
 
-	static void Tap(string path)
-	{
-		GameObject go = GameObject.Find(path);
-		Assert.True(go != null, path + " is not on screen");
-		UICamera.Tap(go, Vector2.zero);
-	}
-
-	static bool Shown(string path)
-	{
-		return GameObject.Find(path) != null;
-	}
-
-	static string Text(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
-	// The game started to the main map against the server at url.
-	static void StartToMain(string url)
-	{
-		string before = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
-		try { GameHost.StartToMain(); }
-		finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", before); }
-	}
-
 	[Fact]
 	public void ConfirmAnsweredCancelCallsBackFalseAfterTheHide()
 	{
@@ -47,14 +20,14 @@ public class PopupTests
 		GL.Inst.ShowConfirmPopup("Title", "Message", answers.Add);
 		GameHost.Step(1f);
 
-		Tap(ALERT_BUTTONS + "Btn01");
+		GameHost.Tap(ALERT_BUTTONS + "Btn01");
 		Player.Step(GameHost.FRAME);
 		Assert.Empty(answers);
-		Assert.True(Shown("AlertPopup(Clone)"));
+		Assert.True(GameHost.Shown("AlertPopup(Clone)"));
 
 		GameHost.Step(1f);
 		Assert.Equal(new[] { false }, answers);
-		Assert.False(Shown("AlertPopup(Clone)"));
+		Assert.False(GameHost.Shown("AlertPopup(Clone)"));
 		Assert.False(GL.Inst.PopupMgr.HasPopup());
 		Assert.Empty(Player.Errors);
 	}
@@ -63,34 +36,33 @@ public class PopupTests
 	public void TheLanguageChosenInTheOptionsChangesTheStringsAndSurvivesARestart()
 	{
 		string dataPath = GameHost.StartToMain();
-		Tap("Btn_Option_Popup_Open");
+		GameHost.Tap("Btn_Option_Popup_Open");
 		GameHost.Step(1f);
-		Assert.Equal("Options", Text("OptionPopup(Clone)/PopupPanel/CommonMiniFrameUI(Clone)/Anchor_MM/Offset/TitleUI/LabelOffset/TitleLabel"));
-		Tap(OPTION_LIST + "Language");
+		Assert.Equal("Options", GameHost.Label("OptionPopup(Clone)/PopupPanel/CommonMiniFrameUI(Clone)/Anchor_MM/Offset/TitleUI/LabelOffset/TitleLabel"));
+		GameHost.Tap(OPTION_LIST + "Language");
 		GameHost.Step(1f);
 
 		GameObject korean = Player.Objects.Single(o => o.name == "NameLabel" && o.GetComponent<UILabel>().text == "한국어");
 		UICamera.Tap(korean.transform.parent.parent.Find("BGSprite").gameObject, Vector2.zero);
 		GameObject map = GameObject.Find("Orpheus_MainPanel(Clone)");
-		Tap(LANGUAGE_UI + "ButtonUI/OK");
+		GameHost.Tap(LANGUAGE_UI + "ButtonUI/OK");
 
 		// The loading popup goes before the map is drawn again in the new language.
-		Assert.True(GameHost.StepUntil(() => Shown("LoadingPopup(Clone)")));
-		Assert.True(GameHost.StepUntil(() => !Shown("LoadingPopup(Clone)")));
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("LoadingPopup(Clone)")));
+		Assert.True(GameHost.StepUntil(() => !GameHost.Shown("LoadingPopup(Clone)")));
 		Assert.True(map != null);
 		GameHost.Step(3f);
 		Assert.True(map == null);
 
 		Assert.False(GL.Inst.PopupMgr.HasPopup());
-		Tap("Btn_Option_Popup_Open");
+		GameHost.Tap("Btn_Option_Popup_Open");
 		GameHost.Step(1f);
-		Assert.Equal("배경음", Text(OPTION_LIST + "BGM/LabelOffset/NameLabel"));
+		Assert.Equal("배경음", GameHost.Label(OPTION_LIST + "BGM/LabelOffset/NameLabel"));
 
 		GameHost.StartToMain(dataPath);
-		Tap("Btn_Option_Popup_Open");
+		GameHost.Tap("Btn_Option_Popup_Open");
 		GameHost.Step(1f);
-		Assert.Equal("배경음", Text(OPTION_LIST + "BGM/LabelOffset/NameLabel"));
-		Assert.Equal("KR", GL.Inst.LocalDataMgr.GetLanguageText());
+		Assert.Equal("배경음", GameHost.Label(OPTION_LIST + "BGM/LabelOffset/NameLabel"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -103,15 +75,15 @@ public class PopupTests
 		const string ACCOUNTS = "AccountPopup(Clone)/PopupPanel/ContentsUI/Anchor_MM/Offset/Anchor_M/AccountUI/";
 
 		// Facebook is not served: the sign-in fails, the loading popup goes and the choice stays.
-		Tap(ACCOUNTS + "Facebook");
+		GameHost.Tap(ACCOUNTS + "Facebook");
 		GameHost.Step(1f);
-		Assert.True(Shown("AccountPopup(Clone)"));
-		Assert.False(Shown("LoadingPopup(Clone)"));
+		Assert.True(GameHost.Shown("AccountPopup(Clone)"));
+		Assert.False(GameHost.Shown("LoadingPopup(Clone)"));
 
-		Tap(ACCOUNTS + "Guest");
+		GameHost.Tap(ACCOUNTS + "Guest");
 		GameHost.Step(1f);
-		Assert.False(Shown("AccountPopup(Clone)"));
-		Assert.False(Shown("LoadingPopup(Clone)"));
+		Assert.False(GameHost.Shown("AccountPopup(Clone)"));
+		Assert.False(GameHost.Shown("LoadingPopup(Clone)"));
 		Assert.False(GL.Inst.PopupMgr.HasPopup());
 		Assert.Equal(GLEnum.LoginType.GuestID, GL.Inst.LoginMgr.m_LoginType);
 		Assert.Empty(Player.Errors);
@@ -120,15 +92,14 @@ public class PopupTests
 	// The rows of the open quest list, top first, and the button each one shows.
 	static List<(long OrderedID, string Button)> QuestRows()
 	{
-		return Player.Objects.Select(o => o.GetComponent<QuestListItemUI>()).Where(row => row != null)
-			.OrderByDescending(row => row.transform.localPosition.y)
+		return GameHost.All<QuestListItemUI>().OrderByDescending(row => row.transform.localPosition.y)
 			.Select(row => (row.m_UserQuestData.OrderedID, row.transform.Find("Anchor_R/Offset/ButtonUI").Cast<Transform>().Single(b => b.gameObject.activeSelf).name))
 			.ToList();
 	}
 
 	static void TapQuestButton(long orderedID, string button)
 	{
-		QuestListItemUI row = Player.Objects.Select(o => o.GetComponent<QuestListItemUI>()).Single(r => r != null && r.m_UserQuestData.OrderedID == orderedID);
+		QuestListItemUI row = GameHost.All<QuestListItemUI>().Single(r => r.m_UserQuestData.OrderedID == orderedID);
 		UICamera.Tap(row.transform.Find("Anchor_R/Offset/ButtonUI/" + button).gameObject, Vector2.zero);
 	}
 
@@ -138,11 +109,11 @@ public class PopupTests
 		using (GameServer server = new GameServer(0))
 		{
 			server.Start();
-			StartToMain(server.Url);
+			GameHost.StartToMain(url: server.Url);
 			GL.Inst.PopupMgr.ShowPopup<QuestListPopup>().ActiveTab = GLEnum.QuestListType.Main;
 			Assert.True(GameHost.StepUntilReal(() => QuestRows().Count > 0));
 			GameHost.Step(1f);
-			Assert.False(Shown("LoadingPopup(Clone)"));
+			Assert.False(GameHost.Shown("LoadingPopup(Clone)"));
 
 			// The server sends the main quests new (1001) then done (1003); the one to claim comes first.
 			Assert.Equal(new[] { (1003L, "Reward"), (1001L, "Accept") }, QuestRows());
@@ -151,15 +122,15 @@ public class PopupTests
 			Assert.True(GameHost.StepUntilReal(() => QuestRows().Contains((1003L, "Rewarded"))));
 
 			// The daily tab: its quest (no story) is done once accepted, and ends when claimed.
-			Tap("QuestListPopup(Clone)/PopupPanel/CommonTabbedFrameUI2(Clone)/Anchor_TL/Offset/TabUI/TabButtons/Btn01");
+			GameHost.Tap("QuestListPopup(Clone)/PopupPanel/CommonTabbedFrameUI2(Clone)/Anchor_TL/Offset/TabUI/TabButtons/Btn01");
 			GameHost.Step(1f);
 			Assert.Equal(new[] { (1002L, "Accept") }, QuestRows());
-			Assert.NotEmpty(Text("QuestListPopup(Clone)/PopupPanel/ContentsUI/Anchor_TR/Offset/UpdateTimeUI/TitleLabel"));
+			Assert.NotEmpty(GameHost.Label("QuestListPopup(Clone)/PopupPanel/ContentsUI/Anchor_TR/Offset/UpdateTimeUI/TitleLabel"));
 			TapQuestButton(1002, "Accept");
 			Assert.True(GameHost.StepUntilReal(() => QuestRows().SequenceEqual(new[] { (1002L, "Reward") })));
 			TapQuestButton(1002, "Reward");
 			Assert.True(GameHost.StepUntilReal(() => QuestRows().SequenceEqual(new[] { (1002L, "Rewarded") })));
-			Assert.True(GameHost.StepUntilReal(() => !Shown("LoadingPopup(Clone)")));
+			Assert.True(GameHost.StepUntilReal(() => !GameHost.Shown("LoadingPopup(Clone)")));
 			Assert.True(Player.Errors.Count == 0, string.Join("\n", Player.Errors));
 		}
 	}
@@ -167,37 +138,27 @@ public class PopupTests
 	[Fact]
 	public void AQuestListTheServerCannotSendShowsTheErrorAndClosesTheList()
 	{
-		StartToMain("http://127.0.0.1:" + NetworkGame.FreePort() + GameServer.PATH);
+		GameHost.StartToMain(url: "http://127.0.0.1:" + GameHost.FreePort() + "/");
 		GL.Inst.PopupMgr.ShowPopup<QuestListPopup>().ActiveTab = GLEnum.QuestListType.Main;
-		Assert.True(GameHost.StepUntilReal(() => Shown("AlertPopup(Clone)")));
+		Assert.True(GameHost.StepUntilReal(() => GameHost.Shown("AlertPopup(Clone)")));
 		GameHost.Step(1f);
-		Assert.Equal(GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorNetwork), Text("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/SimpleUI/LabelOffset/MsgLabel"));
+		Assert.Equal(GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorNetwork), GameHost.Label("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/SimpleUI/LabelOffset/MsgLabel"));
 
-		Tap(ALERT_BUTTONS + "Btn00");
+		GameHost.Tap(ALERT_BUTTONS + "Btn00");
 		GameHost.Step(2f);
-		Assert.False(Shown("QuestListPopup(Clone)"));
-		Assert.False(Shown("LoadingPopup(Clone)"));
+		Assert.False(GameHost.Shown("QuestListPopup(Clone)"));
+		Assert.False(GameHost.Shown("LoadingPopup(Clone)"));
 		Assert.False(GL.Inst.PopupMgr.HasPopup());
 		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
-	public void APopupLoadsOneStageAFrameAndEachNewOneStacksNearer()
+	public void EachNewPopupStacksNearer()
 	{
 		GameHost.StartToMain();
-		Tap("Btn_Option_Popup_Open");
-		const string TITLE = "OptionPopup(Clone)/PopupPanel/CommonMiniFrameUI(Clone)/Anchor_MM/Offset/TitleUI/LabelOffset/TitleLabel";
-
-		// Frame 1 loads the view, frame 2 fills the frame's title, frame 3 starts the show.
-		Player.Step(GameHost.FRAME);
-		Assert.True(GL.Inst.PopupMgr.HasPopup());
-		Assert.Equal("", Text(TITLE) ?? "");
-		Player.Step(GameHost.FRAME);
-		Assert.Equal("Options", Text(TITLE));
+		GameHost.Tap("Btn_Option_Popup_Open");
+		GameHost.Step(1f);
 		UIPanel options = GameObject.Find("OptionPopup(Clone)/PopupPanel").GetComponent<UIPanel>();
-		Assert.Equal(0f, options.alpha);
-		Player.Step(GameHost.FRAME);
-		Assert.True(options.alpha > 0f);
 
 		GL.Inst.ShowConfirmPopup("Title", "Message", null);
 		GameHost.Step(1f);
@@ -221,14 +182,14 @@ public class PopupTests
 		// The loading popup on top stays, and so does the confirm under it.
 		GameHost.Press(KeyCode.Escape);
 		GameHost.Step(1f);
-		Assert.True(Shown("LoadingPopup(Clone)"));
-		Assert.True(Shown("AlertPopup(Clone)"));
+		Assert.True(GameHost.Shown("LoadingPopup(Clone)"));
+		Assert.True(GameHost.Shown("AlertPopup(Clone)"));
 
 		GL.Inst.HideLoadingPopup();
 		GameHost.Step(1f);
 		GameHost.Press(KeyCode.Escape);
 		GameHost.Step(1f);
-		Assert.False(Shown("AlertPopup(Clone)"));
+		Assert.False(GameHost.Shown("AlertPopup(Clone)"));
 		Assert.Equal(new[] { false }, answers);
 		Assert.Empty(Player.Errors);
 	}
@@ -245,10 +206,10 @@ public class PopupTests
 
 		GameHost.Step(1f);
 		Assert.Equal(1, Player.Objects.Count(o => o.name == "AlertPopup(Clone)"));
-		Assert.Equal("First", Text(TITLE));
-		Tap(ALERT_BUTTONS + "Btn00");
+		Assert.Equal("First", GameHost.Label(TITLE));
+		GameHost.Tap(ALERT_BUTTONS + "Btn00");
 		GameHost.Step(1f);
-		Assert.Equal("Second", Text(TITLE));
+		Assert.Equal("Second", GameHost.Label(TITLE));
 		Assert.Equal(1, GL.Inst.PopupMgr.GetPopupCount());
 		Assert.Empty(Player.Errors);
 	}

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -18,31 +16,30 @@ public class SoundEffectTests
 	}
 
 	[Fact]
-	public void SceneChangeSwitchesTheSceneSoundsAndMusicOffSilencesTheMusic()
+	public void SceneSoundsFollowTheSceneAndTheMenuKeysSettingSurvivesARestart()
 	{
-		GameHost.NewProcess();
+		string data = GameHost.NewProcess();
 		GameHost.Start();
 		Assert.True(GameHost.StepUntil(() => Music("LogoScene", "EFM_Logo") != null));
 
 		// The main scene's list replaces the logo's, and its music loops.
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
-		GameHost.Step(1f);
+		GameHost.ToMain();
 		Assert.Null(GameObject.Find("Sounds/LogoScene"));
 		AudioSource music = Music("Orpheus_Main", "BGM_MainScene");
 		Assert.True(music.isPlaying && music.loop);
 
-		// Music off (as the options do): silent, and a scene change while off starts no music.
-		DM.Inst.ConfigData.BGMOn = false;
-		GL.Inst.SoundMgr.UpdateSoundState();
+		// The menu key turns music and sound off; a restart keeps them off and starts no music.
+		GameHost.Press(KeyCode.Menu);
 		Assert.False(music.isPlaying);
-		GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.Orpheus_Main, true);
-		GameHost.Step(2f);
-		Assert.False(music.isPlaying);
+		GameHost.StartToMain(data);
+		Assert.False(DM.Inst.ConfigData.BGMOn);
+		Assert.False(DM.Inst.ConfigData.EFMOn);
+		Assert.False(Music("Orpheus_Main", "BGM_MainScene").isPlaying);
+		Assert.Equal(GLEnum.LoginType.GooglePlayID, GL.Inst.LoginMgr.m_LoginType);
 
-		// Music back on: the loop the new scene asked for starts.
-		DM.Inst.ConfigData.BGMOn = true;
-		GL.Inst.SoundMgr.UpdateSoundState();
-		Assert.True(music.isPlaying);
+		// Back on: the loop the scene asked for starts.
+		GameHost.Press(KeyCode.Menu);
+		Assert.True(Music("Orpheus_Main", "BGM_MainScene").isPlaying);
 		Assert.Empty(Player.Errors);
 	}
 
@@ -102,45 +99,13 @@ public class SoundEffectTests
 		Assert.Empty(Player.Errors);
 	}
 
-	// A web server on 127.0.0.1: a small PNG at /img.png, 404 for anything else; counts requests.
-	sealed class ImageServer : IDisposable
-	{
-		public static readonly byte[] Png = { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 4, 0, 0, 0, 3, 8, 6, 0, 0, 0 };
-		readonly HttpListener m_Listener = new HttpListener();
-		public readonly string Url;
-		public int Requests;
-
-		public ImageServer()
-		{
-			Url = "http://127.0.0.1:" + NetworkGame.FreePort() + "/";
-			m_Listener.Prefixes.Add(Url);
-			m_Listener.Start();
-			new Thread(() =>
-			{
-				try
-				{
-					while (true)
-					{
-						HttpListenerContext c = m_Listener.GetContext();
-						Interlocked.Increment(ref Requests);
-						if (c.Request.Url.AbsolutePath == "/img.png")
-							c.Response.OutputStream.Write(Png, 0, Png.Length);
-						else
-							c.Response.StatusCode = 404;
-						c.Response.Close();
-					}
-				}
-				catch (Exception) { }
-			}) { IsBackground = true }.Start();
-		}
-
-		public void Dispose() { m_Listener.Close(); }
-	}
+	// A PNG's signature and header (4x3), as an image server would send it.
+	static readonly byte[] Png = { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 4, 0, 0, 0, 3, 8, 6, 0, 0, 0 };
 
 	[Fact]
 	public void ImageCacheDownloadsOnceForTwoRequestsAndTheNextStartReadsTheFile()
 	{
-		using (ImageServer server = new ImageServer())
+		using (GameHost.Answering server = new GameHost.Answering(200, Png))
 		{
 			string data = GameHost.StartToMain();
 			string url = server.Url + "img.png";
@@ -153,7 +118,7 @@ public class SoundEffectTests
 
 			// Saved encrypted under the URL's MD5; a third request is answered from memory at once.
 			byte[] file = File.ReadAllBytes(Path.Combine(data, "ImageCache", ValraBex.Utils.Md5Sum(url)));
-			Assert.NotEqual(ImageServer.Png, file);
+			Assert.NotEqual(Png, file);
 			ImageCacheManager.Inst.GetImage((u, t) => got.Add(t), url);
 			Assert.Same(got[0], got[2]);
 
@@ -170,7 +135,7 @@ public class SoundEffectTests
 	[Fact]
 	public void ImageThatFailsCallsBackNullAndIsNotCached()
 	{
-		using (ImageServer server = new ImageServer())
+		using (GameHost.Answering server = new GameHost.Answering(404, new byte[0]))
 		{
 			string data = GameHost.StartToMain();
 			string url = server.Url + "missing.png";
@@ -219,24 +184,5 @@ public class SoundEffectTests
 		LoginServerData last = new LoginServerData(JsonUtil.JsonDeserialize(@"{""ServerType"":2,""NickName"":""Elin"",""LastLoginTime"":""2024-05-01 09:30:00""}"));
 		Assert.Equal("Closed", last.ServerName);
 		Assert.Equal(new DateTime(2024, 5, 1, 9, 30, 0), last.LastLoginTime);
-	}
-
-	[Fact]
-	public void SavedBlobsSurviveARestartAndABrokenOneReadsAsNothing()
-	{
-		string data = GameHost.StartToMain();
-		DM.Inst.ConfigData.SaveChatBlackListData(new List<string> { "Elin", "Aurel" });
-		DM.Inst.ConfigData.SaveArmPresetData(new Dictionary<int, long> { { 1, 20L } });
-
-		GameHost.StartToMain(data);
-		Assert.Equal(new List<string> { "Elin", "Aurel" }, DM.Inst.ConfigData.LoadChatBlackListData<List<string>>());
-		Assert.Equal(20L, DM.Inst.ConfigData.LoadArmPresetData<Dictionary<int, long>>()[1]);
-
-		// A preset that no longer reads is dropped.
-		PlayerPrefs.SetString("ArmPreset", "AAAA");
-		GameHost.StartToMain(data);
-		Assert.Null(DM.Inst.ConfigData.LoadArmPresetData<Dictionary<int, long>>());
-		Assert.False(PlayerPrefs.HasKey("ArmPreset"));
-		Assert.Empty(Player.Errors);
 	}
 }

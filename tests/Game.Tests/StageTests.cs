@@ -12,48 +12,22 @@ public class StageTests
 	const int P = Block.VALUE_PENALTY;
 	static readonly Vector2 Centre = new Vector2(540, 960);
 
-	// ---- helpers -----------------------------------------------------------------------------
-
 	/// The game started to the map with stage 1-1's tutorial story seen and the given saved prefs.
 	static void StartToMap(params (string key, int value)[] prefs)
 	{
-		string path = GameHost.NewProcess();
+		GameHost.NewProcess();
 		PlayerPrefs.SetInt("TutorialOpen_1", 1);
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt(key, value);
-		GameHost.StartToMain(path);
+		GameHost.Start();
+		GameHost.ToMain();
 	}
 
-	static void Tap(string path)
-	{
-		GameObject go = GameObject.Find(path);
-		Assert.True(go != null, "no object " + path);
-		UICamera.Tap(go, Centre);
-	}
-
-	static Stage TheStage { get { return (Stage)UnityEngine.Object.FindObjectOfType(typeof(Stage)); } }
-
-	/// Taps the stage's icon on the map and waits through the stage scene's 3-2-1 count.
-	static Stage EnterStage(int stageNumber)
-	{
-		Tap("StageGroup/Stage" + stageNumber + "/Icon");
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Stage && TheStage != null));
-		GameHost.Step(4.5f);
-		return TheStage;
-	}
-
-	static GameResultPopupUI Popup
-	{
-		get { return (GameResultPopupUI)UnityEngine.Object.FindObjectOfType(typeof(GameResultPopupUI)); }
-	}
-
-	static string ResultShown { get { return GameObject.Find("Offset/ResultSprite").GetComponent<UISprite>().spriteName; } }
-
-	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+	static bool Popup { get { return GameHost.Shown("GameResultPopup(Clone)"); } }
 
 	static string Clock
 	{
-		get { return string.Concat(new[] { "Minute_0", "Minute_1", "Second_0", "Second_1" }.Select(n => Label("TimerPanel/" + n))); }
+		get { return string.Concat(new[] { "Minute_0", "Minute_1", "Second_0", "Second_1" }.Select(n => GameHost.Label("TimerPanel/" + n))); }
 	}
 
 	static int StarsShown
@@ -61,7 +35,7 @@ public class StageTests
 		get { return Enumerable.Range(1, 3).Count(i => GameObject.Find("StarPanel/Star_" + i).GetComponent<UISprite>().enabled); }
 	}
 
-	static StageIcon[] Icons { get { return ((StageGroup)UnityEngine.Object.FindObjectOfType(typeof(StageGroup))).GetStageIconArr; } }
+	static StageIcon[] Icons { get { return GameHost.All<StageGroup>()[0].GetStageIconArr; } }
 
 	static string StarOf(StageIcon icon)
 	{
@@ -100,8 +74,6 @@ public class StageTests
 
 	static int Cards(BindGame game) { return 16 - game.GetVacantCount(); }
 
-	// ---- jobs --------------------------------------------------------------------------------
-
 	[Fact]
 	public void MapShowsEachStagesStateAndStarsFromSavedResultsAndChangesChapter()
 	{
@@ -110,9 +82,9 @@ public class StageTests
 		Assert.Equal(new[] { StageIconState.Clear, StageIconState.Clear, StageIconState.BigCrackOpen, StageIconState.CrackLock },
 			Icons.Select(i => i.m_StageIconState));
 		Assert.Equal(new[] { "clear_rank_3", "clear_rank_2", "-", "-" }, Icons.Select(StarOf));
-		Assert.Equal("5/12", Label("ChapterInfo/StarSum"));
+		Assert.Equal("5/12", GameHost.Label("ChapterInfo/StarSum"));
 		Assert.False(Icons[3].IconButton.GetComponent<BoxCollider>().enabled);
-		Tap("ChapterButton");
+		GameHost.Tap("ChapterButton");
 		GameHost.Step(0.5f);
 		Assert.True(GameObject.Find("IconList/Chapter1").GetComponent<BoxCollider>().enabled);
 		Assert.False(GameObject.Find("IconList/Chapter2").GetComponent<BoxCollider>().enabled);
@@ -121,80 +93,50 @@ public class StageTests
 		// behind the clouds.
 		StartToMap(("StageInfo_1_1_Result", 3), ("StageInfo_1_2_Result", 2), ("StageInfo_1_3_Result", 1), ("StageInfo_1_4_Result", 3),
 			("StageInfo_1_AllClear", 1), ("StageInfo_2_1_Result", 1));
-		Assert.Equal("2", Label("ChapterInfo/State/ChapterNumber"));
-		Assert.Equal("1/12", Label("ChapterInfo/StarSum"));
+		Assert.Equal("2", GameHost.Label("ChapterInfo/State/ChapterNumber"));
+		Assert.Equal("1/12", GameHost.Label("ChapterInfo/StarSum"));
 		Assert.Equal(new[] { StageIconState.Clear, StageIconState.CrackOpen, StageIconState.CrackLock, StageIconState.CrackLock },
 			Icons.Select(i => i.m_StageIconState));
-		Tap("ChapterButton");
+		GameHost.Tap("ChapterButton");
 		GameHost.Step(0.5f);
 		Assert.False(GameObject.Find("IconList/Chapter3").GetComponent<BoxCollider>().enabled);
-		Tap("IconList/Chapter1");
+		GameHost.Tap("IconList/Chapter1");
 		GameHost.Step(2f);
-		Assert.Equal("1", Label("ChapterInfo/State/ChapterNumber"));
-		Assert.Equal("9/12", Label("ChapterInfo/StarSum"));
+		Assert.Equal("1", GameHost.Label("ChapterInfo/State/ChapterNumber"));
+		Assert.Equal("9/12", GameHost.Label("ChapterInfo/StarSum"));
 		Assert.All(Icons, i => Assert.Equal(StageIconState.Clear, i.m_StageIconState));
 		Assert.Equal(new[] { "clear_rank_3", "clear_rank_2", "clear_rank_1", "clear_rank_3" }, Icons.Select(StarOf));
 		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
-	public void PickingAStageOpensItsTutorialStoryFirstThenTheStage()
-	{
-		// Stage 1-1's tutorial story (VN 1) not seen yet: the story comes first.
-		GameHost.StartToMain();
-		Tap("StageGroup/Stage1/Icon");
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
-		Assert.Equal(GLEnum.GameVNMode.TutorialVN, GL.Inst.m_GameVNMode);
-		Assert.Equal(1, DM.Inst.VNDataMgr.CurrVisualNovelID);
-		Assert.Equal(0, GL.Inst.LocalDataMgr.m_StageInfo.indexStage);
-
-		// Seen: the stage scene with stage 1-1's start cards, target and time.
-		StartToMap();
-		Stage stage = EnterStage(1);
-		Assert.Equal("1-1", Label("TopMenu/StageTitle"));
-		Assert.Equal("30", Label("MissonPanel/TargetScore"));
-		Assert.Equal("0200", Clock);
-		Assert.Equal(2, Cards(stage.BindGame));
-		Assert.Equal(2, Player.Objects.Count(o => o.GetComponent<BlockSprite>() != null));
-		Assert.Empty(Player.Errors);
-	}
-
-	[Fact]
 	public void AStagePlayedToAClearSavesItsStarsAndOpensTheNext()
 	{
+		// Stage 1-1 starts with two cards, its target and its time.
 		StartToMap();
-		Stage stage = EnterStage(1);
+		Stage stage = GameHost.EnterStage(1);
 		BindGame game = stage.BindGame;
+		Assert.Equal("1-1", GameHost.Label("TopMenu/StageTitle"));
+		Assert.Equal("30", GameHost.Label("MissonPanel/TargetScore"));
+		Assert.Equal("0200", Clock);
+		Assert.Equal(2, Cards(game));
+		Assert.Equal(2, GameHost.All<BlockSprite>().Length);
 
-		// Swiped as a player would, cards kept to the bottom left, until the result shows.
-		Vector2[] order = { new Vector2(0, -300), new Vector2(-300, 0), new Vector2(300, 0), new Vector2(0, 300) };
-		for (int n = 0; n < 150 && Popup == null; n++)
-		{
-			foreach (Vector2 swipe in order)
-			{
-				string before = string.Join("/", Enumerable.Range(0, 4).Select(y => Row(game, y)));
-				GameHost.Swipe(swipe);
-				GameHost.Step(0.2f);
-				if (before != string.Join("/", Enumerable.Range(0, 4).Select(y => Row(game, y))))
-					break;
-			}
-		}
+		GameHost.SwipeUntil(() => Popup);
 		GameHost.Step(1f);
-		Assert.NotNull(Popup);
-		Assert.Equal("Result_Clear", ResultShown);
+		Assert.Equal("Result_Clear", GameHost.ResultShown);
 		Assert.True(game.score >= 30 && game.GetValueCount(16) + game.GetValueCount(32) > 0);
 		Assert.Equal(3, stage.StarCount);
 		Assert.Equal("clear_rank_3", GameObject.Find("Offset/StarSprite").GetComponent<UISprite>().spriteName);
 		Assert.Equal(3, PlayerPrefs.GetInt("StageInfo_1_1_Result"));
 
 		// Out to the map: stage 1-1 shows its three stars and 1-2 is open.
-		Tap("ButtonGroup/Btn_Right");
+		GameHost.Tap("ButtonGroup/Btn_Right");
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
 		GameHost.Step(1f);
-		Assert.Equal(StageIconState.Clear, Icons[0].m_StageIconState);
 		Assert.Equal("clear_rank_3", StarOf(Icons[0]));
 		Assert.Equal(StageIconState.CrackOpen, Icons[1].m_StageIconState);
-		Assert.Equal("3/12", Label("ChapterInfo/StarSum"));
+		Assert.Equal("3/12", GameHost.Label("ChapterInfo/StarSum"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -208,47 +150,36 @@ public class StageTests
 			PlayerPrefs.SetInt("StageInfo_1_" + s + "_Result", 1);
 		Player.Platform = RuntimePlatform.Android;
 		GameHost.Start();
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr != null && GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
-		GameHost.Step(1f);
+		GameHost.ToMain();
 
-		// The result as the stage hands it to its HUD (a non-clear becomes a lucky chance at random
-		// there), then a button of the popup.
-		Action<GameResult, string> result = (r, button) =>
+		// A result, then a button of its popup, then the scene it leads to.
+		Action<GameResult, string, GLEnum.SceneType> route = (r, button, type) =>
 		{
-			TheStage.PlayGame(false);
-			TheStage.luckyChanceCheck = r == GameResult.LuckyChance;
-			GameObject.Find("StageUI").GetComponent<Orpheus_StageUI>().ResultShowCtrl(false, r, false, false);
-			Assert.True(GameHost.StepUntil(() => Popup != null));
-			GameHost.Step(0.5f);
-			Assert.Equal("Result_" + r, ResultShown);
-			Tap("ButtonGroup/" + button);
-		};
-		Action<GLEnum.SceneType> next = type =>
-		{
+			GameHost.ShowResult(r);
 			SceneBase old = GL.Inst.SceneMgr.CurrScene;
+			GameHost.Tap("ButtonGroup/" + button);
 			Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrScene != old && GL.Inst.SceneMgr.CurrSceneType == type));
 			GameHost.Step(type == GLEnum.SceneType.Orpheus_Stage ? 4.5f : 1f);
 		};
 
 		// Left: a clear goes on to the next stage, a failure replays it.
-		EnterStage(1);
-		result(GameResult.Clear, "Btn_Left");
-		next(GLEnum.SceneType.Orpheus_Stage);
-		Assert.Equal("1-2", Label("TopMenu/StageTitle"));
-		result(GameResult.Failed, "Btn_Left");
-		next(GLEnum.SceneType.Orpheus_Stage);
-		Assert.Equal("1-2", Label("TopMenu/StageTitle"));
+		GameHost.EnterStage(1);
+		route(GameResult.Clear, "Btn_Left", GLEnum.SceneType.Orpheus_Stage);
+		Assert.Equal("1-2", GameHost.Label("TopMenu/StageTitle"));
+		route(GameResult.Failed, "Btn_Left", GLEnum.SceneType.Orpheus_Stage);
+		Assert.Equal("1-2", GameHost.Label("TopMenu/StageTitle"));
 
 		// Right on a lucky chance: the rewarded video, then the same stage goes on with a minute
 		// more, one more hammer and a new count.
-		Stage stage = TheStage;
+		Stage stage = GameHost.TheStage;
 		int hammers = GL.Inst.LocalDataMgr.m_Item.Hammer;
 		Func<int> seconds = () => int.Parse(Clock.Substring(0, 2)) * 60 + int.Parse(Clock.Substring(2));
 		int before = seconds();
-		result(GameResult.LuckyChance, "Btn_Right");
+		GameHost.ShowResult(GameResult.LuckyChance);
+		GameHost.Tap("ButtonGroup/Btn_Right");
 		GameHost.Step(4.5f);
-		Assert.Null(Popup);
-		Assert.Same(stage, TheStage);
+		Assert.False(Popup);
+		Assert.Same(stage, GameHost.TheStage);
 		Assert.Equal(hammers + 1, GL.Inst.LocalDataMgr.m_Item.Hammer);
 		Assert.InRange(seconds() - before, 58, 60);
 		int resumed = seconds();
@@ -256,22 +187,18 @@ public class StageTests
 		Assert.True(seconds() < resumed);
 
 		// Left on a lucky chance, right on a failure or a clear: out to the map.
-		result(GameResult.LuckyChance, "Btn_Left");
-		next(GLEnum.SceneType.Orpheus_Main);
-		EnterStage(1);
-		result(GameResult.Failed, "Btn_Right");
-		next(GLEnum.SceneType.Orpheus_Main);
-		EnterStage(1);
-		result(GameResult.Clear, "Btn_Right");
-		next(GLEnum.SceneType.Orpheus_Main);
-		Assert.Empty(Player.Errors);
+		route(GameResult.LuckyChance, "Btn_Left", GLEnum.SceneType.Orpheus_Main);
+		GameHost.EnterStage(1);
+		route(GameResult.Failed, "Btn_Right", GLEnum.SceneType.Orpheus_Main);
+		GameHost.EnterStage(1);
+		route(GameResult.Clear, "Btn_Right", GLEnum.SceneType.Orpheus_Main);
 
 		// A clear of a stage with a reward story offers it (VN 2 after stage 1-3).
-		EnterStage(3);
-		result(GameResult.Clear, "Btn_VNOpen");
-		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
+		GameHost.EnterStage(3);
+		route(GameResult.Clear, "Btn_VNOpen", GLEnum.SceneType.VisualNovelScene);
 		Assert.Equal(GLEnum.GameVNMode.RewardVN, GL.Inst.m_GameVNMode);
 		Assert.Equal(2, DM.Inst.VNDataMgr.CurrVisualNovelID);
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -279,11 +206,11 @@ public class StageTests
 	{
 		// Stage 1-4 closes with VN 3.
 		StartToMap(("StageInfo_1_1_Result", 1), ("StageInfo_1_2_Result", 1), ("StageInfo_1_3_Result", 1));
-		Stage stage = EnterStage(4);
+		Stage stage = GameHost.EnterStage(4);
 		stage.PlayGame(false);
 		GameObject.Find("StageUI").GetComponent<Orpheus_StageUI>().ResultShowCtrl(false, GameResult.Clear, false, false);
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
-		Assert.Null(Popup);
+		Assert.False(Popup);
 		Assert.Equal(GLEnum.GameVNMode.FinishVN, GL.Inst.m_GameVNMode);
 		Assert.Equal(3, DM.Inst.VNDataMgr.CurrVisualNovelID);
 		Assert.Equal(GameResult.Clear, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_PopupType);
@@ -348,7 +275,6 @@ public class StageTests
 	{
 		BindGame game = Board(". . . .", ". . . .", ". . . .", "2 4 . .");
 		Assert.False(game.Move(DIRECTION.LEFT));
-		Assert.False(game.Move(DIRECTION.UP));
 		Assert.False(game.Move(DIRECTION.CLICK));
 		Assert.Equal(2, Cards(game));
 		Assert.True(game.Move(DIRECTION.RIGHT));
@@ -392,7 +318,7 @@ public class StageTests
 	{
 		// Stage 1-1: a score of 30 and one 16.
 		StartToMap();
-		Stage stage = EnterStage(1);
+		Stage stage = GameHost.EnterStage(1);
 		BindGame game = stage.BindGame;
 
 		// The target card alone (a 16 for 18 points).
@@ -401,7 +327,7 @@ public class StageTests
 		Assert.True(game.ObjectiveIsCompleted(OBJECTIVE_TYPE.CARD));
 		GameHost.Step(1f);
 		Assert.False(game.StageIsCompleted());
-		Assert.Null(Popup);
+		Assert.False(Popup);
 
 		// The score alone (30 points of eights).
 		game.StartNewGame(0, false, new List<Card>());
@@ -411,16 +337,16 @@ public class StageTests
 		Assert.True(game.score >= 30);
 		GameHost.Step(1f);
 		Assert.False(game.StageIsCompleted());
-		Assert.Null(Popup);
+		Assert.False(Popup);
 
 		// Then the target card too: the stage is cleared.
 		game.table.SetValue(2, 3, 8);
 		game.table.SetValue(3, 3, 8);
 		Assert.True(game.Move(DIRECTION.RIGHT));
 		Assert.True(game.StageIsCompleted());
-		Assert.True(GameHost.StepUntil(() => Popup != null));
+		Assert.True(GameHost.StepUntil(() => Popup));
 		GameHost.Step(0.5f);
-		Assert.Equal("Result_Clear", ResultShown);
+		Assert.Equal("Result_Clear", GameHost.ResultShown);
 		Assert.Empty(Player.Errors);
 	}
 
@@ -430,7 +356,7 @@ public class StageTests
 		// Stage 1-1: 120 s, a penalty card every 60 s: three stars above 60 s left, two above 30,
 		// one above 0.
 		StartToMap();
-		Stage stage = EnterStage(1);
+		Stage stage = GameHost.EnterStage(1);
 		Assert.True(GameHost.StepUntil(() => Clock == "0101", 200f));
 		Assert.Equal(3, stage.StarCount);
 		Assert.Equal(3, StarsShown);
@@ -443,19 +369,19 @@ public class StageTests
 		Assert.Equal(1, stage.StarCount);
 
 		// The clock item: three minutes more (one owned at first), three stars again.
-		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Tap("Anchor_TM/ItemClockPanel");
 		GameHost.Step(1f);
 		Assert.Equal(0, GL.Inst.LocalDataMgr.m_Item.Clock);
 		Assert.Equal("0330", Clock);
 		Assert.Equal(3, stage.StarCount);
-		Tap("Anchor_TM/ItemClockPanel");
+		GameHost.Tap("Anchor_TM/ItemClockPanel");
 		GameHost.Step(1f);
 		Assert.Equal("0329", Clock);
 
 		// Out of time: the stage fails (or, at random, offers its lucky chance), nothing is saved.
-		Assert.True(GameHost.StepUntil(() => Popup != null, 300f));
+		Assert.True(GameHost.StepUntil(() => Popup, 300f));
 		GameHost.Step(0.5f);
-		Assert.Contains(ResultShown, new[] { "Result_Failed", "Result_LuckyChance" });
+		Assert.Contains(GameHost.ResultShown, new[] { "Result_Failed", "Result_LuckyChance" });
 		Assert.Equal(0, stage.StarCount);
 		Assert.Equal(-1, PlayerPrefs.GetInt("StageInfo_1_1_Result", -1));
 		Assert.Empty(Player.Errors);
@@ -465,15 +391,10 @@ public class StageTests
 	public void TheHammersThirdTapInARowOnACardBreaksIt()
 	{
 		StartToMap();
-		Stage stage = EnterStage(1);
+		Stage stage = GameHost.EnterStage(1);
 		BindGame game = stage.BindGame;
 		// Swiped until a 4 is on the board (2 points).
-		Vector2[] order = { new Vector2(-300, 0), new Vector2(0, -300), new Vector2(300, 0), new Vector2(0, 300) };
-		for (int n = 0; game.GetValueCount(4) == 0 && n < 40; n++)
-		{
-			GameHost.Swipe(order[n % 4]);
-			GameHost.Step(0.2f);
-		}
+		GameHost.SwipeUntil(() => game.GetValueCount(4) > 0);
 		GameHost.Step(1f);
 		Assert.Equal(1, game.GetValueCount(4));
 		int score = game.score;

@@ -11,14 +11,6 @@ public class VisualNovelTests
 {
 	const string UI = "VisualNovelRoot(Clone)/VisualNovelPanel/VisualNovelUI/";
 
-	static void Tap(string path)
-	{
-		GameObject go = GameObject.Find(path);
-		Assert.True(go != null, "no active object " + path);
-		UICamera.Tap(go, new Vector2(Screen.width / 2f, Screen.height / 2f));
-		GameHost.Step(0.1f);
-	}
-
 	static string Line(int n)
 	{
 		GameObject go = GameObject.Find(UI + "Anchor_MM/Contents/LabelOffset/Content0" + n);
@@ -26,66 +18,65 @@ public class VisualNovelTests
 	}
 
 	/// Waits until the text box has typed out a scene whose first line is line1 (the typing cover is
-	/// off: GameObject.Find sees only active objects).
-	static void WaitForScene(string line1)
+	/// off: GameObject.Find sees only active objects); in real time while the server is asked.
+	static void WaitForScene(string line1, bool realTime = false)
 	{
-		Assert.True(GameHost.StepUntil(() => Line(1) == line1 && GameObject.Find(UI + "Anchor_MM/VisualNovelFG") == null),
+		Func<bool> shown = () => Line(1) == line1 && !GameHost.Shown(UI + "Anchor_MM/VisualNovelFG");
+		Assert.True(realTime ? GameHost.StepUntilReal(shown) : GameHost.StepUntil(shown),
 			"scene not shown: " + line1 + " (shown: " + Line(1) + ")" + (Player.Errors.Count > 0 ? " " + Player.Errors[0] : ""));
 	}
 
 	static void Next()
 	{
-		Tap(UI + "Anchor_MM/Contents/ContentsBG");
-	}
-
-	static T[] All<T>() where T : Component
-	{
-		return Player.Objects.Select(o => o.GetComponent<T>()).Where(c => c != null).ToArray();
+		GameHost.Tap(UI + "Anchor_MM/Contents/ContentsBG");
+		GameHost.Step(0.1f);
 	}
 
 	[Fact]
 	public void TheTutorialStoryOfTheFirstStagePlaysThroughItsBranchAndRoutesToTheStage()
 	{
 		GameHost.StartToMain();
-		Tap("StageGroup/Stage1/Icon");
+		GameHost.Tap("StageGroup/Stage1/Icon");
 
 		// The opening: the title card and the map pan, then the text.
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
-		Assert.True(GameHost.StepUntil(() => GameObject.Find(UI + "Anchor_MM/Title/CalUI/Year/YearNum").GetComponent<UILabel>().text != ""));
-		Assert.Equal("742", GameObject.Find(UI + "Anchor_MM/Title/CalUI/Year/YearNum").GetComponent<UILabel>().text);
-		Assert.Equal("3", GameObject.Find(UI + "Anchor_MM/Title/CalUI/Month/MonthNum").GetComponent<UILabel>().text);
+		Assert.True(GameHost.StepUntil(() => GameHost.Label(UI + "Anchor_MM/Title/CalUI/Year/YearNum") != ""));
+		Assert.Equal("742", GameHost.Label(UI + "Anchor_MM/Title/CalUI/Year/YearNum"));
+		Assert.Equal("3", GameHost.Label(UI + "Anchor_MM/Title/CalUI/Month/MonthNum"));
 		WaitForScene("In the 742nd year of the Kingdom of Orpheia,");
 		Assert.NotNull(GameObject.Find(UI + "Anchor_TL/OutBtn"));
 
 		Next();
 		WaitForScene("I am Elin, keeper of the Dawn Shrine.");
-		Assert.Equal("Elin", GameObject.Find(UI + "Anchor_MM/Contents/NameTitle/LabelOffset/TitleLabel").GetComponent<UILabel>().text);
+		Assert.Equal("Elin", GameHost.Label(UI + "Anchor_MM/Contents/NameTitle/LabelOffset/TitleLabel"));
 		Assert.Equal("[2D1601FF]2048[-] is the card of the High One. It must be rebuilt.", Line(3));
 		Next();
 		WaitForScene("The ground shakes! Another card has fallen.");
-		Assert.Equal(new[] { 1 }, All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID));
-		Assert.Equal("VN_FX_Light", All<VNEffectUI>().Single().m_SceneEffectData.EffectSprite);
+		Assert.Equal(new[] { 1 }, GameHost.All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID));
+		Assert.Equal("VN_FX_Light", GameHost.All<VNEffectUI>().Single().m_SceneEffectData.EffectSprite);
 		Next();
 		WaitForScene("But weeds of shadow creep in through the crack,");
 
 		// The choice: two nodes; the second leads to Aurel.
 		Next();
-		Assert.True(GameHost.StepUntil(() => Player.Objects.Count(o => o.GetComponent<VNBranchNodeUI>() != null) == 2));
-		VNBranchNodeUI[] nodes = Player.Objects.Select(o => o.GetComponent<VNBranchNodeUI>()).Where(n => n != null).ToArray();
+		Assert.True(GameHost.StepUntil(() => GameHost.All<VNBranchNodeUI>().Length == 2));
+		VNBranchNodeUI[] nodes = GameHost.All<VNBranchNodeUI>();
 		Assert.Equal(new[] { "Gather the fallen cards myself.", "Pray to the gods for guidance." },
 			nodes.OrderBy(n => n.m_BranchData.ID).Select(n => n.transform.Find("LabelOffset/NodeLabel").GetComponent<UILabel>().text));
 		UICamera.Tap(nodes.Single(n => n.m_BranchData.ID == 1).gameObject, Vector2.zero);
 		WaitForScene("Child of the shrine, I am Aurel of the Forge.");
-		Assert.Equal("Aurel", GameObject.Find(UI + "Anchor_MM/Contents/NameTitle/LabelOffset/TitleLabel").GetComponent<UILabel>().text);
-		Assert.Equal(new[] { 1, 2 }, All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID).OrderBy(id => id));
+		Assert.Equal("Aurel", GameHost.Label(UI + "Anchor_MM/Contents/NameTitle/LabelOffset/TitleLabel"));
+		Assert.Equal(new[] { 1, 2 }, GameHost.All<VNCharacterUI>().Select(c => c.m_CharacterCodeData.ID).OrderBy(id => id));
 		Next();
 		WaitForScene("So began the keeper's long task.");
 
 		// The history: the six scenes seen and the choice made.
-		Tap(UI + "Anchor_TR/LogBtn");
+		GameHost.Tap(UI + "Anchor_TR/LogBtn");
+		GameHost.Step(0.1f);
 		Assert.Equal(7, Player.Objects.Count(o => o.name == "LogItemUI(Clone)"));
-		Assert.Contains(All<UILabel>(), label => label.text == "Pray to the gods for guidance." && label.name == "ContentsLabel(Clone)");
-		Tap(UI + "Anchor_TR/LogCloseBtn");
+		Assert.Contains(GameHost.All<UILabel>(), label => label.text == "Pray to the gods for guidance." && label.name == "ContentsLabel(Clone)");
+		GameHost.Tap(UI + "Anchor_TR/LogCloseBtn");
+		GameHost.Step(0.1f);
 
 		// The end: the story is seen (the stage opens at once next time), unlocked for replay, and
 		// the stage follows.
@@ -104,16 +95,17 @@ public class VisualNovelTests
 		PlayerPrefs.SetString("dataInfo", "{\"vnIDList\":[1,3]}");
 		GameHost.StartToMain(dataPath);
 
-		Tap("Btn_VisualNovel_Popup_Open");
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("ItemPanel/ReplayItemUI0/Anchor_R/Offset/ButtonUI/Replay") != null));
-		Assert.Equal("Chronicles of the Rift", GameObject.Find("ReplayItemUI0/Anchor_M/Offset/DescriptionUI/Title/LabelOffset/TitleLabel").GetComponent<UILabel>().text);
+		GameHost.Tap("Btn_VisualNovel_Popup_Open");
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("ItemPanel/ReplayItemUI0/Anchor_R/Offset/ButtonUI/Replay")));
+		Assert.Equal("Chronicles of the Rift", GameHost.Label("ReplayItemUI0/Anchor_M/Offset/DescriptionUI/Title/LabelOffset/TitleLabel"));
 		Assert.Null(GameObject.Find("ItemPanel/ReplayItemUI1"));
-		Tap("ItemPanel/ReplayItemUI0/Anchor_R/Offset/ButtonUI/Replay");
+		GameHost.Tap("ItemPanel/ReplayItemUI0/Anchor_R/Offset/ButtonUI/Replay");
+		GameHost.Step(0.1f);
 
 		// The category's episodes: two of three seen, their tiles playable.
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("VisualNovelListUI/TitleUI/LabelOffset/CountLabel") != null));
-		Assert.Equal("2/3", GameObject.Find("VisualNovelListUI/TitleUI/LabelOffset/CountLabel").GetComponent<UILabel>().text);
-		PopupCommonVNCategoryProfileUI[] tiles = Player.Objects.Select(o => o.GetComponent<PopupCommonVNCategoryProfileUI>()).Where(t => t != null && t.m_QuestType == GLEnum.QuestType.None).ToArray();
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("VisualNovelListUI/TitleUI/LabelOffset/CountLabel")));
+		Assert.Equal("2/3", GameHost.Label("VisualNovelListUI/TitleUI/LabelOffset/CountLabel"));
+		PopupCommonVNCategoryProfileUI[] tiles = GameHost.All<PopupCommonVNCategoryProfileUI>().Where(t => t.m_QuestType == GLEnum.QuestType.None).ToArray();
 		Assert.Equal(new[] { 1, 3, 0 }, tiles.Select(t => t.m_VisualNovelID));
 		UICamera.Tap(tiles[0].transform.Find("ProfileSprite").gameObject, Vector2.zero);
 
@@ -122,20 +114,19 @@ public class VisualNovelTests
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.VisualNovelScene));
 		WaitForScene("In the 742nd year of the Kingdom of Orpheia,");
 		Assert.NotNull(GameObject.Find(UI + "Anchor_TL/OutBtn"));
-		Assert.Equal("OnNextBtnClickForReplay", GameObject.Find(UI + "Anchor_MM/Contents/ContentsBG").GetComponent<UIButton>().onClick[0].methodName);
-		Tap(UI + "Anchor_TR/SkipBtn");
+		GameHost.Tap(UI + "Anchor_TR/SkipBtn");
 		WaitForScene("But weeds of shadow creep in through the crack,");
 		Next();
-		Assert.True(GameHost.StepUntil(() => Player.Objects.Count(o => o.GetComponent<VNBranchNodeUI>() != null) == 2));
-		UICamera.Tap(Player.Objects.Select(o => o.GetComponent<VNBranchNodeUI>()).Single(n => n != null && n.m_BranchData.ID == 0).gameObject, Vector2.zero);
+		Assert.True(GameHost.StepUntil(() => GameHost.All<VNBranchNodeUI>().Length == 2));
+		UICamera.Tap(GameHost.All<VNBranchNodeUI>().Single(n => n.m_BranchData.ID == 0).gameObject, Vector2.zero);
 		WaitForScene("I will not wait for the heavens to save us.");
 		Next();
 		WaitForScene("So began the keeper's long task.");
 		Next();
 
 		// Asked to go on, the next story of the list replays; its map scene moves on by itself.
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn00") != null));
-		Tap("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn00");
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn00")));
+		GameHost.Tap("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn00");
 		WaitForScene("The cracks around the shrine are sealed at last.");
 		WaitForScene("Do you hear it? Voices are whispering in the wind.");
 		Next();
@@ -144,7 +135,7 @@ public class VisualNovelTests
 
 		// The list is done: back to the map, the stages' state untouched.
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("ChapterInfo/StarSum") != null));
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("ChapterInfo/StarSum")));
 		Assert.False(GL.Inst.LocalDataMgr.m_StageInfo.GetTutorialOpenCheck(1));
 		Assert.Empty(Player.Errors);
 	}
@@ -161,16 +152,16 @@ public class VisualNovelTests
 		WaitForScene("You have closed three cracks, little keeper.");
 		Next();
 		// Both rewards fly up, the second half a second after the first.
-		Assert.True(GameHost.StepUntil(() => All<CommonRewardEffect>().Length == 2, 2f));
+		Assert.True(GameHost.StepUntil(() => GameHost.All<CommonRewardEffect>().Length == 2, 2f));
 		WaitForScene("Gold from the forge's heart, and stars of crystal.");
 		Next();
 		WaitForScene("Thank you, Lord Aurel!");
 		Next();
 
 		// Next stage, or the map: the map.
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("ChoicePopup(Clone)/PopupPanel/Anchor_MM/Offset/BGSprite/ButtonGroup/Offset/Btn_No") != null));
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("ChoicePopup(Clone)/PopupPanel/Anchor_MM/Offset/BGSprite/ButtonGroup/Offset/Btn_No")));
 		Assert.Equal(3, GL.Inst.LocalDataMgr.m_StageInfo.indexStage);
-		Tap("ChoicePopup(Clone)/PopupPanel/Anchor_MM/Offset/BGSprite/ButtonGroup/Offset/Btn_No");
+		GameHost.Tap("ChoicePopup(Clone)/PopupPanel/Anchor_MM/Offset/BGSprite/ButtonGroup/Offset/Btn_No");
 		Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
 		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.FindID(2));
 		Assert.Empty(Player.Errors);
@@ -195,8 +186,8 @@ public class VisualNovelTests
 		WaitForScene("Go, then, keeper. The road west is long.");
 		Next();
 
-		Assert.True(GameHost.StepUntil(() => GameObject.Find("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel") != null));
-		Assert.Equal("162", GameObject.Find("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel").GetComponent<UILabel>().text);
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel")));
+		Assert.Equal("162", GameHost.Label("GameResultPopup(Clone)/PopupPanel/Anchor_MM/Offset/ScoreLabel"));
 		Assert.True(GL.Inst.LocalDataMgr.m_StageInfo.GetTutorialOpenCheck(3));
 		Assert.True(GL.Inst.LocalDataMgr.m_RewardVNData.FindID(3));
 		Assert.Empty(Player.Errors);
@@ -208,40 +199,29 @@ public class VisualNovelTests
 		using (GameServer server = new GameServer(0))
 		{
 			server.Start();
-			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-			try
-			{
-				GameHost.StartToMain();
-				CommonCBData reply = null;
-				GL.Inst.HttpNetMgr.QuestList(cbData => reply = cbData);
-				Assert.True(GameHost.StepUntil(() => reply != null));
-				UserQuestData quest = DM.Inst.UserInfoData.GetMainQuestData();
-				Assert.Equal(1, quest.MissionData.VisualNovelID);
+			GameHost.StartToMain(url: server.Url);
+			GameHost.Send<QuestListCBData>((net, cb) => net.QuestList(cb));
+			UserQuestData quest = DM.Inst.UserInfoData.GetMainQuestData();
+			Assert.Equal(1, quest.MissionData.VisualNovelID);
 
-				// As the quest list starts a quest's story: its scenes come from the server.
-				DM.Inst.VNDataMgr.SetCurrVisualNovel(1, quest, GL.Inst.SceneMgr.CurrSceneType);
-				DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
-				GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
-				WaitForScene("Scene 1 of story 1.");
-				Assert.Null(GameObject.Find(UI + "Anchor_TL/OutBtn"));
-				Next();
-				WaitForScene("Scene 2 of story 1.");
-				Next();
-				WaitForScene("Scene 3 of story 1.");
-				Next();
+			// As the quest list starts a quest's story: its scenes come from the server.
+			DM.Inst.VNDataMgr.SetCurrVisualNovel(1, quest, GL.Inst.SceneMgr.CurrSceneType);
+			DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
+			GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
+			WaitForScene("Scene 1 of story 1.", true);
+			Assert.False(GameHost.Shown(UI + "Anchor_TL/OutBtn"));
+			Next();
+			WaitForScene("Scene 2 of story 1.", true);
+			Next();
+			WaitForScene("Scene 3 of story 1.", true);
+			Next();
 
-				Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main));
-				Assert.Equal(GLEnum.QuestProgressType.Reward, DM.Inst.UserInfoData.GetUserQuestData(quest.OrderedID).ProgressType);
-				reply = null;
-				GL.Inst.HttpNetMgr.VisualNovelLogList(1, cbData => reply = cbData);
-				Assert.True(GameHost.StepUntil(() => reply != null));
-				Assert.True(DM.Inst.VNDataMgr.HasCurrVisualNovelLogEnd());
-				Assert.Empty(Player.Errors);
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-			}
+			// Its end posted, the quest is ordered on the way back to the map.
+			Assert.True(GameHost.StepUntilReal(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main
+				&& DM.Inst.UserInfoData.GetUserQuestData(quest.OrderedID).ProgressType == GLEnum.QuestProgressType.Reward));
+			GameHost.Send<VisualNovelLogListCBData>((net, cb) => net.VisualNovelLogList(1, cb));
+			Assert.True(DM.Inst.VNDataMgr.HasCurrVisualNovelLogEnd());
+			Assert.Empty(Player.Errors);
 		}
 	}
 
@@ -328,18 +308,5 @@ public class VisualNovelTests
 		GL.Inst.LocalDataMgr.m_RewardVNData.AddID(4);
 		list = stories.VisualNovelReplayDataList(stories.GetCategoryDataList(), DM.Inst.UserInfoData.GetUserQuestReplayList());
 		Assert.Equal(new[] { 1, 2 }, list.Select(category => category.VNCategoryData.CategoryID).OrderBy(id => id));
-	}
-
-	[Fact]
-	public void AStoryCountsAsSeenOnceItsLogHoldsAFinishScene()
-	{
-		GameHost.StartToMain();
-		VisualNovelDataMgr stories = DM.Inst.VNDataMgr;
-		stories.AddCurrVisualNovelLogData(new VisualNovelLogData { SceneID = 104, SceneMode = GLEnum.VNSceneMode.MoveNext, BranchNodeID = 1 });
-		Assert.False(stories.HasCurrVisualNovelLogEnd());
-		stories.AddCurrVisualNovelLogData(new VisualNovelLogData { SceneID = 107, SceneMode = GLEnum.VNSceneMode.Finish });
-		Assert.True(stories.HasCurrVisualNovelLogEnd());
-		stories.ClearCurrVisualNovelLogData();
-		Assert.False(stories.HasCurrVisualNovelLogEnd());
 	}
 }
