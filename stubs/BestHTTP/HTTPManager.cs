@@ -31,7 +31,7 @@ namespace BestHTTP
 
 		/// <summary>Once per frame: progress for requests in flight, then the callback of each
 		/// request finished since the last call, in the order they finished.</summary>
-		public static void OnUpdate()
+		internal static void OnUpdate()
 		{
 			HTTPRequest[] inFlight;
 			lock (s_InFlight)

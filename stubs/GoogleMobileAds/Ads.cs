@@ -37,35 +37,27 @@ namespace GoogleMobileAds.Api
 	{
 	}
 
-	/// <summary>A banner that loads blank at once and reports a load again each time it is shown.</summary>
+	/// <summary>A banner that loads blank at once and reports a load again each time it is shown (the game
+	/// shows it only after its load); it never fails.</summary>
 	public class BannerView
 	{
-		private bool m_Loaded;
 		public event EventHandler<EventArgs> OnAdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position) { }
 
-		public void LoadAd(AdRequest request)
-		{
-			m_Loaded = true;
-			OnAdLoaded?.Invoke(this, EventArgs.Empty);
-		}
-
-		public void Show()
-		{
-			if (m_Loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
-			else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
-		}
+		public void LoadAd(AdRequest request) { OnAdLoaded?.Invoke(this, EventArgs.Empty); }
+		public void Show() { OnAdLoaded?.Invoke(this, EventArgs.Empty); }
 
 		public void Hide() { }
 	}
 
-	/// <summary>A full-screen ad that is closed as soon as it is shown.</summary>
+	/// <summary>A full-screen ad that is closed as soon as it is shown (the game shows it only once
+	/// loaded); it never fails.</summary>
 	public class InterstitialAd
 	{
 		private bool m_Loaded;
-		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
 		public event EventHandler<EventArgs> OnAdClosed;
 
 		public InterstitialAd(string adUnitId) { }
@@ -76,17 +68,13 @@ namespace GoogleMobileAds.Api
 
 		public void Show()
 		{
-			if (!m_Loaded)
-			{
-				OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
-				return;
-			}
 			m_Loaded = false;
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
-	/// <summary>The rewarded video: shown blank to its end, so the reward comes, then the close.</summary>
+	/// <summary>The rewarded video (shown by the game only once loaded): blank to its end, so the reward
+	/// comes, then the close.</summary>
 	public class RewardBasedVideoAd
 	{
 		private bool m_Loaded;
@@ -101,7 +89,6 @@ namespace GoogleMobileAds.Api
 
 		public void Show()
 		{
-			if (!m_Loaded) return;
 			m_Loaded = false;
 			OnAdRewarded?.Invoke(this, new Reward());
 			OnAdClosed?.Invoke(this, EventArgs.Empty);

@@ -25,9 +25,9 @@ public class EventDelegate
 
 	public EventDelegate() { }
 	public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
-	public EventDelegate(Callback call) { m_Callback = call; }
+	internal EventDelegate(Callback call) { m_Callback = call; }
 
-	public string methodName { get { return m_Callback != null ? m_Callback.Method.Name : m_MethodName; } }
+	public string methodName { get { return m_MethodName; } }
 
 	// One slot per parameter of the named method.
 	public Parameter[] parameters
@@ -62,21 +62,20 @@ public class EventDelegate
 		return null;
 	}
 
-	// Runs the call; false when there is nothing to call (no target, a destroyed one, no such method).
-	public bool Execute()
+	// Runs the call; nothing when there is nothing to call (no target, a destroyed one, no such method).
+	void Execute()
 	{
-		if (m_Callback != null) { m_Callback(); return true; }
+		if (m_Callback != null) { m_Callback(); return; }
 		MethodInfo m = m_Target == null ? null : Method();
-		if (m == null) return false;
+		if (m == null) return;
 		Parameter[] ps = parameters;
 		object[] args = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++) args[i] = ps[i] == null ? null : ps[i].value;
 		try { m.Invoke(m_Target, args); }
 		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-		return true;
 	}
 
-	public static void Execute(List<EventDelegate> list)
+	internal static void Execute(List<EventDelegate> list)
 	{
 		if (list == null) return;
 		foreach (EventDelegate d in list.ToArray())
@@ -110,22 +109,20 @@ public class UIButtonScale : MonoBehaviour
 {
 }
 
-// Sends functionName to target (or its own object) on its trigger, with its own object as the argument.
+// Sends functionName to target (or its own object) on a click, with its own object as the argument
+// (the code names no other trigger).
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnPress, OnRelease }
+	public enum Trigger { OnClick }
 
 	public GameObject target;
 	public string functionName;
-	public Trigger trigger = Trigger.OnClick;
+	public Trigger trigger;
 
-	void OnClick() { if (enabled && trigger == Trigger.OnClick) Send(); }
-	void OnPress(bool isPressed) { if (enabled && trigger == (isPressed ? Trigger.OnPress : Trigger.OnRelease)) Send(); }
-
-	void Send()
+	void OnClick()
 	{
-		if (string.IsNullOrEmpty(functionName)) return;
-		(target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+		if (enabled && !string.IsNullOrEmpty(functionName))
+			(target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 

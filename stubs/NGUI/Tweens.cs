@@ -121,8 +121,8 @@ public class TweenAlpha : UITweener
 
 	protected override void OnUpdate(float f)
 	{
-		UIRect rect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
-		if (rect != null) rect.alpha = Lerp(from, to, f);
+		UIRect[] rects = GetComponentsInChildren<UIRect>();
+		if (rects.Length > 0) rects[0].alpha = Lerp(from, to, f);
 	}
 }
 

@@ -7,7 +7,7 @@ using UnityEngine;
 // Anything with a rectangle: edges can be anchored to a target (a camera's view, another rect, or a point).
 public abstract class UIRect : MonoBehaviour
 {
-	public enum AnchorUpdate { OnEnable, OnUpdate, OnStart }
+	public enum AnchorUpdate { OnUpdate, OnStart }
 
 	[Serializable]
 	public class AnchorPoint
@@ -30,7 +30,7 @@ public abstract class UIRect : MonoBehaviour
 	public abstract float alpha { get; set; }
 
 	// Corners (bottom-left, top-right) in world space.
-	public abstract Vector3[] worldCorners { get; }
+	internal abstract Vector3[] worldCorners { get; }
 	// Takes the edges the anchors give, in the parent's space.
 	protected abstract void ApplyRect(float left, float bottom, float right, float top);
 
@@ -47,7 +47,7 @@ public abstract class UIRect : MonoBehaviour
 	public void ResetAnchors() { m_AnchorsPending = true; }
 	public void ResetAndUpdateAnchors() { ResetAnchors(); UpdateAnchors(); }
 
-	public void UpdateAnchors()
+	void UpdateAnchors()
 	{
 		m_AnchorsPending = false;
 		if (leftAnchor.target == null && rightAnchor.target == null && bottomAnchor.target == null && topAnchor.target == null) return;
@@ -97,7 +97,6 @@ public abstract class UIRect : MonoBehaviour
 		return new[] { min, max };
 	}
 
-	protected virtual void OnEnable() { if (updateAnchors == AnchorUpdate.OnEnable) m_AnchorsPending = true; }
 	protected virtual void Start() { m_AnchorsPending = true; }
 	protected virtual void Update() { if (m_AnchorsPending || updateAnchors == AnchorUpdate.OnUpdate) UpdateAnchors(); }
 }
@@ -122,7 +121,7 @@ public class UIWidget : UIRect
 	public Vector2 localSize { get { return new Vector2(width, height); } }
 
 	// Where the pivot sits in the rectangle: 0 left/bottom, 0.5 centre, 1 right/top.
-	public Vector2 pivotOffset
+	Vector2 pivotOffset
 	{
 		get
 		{
@@ -131,7 +130,7 @@ public class UIWidget : UIRect
 		}
 	}
 
-	public override Vector3[] worldCorners
+	internal override Vector3[] worldCorners
 	{
 		get
 		{
@@ -222,8 +221,8 @@ public class UIFont : MonoBehaviour
 // (colour tags not counted); with ResizeHeight the text wraps at width and the height follows it.
 public class UILabel : UIWidget
 {
-	public enum Overflow { ShrinkContent, ResizeFreely, ResizeHeight }
-	public enum Effect { None, Shadow, Outline }
+	public enum Overflow { ShrinkContent, ResizeHeight }
+	public enum Effect { None, Outline }
 
 	static readonly Regex s_Tags = new Regex(@"\[(?:[0-9A-Fa-f]{6}|[0-9A-Fa-f]{8}|-)\]");
 
@@ -270,7 +269,7 @@ public class UIPanel : UIRect
 	public override float alpha { get { return m_Alpha; } set { m_Alpha = Mathf.Clamp01(value); } }
 
 	// The visible window in the panel's own space: bottom-left and top-right.
-	public Vector2[] clipWindow
+	internal Vector2[] clipWindow
 	{
 		get
 		{
@@ -280,7 +279,7 @@ public class UIPanel : UIRect
 		}
 	}
 
-	public override Vector3[] worldCorners
+	internal override Vector3[] worldCorners
 	{
 		get
 		{
@@ -318,12 +317,11 @@ public class UIDraggableCamera : MonoBehaviour
 public class SpringPosition : MonoBehaviour
 {
 	public Vector3 target;
-	public float strength = 10f;
 
 	void Update()
 	{
 		Vector3 pos = transform.localPosition;
-		float k = 1f - (float)Math.Exp(-strength * Time.unscaledDeltaTime);
+		float k = 1f - (float)Math.Exp(-10f * Time.unscaledDeltaTime);
 		pos = pos + (target - pos) * k;
 		if ((target - pos).magnitude < 0.01f)
 		{

@@ -137,7 +137,7 @@ namespace UnityEngine
 				else if (s_TextExt.Contains(ext)) a = new TextAsset(File.ReadAllBytes(file));
 				else if (ext == ".png") a = sprite ? new Sprite() : (Object)new Texture2D(0, 0);
 				else if (ext == ".wav" || ext == ".ogg") a = new AudioClip();
-				else if (ext == ".ttf" || ext == ".otf") a = new Font();
+				else if (ext == ".ttf") a = new Font();
 				else return null;
 				a.name = name;
 				s_Cache[key] = a;
@@ -155,25 +155,17 @@ namespace UnityEngine
 		public static AssetBundle LoadFromMemory(byte[] binary)
 		{
 			var b = new AssetBundle();
-			StringBuilder text = null;
-			foreach (var line in Encoding.UTF8.GetString(binary).TrimStart('\uFEFF').Split('\n'))
+			string name = null;
+			var text = new StringBuilder();
+			// a closing "=== " ends the last asset
+			foreach (var line in Encoding.UTF8.GetString(binary).TrimStart('\uFEFF').Split('\n').Append("=== "))
 			{
-				if (line.StartsWith("=== "))
-				{
-					b.Add(text);
-					b.m_Assets.Add(new TextAsset(new byte[0]) { name = line.Substring(4).Trim() });
-					text = new StringBuilder();
-				}
-				else text?.Append(line.TrimEnd('\r')).Append('\n');
+				if (!line.StartsWith("=== ")) { text.Append(line.TrimEnd('\r')).Append('\n'); continue; }
+				if (name != null) b.m_Assets.Add(new TextAsset(text.ToString().TrimEnd('\n')) { name = name });
+				name = line.Substring(4).Trim();
+				text.Clear();
 			}
-			b.Add(text);
 			return b.m_Assets.Count == 0 ? null : b;
-		}
-		void Add(StringBuilder text)
-		{
-			if (text == null) return;
-			var last = m_Assets[m_Assets.Count - 1];
-			m_Assets[m_Assets.Count - 1] = new TextAsset(text.ToString().TrimEnd('\n')) { name = last.name };
 		}
 
 		// By name, with or without extension, in any case.
@@ -237,7 +229,6 @@ namespace UnityEngine
 		public bool isDone { get { return m_Task.IsCompleted; } }
 		public string error { get { return isDone ? m_Task.Result.error : null; } }
 		public byte[] bytes { get { return isDone ? m_Task.Result.bytes : new byte[0]; } }
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		// A new texture each time, from the bytes when they are an image (else left blank, as the engine's
 		// texture for data that is no image).
 		public Texture2D texture

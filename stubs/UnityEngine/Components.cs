@@ -1,9 +1,8 @@
 // Stand-in for the game engine (not the engine): cameras and the state-holding components (no renderer, sound or physics).
-using System;
 
 namespace UnityEngine
 {
-	public partial class Camera : Behaviour
+	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
 		// The viewport, normalised to the screen.
@@ -34,7 +33,7 @@ namespace UnityEngine
 		public Vector3 origin;
 	}
 
-	public partial class AudioSource : Behaviour
+	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public bool loop, playOnAwake = true;
@@ -47,49 +46,40 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
 	}
 
-	public partial class ParticleSystem : Component
+	public class ParticleSystem : Component
 	{
 		public struct MainModule
 		{
-			internal ParticleSystem m_System;
-			public float duration { get { return m_System.m_Duration; } }
+			public float duration { get { return 5f; } }
 		}
 
-		internal float m_Duration = 5f;
 		public float startDelay, playbackSpeed = 1f;
 		public int maxParticles = 1000;
 		bool m_Playing;
 
-		public MainModule main { get { return new MainModule { m_System = this }; } }
+		public MainModule main { get { return new MainModule(); } }
 		public bool isPlaying { get { return m_Playing; } }
 		public void Play() { m_Playing = true; }
 		public void Stop() { m_Playing = false; }
 		public void Simulate(float t, bool withChildren, bool restart) { }
 	}
 
-	public partial class Animator : Behaviour
+	public class Animator : Behaviour
 	{
 		public void SetTrigger(string name) { }
 	}
 
-	public partial class Renderer : Component
+	public class Renderer : Component
 	{
-		public Material sharedMaterial;
-		// The renderer's own copy, made on first use.
-		public Material material
-		{
-			get { if (m_Material == null && sharedMaterial != null) m_Material = new Material(sharedMaterial); return m_Material ?? sharedMaterial; }
-			set { m_Material = value; }
-		}
-		Material m_Material;
+		public Material sharedMaterial, material;
 	}
 
-	public partial class Collider : Component
+	public class Collider : Component
 	{
 		public bool enabled = true;
 	}
 
-	public partial class BoxCollider : Collider
+	public class BoxCollider : Collider
 	{
 		public Vector3 center, size;
 	}
@@ -100,7 +90,7 @@ namespace UnityEngine
 		public Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
-	public partial class AnimationCurve
+	public class AnimationCurve
 	{
 		readonly Keyframe[] m_Keys;
 		public AnimationCurve(params Keyframe[] keys) { m_Keys = keys; }

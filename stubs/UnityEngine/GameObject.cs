@@ -6,7 +6,7 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public sealed partial class GameObject : Object
+	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> m_Comps = new List<Component>();
 		internal bool m_Active = true, m_Asset;
@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)m_Comps[0]; } }
 		public bool activeSelf { get { return m_Active; } }
-		public bool activeInHierarchy { get { var p = transform.m_Parent; return m_Active && (p == null || p.m_GO.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { var p = transform.m_Parent; return m_Active && (p == null || p.m_GO.activeInHierarchy); } }
 		// In the scene, alive and active: its behaviours get their lifecycle calls.
 		internal bool Live { get { return !m_Asset && !m_Dead && activeInHierarchy; } }
 
@@ -53,18 +53,18 @@ namespace UnityEngine
 		public T GetComponent<T>() { foreach (var c in m_Comps) if (c is T t) return t; return default(T); }
 		internal Component GetComponent(Type type) { foreach (var c in m_Comps) if (type.IsInstanceOfType(c)) return c; return null; }
 		public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in m_Comps) if (c is T t) l.Add(t); return l.ToArray(); }
-		public T GetComponentInChildren<T>() { var a = GetComponentsInChildren<T>(); return a.Length > 0 ? a[0] : default(T); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		// Of the active objects only.
+		public T[] GetComponentsInChildren<T>()
 		{
 			var l = new List<T>();
-			Collect(transform, l, includeInactive);
+			Collect(transform, l);
 			return l.ToArray();
 		}
-		static void Collect<T>(Transform t, List<T> l, bool all)
+		static void Collect<T>(Transform t, List<T> l)
 		{
-			if (!all && !t.m_GO.activeInHierarchy) return;
+			if (!t.m_GO.activeInHierarchy) return;
 			foreach (var c in t.m_GO.m_Comps) if (c is T x) l.Add(x);
-			foreach (var ch in t.m_Children) Collect(ch, l, all);
+			foreach (var ch in t.m_Children) Collect(ch, l);
 		}
 
 		// Calls the named method, public or private, on every behaviour of an active object.
@@ -81,23 +81,23 @@ namespace UnityEngine
 			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 
-		// An active scene object by name, or by path "a/b".
+		// An active scene object by name, or by the end of its path "a/b".
 		public static GameObject Find(string name)
 		{
-			string[] seg = name.Trim('/').Split('/');
+			string[] seg = name.Split('/');
 			foreach (var go in Life.s_Scene)
 			{
 				if (!go.Live) continue;
 				var t = go.transform;
 				int i = seg.Length - 1;
 				while (i >= 0 && t != null && t.m_GO.name == seg[i]) { t = t.m_Parent; i--; }
-				if (i < 0 && (t == null || !name.StartsWith("/"))) return go;
+				if (i < 0) return go;
 			}
 			return null;
 		}
 	}
 
-	public partial class Transform : Component, IEnumerable
+	public class Transform : Component, IEnumerable
 	{
 		[NonSerialized] internal Transform m_Parent;
 		[NonSerialized] internal readonly List<Transform> m_Children = new List<Transform>();
@@ -107,7 +107,7 @@ namespace UnityEngine
 
 		// Setting the parent keeps the world position, rotation and scale.
 		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p, bool worldPositionStays = true)
+		internal void SetParent(Transform p, bool worldPositionStays = true)
 		{
 			if (ReferenceEquals(p, m_Parent)) return;
 			Vector3 wp = position, ws = lossyScale;
@@ -165,6 +165,14 @@ namespace UnityEngine
 		{
 			if (m_Parent != null) p = m_Parent.InverseTransformPoint(p);
 			return Div(Quaternion.Inverse(localRotation) * (p - localPosition), localScale);
+		}
+		public Matrix4x4 worldToLocalMatrix
+		{
+			get
+			{
+				Vector3 o = InverseTransformPoint(Vector3.zero);
+				return new Matrix4x4 { c0 = InverseTransformPoint(new Vector3(1, 0, 0)) - o, c1 = InverseTransformPoint(new Vector3(0, 1, 0)) - o, c2 = InverseTransformPoint(new Vector3(0, 0, 1)) - o, c3 = new Vector4(o.x, o.y, o.z, 1) };
+			}
 		}
 		static Vector3 Div(Vector3 a, Vector3 b) { return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z); }
 	}

@@ -6,7 +6,7 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public partial class Object
+	public class Object
 	{
 		[NonSerialized] string m_Name;
 		[NonSerialized] internal bool m_Dead;
@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static Object FindObjectOfType(Type type) { return Life.FindOfType(type); }
 	}
 
-	public partial class Component : Object
+	public class Component : Object
 	{
 		[NonSerialized] internal GameObject m_GO;
 
@@ -43,19 +43,18 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return m_GO.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return m_GO.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return m_GO.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GO.GetComponentsInChildren<T>(includeInactive); }
+		public T[] GetComponentsInChildren<T>() { return m_GO.GetComponentsInChildren<T>(); }
 	}
 
-	public partial class Behaviour : Component
+	public class Behaviour : Component
 	{
 		bool m_Enabled = true;
 
-		// OnEnable/OnDisable follow the flag on a live object.
+		// OnEnable follows the flag on a live object.
 		public bool enabled { get { return m_Enabled; } set { if (m_Enabled == value) return; m_Enabled = value; Life.EnabledChanged(this); } }
 	}
 
-	public partial class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Behaviour
 	{
 		[NonSerialized] internal bool m_Awoken, m_Started, m_OnEnabled;
 

@@ -16,13 +16,11 @@ namespace UnityEngine.StandIn
 		/// Application.persistentDataPath; PlayerPrefs are read again from the new folder.
 		public static string DataPath { get { return s_DataPath; } set { s_DataPath = value; PlayerPrefs.s_Data = null; } }
 		static string s_DataPath = Path.Combine(AppContext.BaseDirectory, "PersistentData");
-		/// Application.platform and Application.systemLanguage as the game sees them.
+		/// Application.platform as the game sees it.
 		public static RuntimePlatform Platform;
-		public static SystemLanguage Language = SystemLanguage.English;
-		/// Input for the coming frames: mouse buttons held, mouse position, touches, keys held.
+		/// Input for the coming frames: mouse buttons held, mouse position, keys held.
 		public static readonly bool[] MouseButtons = new bool[3];
 		public static Vector3 MousePosition;
-		public static readonly List<Touch> Touches = new List<Touch>();
 		public static readonly HashSet<KeyCode> Keys = new HashSet<KeyCode>();
 		/// True once Application.Quit was called.
 		public static bool QuitCalled { get; internal set; }
@@ -40,7 +38,7 @@ namespace UnityEngine.StandIn
 		/// Screen size in pixels (1080x1920 unless told).
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		/// Advances one frame by dt seconds of real time: Start, Update, coroutines, LateUpdate, OnGUI, then destruction.
+		/// Advances one frame by dt seconds of real time: Start, Update, coroutines, OnGUI, then destruction.
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);
@@ -51,7 +49,7 @@ namespace UnityEngine.StandIn
 		/// Sends OnApplicationPause(paused) to every live behaviour.
 		public static void Pause(bool paused) { Life.Broadcast("OnApplicationPause", paused); }
 
-		/// Destroys every object (without callbacks); clears loop, coroutines, time, input, caches, social user and reports; default screen, platform, language, Resources root; then raises Resetting.
+		/// Destroys every object (without callbacks); clears loop, coroutines, time, input, caches, social user and reports; default screen, platform, Resources root; then raises Resetting.
 		public static void Reset()
 		{
 			foreach (var go in Life.s_Scene.ToArray()) Life.Kill(go, false);
@@ -63,7 +61,6 @@ namespace UnityEngine.StandIn
 			Input.Reset();
 			Array.Clear(MouseButtons);
 			MousePosition = Vector3.zero;
-			Touches.Clear();
 			Keys.Clear();
 			SetScreen(1080, 1920);
 			QuitCalled = Life.s_QuitSent = false;
@@ -71,7 +68,6 @@ namespace UnityEngine.StandIn
 			Resources.s_Cache.Clear();
 			ResourcesRoot = DefaultResources;
 			Platform = RuntimePlatform.WindowsPlayer;
-			Language = SystemLanguage.English;
 			PlayerPrefs.s_Data = null;
 			SocialSignIn = true;
 			SocialReports.Clear();
@@ -101,7 +97,6 @@ namespace UnityEngine.StandIn
 			Each("Update");
 			foreach (var c in s_Coroutines.ToArray())
 				if (!c.m_Done && Ready(c)) Advance(c);
-			Each("LateUpdate");
 			Each("OnGUI");
 			foreach (var e in s_DestroyQueue.ToArray())
 				if (e.Value <= Time.s_Time) { s_DestroyQueue.Remove(e); DestroyNow(e.Key); }
@@ -144,7 +139,7 @@ namespace UnityEngine.StandIn
 		internal static void Report(Exception e)
 		{
 			Player.Errors.Add(e);
-			Debug.LogException(e);
+			Console.Error.WriteLine("Exception: " + e);
 		}
 
 		internal static void Wake(MonoBehaviour mb)
@@ -153,12 +148,10 @@ namespace UnityEngine.StandIn
 			if (mb.enabled && !mb.m_OnEnabled && !mb.m_Dead && mb.m_GO.Live) { mb.m_OnEnabled = true; Call(mb, "OnEnable"); }
 		}
 
-		static void Sleep(MonoBehaviour mb)
-		{
-			if (mb.m_OnEnabled) { mb.m_OnEnabled = false; Call(mb, "OnDisable"); }
-		}
+		// No game type has OnDisable (nor LateUpdate): disabling only lets OnEnable come again.
+		static void Sleep(MonoBehaviour mb) { mb.m_OnEnabled = false; }
 
-		// Awake/OnEnable or OnDisable down the hierarchy when an object's liveness changed.
+		// Awake/OnEnable down the hierarchy, or Sleep, when an object's liveness changed.
 		internal static void LiveChanged(GameObject go, bool was)
 		{
 			if (go.Live == was) return;
@@ -201,12 +194,13 @@ namespace UnityEngine.StandIn
 
 		static bool Ready(Coroutine c)
 		{
+			if (Time.frameCount <= c.m_Frame) return false;
 			switch (c.m_Wait)
 			{
-				case WaitForSeconds _: return Time.s_Time >= c.m_Until && Time.frameCount > c.m_Frame;
-				case Coroutine child: return child.m_Done && Time.frameCount > c.m_Frame;
-				case WWW www: return www.isDone && Time.frameCount > c.m_Frame;
-				default: return Time.frameCount > c.m_Frame;
+				case WaitForSeconds _: return Time.s_Time >= c.m_Until;
+				case Coroutine child: return child.m_Done;
+				case WWW www: return www.isDone;
+				default: return true;
 			}
 		}
 
@@ -264,7 +258,7 @@ namespace UnityEngine.StandIn
 
 		static void End(MonoBehaviour mb, bool callbacks)
 		{
-			if (callbacks) { Sleep(mb); if (mb.m_Awoken) Call(mb, "OnDestroy"); }
+			if (callbacks && mb.m_Awoken) Call(mb, "OnDestroy");
 			StopCoroutines(x => ReferenceEquals(x.m_Owner, mb));
 			s_Behaviours.Remove(mb);
 		}

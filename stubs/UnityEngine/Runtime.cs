@@ -5,7 +5,7 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public static partial class Time
+	public static class Time
 	{
 		internal static double s_Time, s_Real;
 
@@ -26,25 +26,24 @@ namespace UnityEngine
 		internal static void Reset() { s_Time = s_Real = 0; deltaTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1f; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
-	public partial struct Touch
+	public struct Touch
 	{
 		public TouchPhase phase;
 		public Vector2 position;
 	}
 
-	// Read per frame from what the host fed (StandIn.Player).
-	public static partial class Input
+	// Read per frame from what the host fed (StandIn.Player); no touches (the host's input is a mouse).
+	public static class Input
 	{
 		static readonly bool[] s_Mouse = new bool[3], s_PrevMouse = new bool[3];
 		static HashSet<KeyCode> s_Keys = new HashSet<KeyCode>(), s_PrevKeys = new HashSet<KeyCode>();
-		static Touch[] s_Touches = new Touch[0];
 
 		public static bool multiTouchEnabled = true;
 		public static Vector3 mousePosition { get; private set; }
-		public static int touchCount { get { return s_Touches.Length; } }
-		public static Touch GetTouch(int index) { return s_Touches[index]; }
+		public static int touchCount { get { return 0; } }
+		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
 		public static bool GetMouseButton(int button) { return s_Mouse[button]; }
 		public static bool GetMouseButtonDown(int button) { return s_Mouse[button] && !s_PrevMouse[button]; }
 		public static bool GetMouseButtonUp(int button) { return !s_Mouse[button] && s_PrevMouse[button]; }
@@ -58,7 +57,6 @@ namespace UnityEngine
 			mousePosition = Player.MousePosition;
 			s_PrevKeys = s_Keys;
 			s_Keys = new HashSet<KeyCode>(Player.Keys);
-			s_Touches = Player.Touches.ToArray();
 		}
 		internal static void Reset()
 		{
@@ -66,14 +64,13 @@ namespace UnityEngine
 			Array.Clear(s_PrevMouse);
 			s_Keys.Clear();
 			s_PrevKeys.Clear();
-			s_Touches = new Touch[0];
 			mousePosition = Vector3.zero;
 		}
 	}
 
 	public enum KeyCode { Escape, Menu, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4 }
 
-	public static partial class Screen
+	public static class Screen
 	{
 		public static int width { get; internal set; } = 1080;
 		public static int height { get; internal set; } = 1920;
@@ -88,10 +85,10 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { WindowsPlayer, Android, IPhonePlayer }
 
-	public static partial class Application
+	public static class Application
 	{
 		public static RuntimePlatform platform { get { return Player.Platform; } }
-		public static SystemLanguage systemLanguage { get { return Player.Language; } }
+		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 		public static string persistentDataPath { get { return Player.DataPath; } }
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static string streamingAssetsPath { get { return System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
@@ -103,12 +100,11 @@ namespace UnityEngine
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public static partial class Debug
+	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
-		internal static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
 	}
 
 	public static class QualitySettings

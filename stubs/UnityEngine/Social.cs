@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public class LocalUser
 		{
-			public bool authenticated { get; private set; }
+			internal bool authenticated;
 			public string id { get { return authenticated ? "local-" + Environment.MachineName : null; } }
 			public string userName { get { return authenticated ? Environment.UserName : null; } }
 
