@@ -56,7 +56,7 @@ public class CLConst
     public readonly static Color CHATTING_TEXT_COLOR_PRIVATE        = new Color32(249, 69, 249, 255);
 
     /// <summary>
-    /// Announcement class always wins over message type and gives red; types not listed stay white.
+    /// Notice class always wins over message type and gives red; types not listed stay white.
     /// </summary>
     public static Color GetChattingTitleColor(GLEnum.ChattingMessageType messageType, GLEnum.ChattingMessageClass messageClass)
     {

@@ -38,7 +38,7 @@ public class ChapterChoice : MonoBehaviour
     public void InitSetting(bool _enabled, int _chapterIndex, int _starSum, Action<int> _choiceCallBack = null)
     {
         m_ChapterIndex = _chapterIndex;
-        m_ChoiceCallBack = _enabled ? _choiceCallBack : null;
+        m_ChoiceCallBack = _choiceCallBack;
 
         // Same icon names as the top bar, e.g. index 3 gives chapter_icon_03.
         m_IconSprite.spriteName = string.Format("chapter_icon_{0:00}", _chapterIndex);
@@ -51,19 +51,12 @@ public class ChapterChoice : MonoBehaviour
         {
             GL.Inst.InstallButtonEvent(gameObject, this, "Button_ChapterChoice");
         }
-        else
-        {
-            GL.Inst.UninstallButtonEvent(gameObject, gameObject, "Button_ChapterChoice");
-        }
     }
 
     private void Button_ChapterChoice()
     {
         GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);
 
-        if (m_ChoiceCallBack != null)
-        {
-            m_ChoiceCallBack(m_ChapterIndex);
-        }
+        m_ChoiceCallBack(m_ChapterIndex);
     }
 }

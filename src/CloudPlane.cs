@@ -45,10 +45,7 @@ public class CloudPlane : MonoBehaviour
             yield return null;
         }
 
-        if (_coveredAction != null)
-        {
-            _coveredAction();
-        }
+        _coveredAction();
 
         yield return new WaitForSeconds(HOLD_DURATION);
 

@@ -6,18 +6,10 @@ using System;
 /// </summary>
 public class CommonRewardBase : IComparable<CommonRewardBase>
 {
-	protected GLEnum.QuestRewardType m_RewardType;
+	protected GLEnum.QuestRewardType m_RewardType = GLEnum.QuestRewardType.None;
 	protected long m_RewardCount;
 	protected int m_RewardTarget;
 	protected int m_ReplaceTarget;
-
-	public CommonRewardBase()
-	{
-		m_RewardType = GLEnum.QuestRewardType.None;
-		m_RewardCount = 0;
-		m_RewardTarget = 0;
-		m_ReplaceTarget = 0;
-	}
 
 	public GLEnum.QuestRewardType RewardType
 	{
@@ -36,19 +28,11 @@ public class CommonRewardBase : IComparable<CommonRewardBase>
 		get { return m_RewardTarget; }
 	}
 
-	public int ReplaceTarget
-	{
-		get { return m_ReplaceTarget; }
-	}
-
 	/// <summary>
 	/// Reward type order, then target, so rewards always show in the same order.
 	/// </summary>
 	public int CompareTo(CommonRewardBase other)
 	{
-		if (other == null)
-			return 1;
-
 		if (m_RewardType != other.m_RewardType)
 			return m_RewardType.CompareTo(other.m_RewardType);
 

@@ -109,7 +109,6 @@ public class DM
 			if (texture.LoadImage(imageBytes) == false)
 				return null;
 
-			texture.name = imageID;
 			return texture;
 		}
 		catch (Exception e)
@@ -122,9 +121,6 @@ public class DM
 	// PNG로 저장 후 암호화
 	public void SaveImageEncryptionFile(string imageID, Texture2D texture)
 	{
-		if (texture == null)
-			return;
-
 		string path = Application.persistentDataPath + IMAGE_CACHE_PATH + imageID;
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllBytes(path, SecurityUtil.Encrypt(texture.EncodeToPNG()));

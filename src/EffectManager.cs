@@ -125,7 +125,7 @@ public class EffectManager : MonoBehaviour
 	//다 없애버려
 	public void DestroyAllEffects()
 	{
-		// Relies on the effect types being numbered from 0 up to MAX_EFFECT. Every value in that
+		// Relies on the effect types being numbered from 0 up to Count. Every value in that
 		// range has a list, because CreateEffectList builds one for each.
 		int count = (int)GLEnum.EffectType.Count;
 
@@ -151,7 +151,7 @@ public class EffectManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every type from 0 up to MAX_EFFECT gets an empty list ahead of time, so the indexer lookups
+	/// Every type from 0 up to Count gets an empty list ahead of time, so the indexer lookups
 	/// elsewhere never miss a key.
 	/// </summary>
 	private void CreateEffectList()

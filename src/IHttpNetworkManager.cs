@@ -11,9 +11,9 @@ public interface IHttpNetworkManager
 
 	void LoadLocalLanguage(string langServerUrl, Action<CommonCBData> callBack);
 
-	void ServerTime(Action<CommonCBData> callBack, bool isForced = false);
+	void ServerTime(Action<CommonCBData> callBack, bool isForced);
 	void AccessToken(int _appID, string _gameID, GLEnum.LoginType _loginType, Action<CommonCBData> callBack, bool isForced = false);
-	void ServerScoreUpload(int _appID, string _gameID, GLEnum.LoginType _loginType, DateTime _endTiem, string _accessToken, long _gamePoint, string _userName, string _comment, Action<CommonCBData> callBack, bool isForced = false);
+	void ServerScoreUpload(int _appID, string _gameID, GLEnum.LoginType _loginType, DateTime _endTiem, string _accessToken, long _gamePoint, string _userName, string _comment, Action<CommonCBData> callBack, bool isForced);
 	void ServerScoreList(int _appID, int _startNum, int _listCount, Action<CommonCBData> callBack, bool isForced = false);
 
 	void TerritoryInfo(Action<CommonCBData> callBack);

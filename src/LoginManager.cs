@@ -46,10 +46,6 @@ public class LoginManager : MonoBehaviour
 	#region Init
 	public void Init()
 	{
-		m_IsLogin = false;
-		m_IsLoginProgress = false;
-		m_GameID = string.Empty;
-		m_UserName = string.Empty;
 		m_LoginType = DM.Inst.ConfigData.LoginType;
 	}
 	#endregion
@@ -169,13 +165,6 @@ public class LoginManager : MonoBehaviour
 	// chapter : 1부터
 	public void Report_ChapterClear(int chapter, Action<bool> callBack)
 	{
-		if (chapter < 1 || chapter > CHAPTER_CLEAR_IDS.Length)
-		{
-			if (callBack != null)
-				callBack(false);
-			return;
-		}
-
 		ReportAchievements(new List<string> { CHAPTER_CLEAR_IDS[chapter - 1] }, callBack);
 	}
 
@@ -220,8 +209,8 @@ public class LoginManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Completes each achievement not yet granted to this user. The callback gets true when every
-	/// one is granted (also when there was nothing to send), false when signed out or one failed.
+	/// Completes each achievement not yet granted to this user. The callback gets each report's
+	/// result (true when there was nothing to send), false when signed out.
 	/// </summary>
 	private void ReportAchievements(List<string> achievementIDs, Action<bool> callBack)
 	{
@@ -240,8 +229,6 @@ public class LoginManager : MonoBehaviour
 			return;
 		}
 
-		int remainCount = sendIDs.Count;
-		bool isAllSuccess = true;
 		foreach (string achievementID in sendIDs)
 		{
 			string reportID = achievementID;
@@ -250,9 +237,8 @@ public class LoginManager : MonoBehaviour
 				if (success)
 					DM.Inst.ConfigData.SetSocialData(reportID, 1);
 
-				isAllSuccess &= success;
-				if (--remainCount == 0 && callBack != null)
-					callBack(isAllSuccess);
+				if (callBack != null)
+					callBack(success);
 			});
 		}
 	}

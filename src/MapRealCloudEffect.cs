@@ -7,8 +7,7 @@ using UnityEngine;
 /// density x (its cells) puffs alive. A puff is clouds_size cells across, lives clouds_lifetime
 /// seconds, fading in and out, drifts right at speed_k_value cells per second and changes its
 /// vertical drift every move_y seconds. A puff is faint (darkness_max, up to transparency_extra
-/// more); the clouds show where many overlap. Puffs are copies of this object's children (cloud
-/// art); with no child, a bare texture widget is used.
+/// more); the clouds show where many overlap. Each puff is a bare texture widget.
 /// </summary>
 [AddComponentMenu("Project/Effect/Map/MapRealCloudEffect")]
 public class MapRealCloudEffect : MonoBehaviour
@@ -39,7 +38,6 @@ public class MapRealCloudEffect : MonoBehaviour
 		public Vector2	velocity;
 	}
 
-	private GameObject[]	m_CloudObjects = null;
 	private List<Cloud>		m_CloudList = new List<Cloud>();
 	private float			m_CellWidth;
 	private float			m_CellHeight;
@@ -47,14 +45,11 @@ public class MapRealCloudEffect : MonoBehaviour
 
 	void Start()
 	{
-		FindGameObjects();
-
-		m_CellWidth = (float)displayWidth / Mathf.Max(1, width);
-		m_CellHeight = (float)displayHeight / Mathf.Max(1, height);
-		quality = Mathf.Max(1, quality);
+		m_CellWidth = (float)displayWidth / width;
+		m_CellHeight = (float)displayHeight / height;
 
 		// Every zone starts full, with puffs at random ages so they do not all fade together.
-		int perZone = Mathf.Max(1, Mathf.RoundToInt(density * width * height / quality));
+		int perZone = Mathf.RoundToInt(density * width * height / quality);
 		for (int zone = 0; zone < quality; ++zone)
 		{
 			for (int i = 0; i < perZone; ++i)
@@ -105,37 +100,14 @@ public class MapRealCloudEffect : MonoBehaviour
 
 	//////////////////////////////////////////////////////////////////////////
 	//private Member Function
-	private void FindGameObjects()
-	{
-		// Children are only templates and stay hidden.
-		m_CloudObjects = new GameObject[this.transform.childCount];
-
-		for (int i = 0; i < m_CloudObjects.Length; ++i)
-		{
-			m_CloudObjects[i] = this.transform.GetChild(i).gameObject;
-			m_CloudObjects[i].SetActive(false);
-		}
-	}
-
 	private UIWidget MakeCloudWidget()
 	{
-		GameObject cloudObj;
-		if (m_CloudObjects.Length > 0)
-		{
-			cloudObj = GameObject.Instantiate(m_CloudObjects[Random.Range(0, m_CloudObjects.Length)]) as GameObject;
-		}
-		else
-		{
-			cloudObj = new GameObject("Cloud");
-			cloudObj.AddComponent<UITexture>();
-		}
-
+		GameObject cloudObj = new GameObject("Cloud");
 		cloudObj.transform.parent = this.transform;
 		cloudObj.transform.localScale = Vector3.one;
 		cloudObj.layer = this.gameObject.layer;
-		cloudObj.SetActive(true);
 
-		return cloudObj.GetComponent<UIWidget>();
+		return cloudObj.AddComponent<UITexture>();
 	}
 
 	private void SpawnCloud(Cloud cloud, int zone)

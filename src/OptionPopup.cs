@@ -4,8 +4,8 @@ using UnityEngine;
 // class : OptionPopup
 //======================================================================================
 /// <summary>
-/// Game options opened from the main screen: music, sound effects and vibration switches, the
-/// language picker and the sign-in choice.
+/// Game options opened from the main screen: music, sound effects and vibration switches and the
+/// language picker.
 /// </summary>
 public class OptionPopup : MiniFramePopupBase
 {
@@ -25,16 +25,9 @@ public class OptionPopup : MiniFramePopupBase
     // Init
     //==============================================================================
     //------------------------------------------------------------------------------
-    /// <summary>
-    /// The main screen hid its top banner and may have a new sign-in state to show; both are
-    /// brought back when the options close.
-    /// </summary>
+    // 메인 화면에서 숨긴 상단 배너를 닫을 때 다시 보여준다.
     public override void DestroyPopup()
     {
-        if (m_Orpheus_MainUI != null)
-        {
-            m_Orpheus_MainUI.GoogleBtnOnOff(GL.Inst.LoginMgr.IsLogin && GL.Inst.LoginMgr.m_LoginType == GLEnum.LoginType.GooglePlayID);
-        }
         GL.Inst.GoogleADMgr.ShowTopBanner(null, null);
 
         base.DestroyPopup();
@@ -88,7 +81,6 @@ public class OptionPopup : MiniFramePopupBase
     public void ShowLanguageListPopup()
     {
         LanguageListPopup popup = GL.Inst.PopupMgr.ShowPopup<LanguageListPopup>();
-        popup.m_OptionPopup = this;
         popup.LanguageListEndingCallBack = LanguageChangedCallBack;
     }
 

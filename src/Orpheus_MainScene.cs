@@ -10,7 +10,7 @@ public class Orpheus_MainScene : FadableScene
     private GameObject m_PanelObj;
 
     /// <summary> 메인 UI 참조 </summary>
-    public Orpheus_MainUI m_MainUI { get; private set; }
+    private Orpheus_MainUI m_MainUI;
 
     /// <summary> 리소스 경로 </summary>
     private const string SCENE_RES_PATH = "Prefabs/Orpheus_MainScene/";

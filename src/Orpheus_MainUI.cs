@@ -538,7 +538,7 @@ public class Orpheus_MainUI : MonoBehaviour
         Button_ContentBGIClick();
 
         GL.Inst.ShowLoadingPopup();
-        GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false);
+        GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
     }
 
 
@@ -557,7 +557,7 @@ public class Orpheus_MainUI : MonoBehaviour
 
         if (GL.Inst.LoginMgr.IsLogin && GL.Inst.IsNetwork)
         {
-            GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false);
+            GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
         }
         else
         {
@@ -682,7 +682,7 @@ public class Orpheus_MainUI : MonoBehaviour
         StopCoroutine("C_Button_StageOpen");
         GL.Inst.ShowLoadingPopup();
         //HttpNet serverScoreList
-        GL.Inst.HttpNetMgr.ServerScoreList(GLConst.APP_ID, 0, 50, ServerScoreListCallBack, false);
+        GL.Inst.HttpNetMgr.ServerScoreList(GLConst.APP_ID, 0, 50, ServerScoreListCallBack);
     }
 
     void ServerScoreListCallBack(CommonCBData _cbData)

@@ -19,7 +19,6 @@ public class RankManager : MonoBehaviour
 	public class RankData
 	{
 		public int		m_Rank;
-		public string	m_GameID;
 		public string	m_UserName;
 		public long		m_GamePoint;
 		public bool		m_IsMine;
@@ -35,10 +34,6 @@ public class RankManager : MonoBehaviour
 	#region Init
 	public void Init()
 	{
-		m_AccessToken = string.Empty;
-		m_GuideLinePoint = 0;
-		m_RankedMyPoint = 0;
-		m_RankDataList.Clear();
 	}
 	#endregion
 
@@ -68,27 +63,23 @@ public class RankManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fills the ranking from a ServerScoreList reply, best first. An entry without a rank gets its
-	/// place in the list counted from startNum. The player's entry (by GameID) sets RankedMyPoint.
+	/// Fills the ranking from a ServerScoreList reply, best first. The player's entry (by GameID)
+	/// sets RankedMyPoint.
 	/// </summary>
 	public void RankDataInit(List<object> rankingList, int startNum, int listCount)
 	{
 		m_RankDataList.Clear();
 
-		if (rankingList == null)
-			return;
-
 		string myGameID = GL.Inst.LoginMgr.GameID;
-		for (int i = 0; i < rankingList.Count; ++i)
+		foreach (object rankingObj in rankingList)
 		{
-			Dictionary<string, object> dataDict = rankingList[i] as Dictionary<string, object>;
+			Dictionary<string, object> dataDict = rankingObj as Dictionary<string, object>;
 
 			RankData rankData = new RankData();
-			rankData.m_Rank = JsonUtil.GetIntValue(dataDict, RANK_KEY, startNum + i + 1);
-			rankData.m_GameID = JsonUtil.GetStringValue(dataDict, GAME_ID_KEY);
+			rankData.m_Rank = JsonUtil.GetIntValue(dataDict, RANK_KEY);
 			rankData.m_UserName = JsonUtil.GetStringValue(dataDict, USER_NAME_KEY);
 			rankData.m_GamePoint = JsonUtil.GetLongValue(dataDict, GAME_POINT_KEY);
-			rankData.m_IsMine = string.IsNullOrEmpty(myGameID) == false && rankData.m_GameID == myGameID;
+			rankData.m_IsMine = string.IsNullOrEmpty(myGameID) == false && JsonUtil.GetStringValue(dataDict, GAME_ID_KEY) == myGameID;
 
 			if (rankData.m_IsMine)
 				m_RankedMyPoint = rankData.m_GamePoint;

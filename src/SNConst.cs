@@ -1361,7 +1361,7 @@ public class SNConst
     {
         ManageInfoData.UserSymbolData userFlag = null;
 
-        // Banners are looked up by markID and every other symbol type by flagID.
+        // Marks (banners) are looked up by markID and every other symbol type by flagID.
         int toUseBannerOrFlagID = symbolType == UserSymbolType.Mark ? markID: flagID;
         userFlag = DM.Inst.ManageData.GetUserSymbolData(toUseBannerOrFlagID);
         if (userFlag == null)

@@ -20,10 +20,6 @@ public class SceneManager : MonoBehaviour
 	#region Init
 	public void Init()
 	{
-		m_CurrScene = null;
-		m_CurrSceneType = GLEnum.SceneType.None;
-		m_PrevSceneType = GLEnum.SceneType.None;
-		m_IsLaunching = false;
 	}
 	#endregion
 
@@ -52,12 +48,6 @@ public class SceneManager : MonoBehaviour
 	{
 		if (m_CurrScene != null)
 			m_CurrScene.UpdateScene();
-	}
-
-	void OnGUI()
-	{
-		if (m_CurrScene != null)
-			m_CurrScene.UpdateGUI();
 	}
 
 	void OnApplicationPause(bool pause)

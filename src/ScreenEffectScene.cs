@@ -15,7 +15,7 @@ public class ScreenEffectScene : MonoBehaviour
 	
 	/// <summary>
 	/// Call this before InfoParent is used. It creates the panel and makes every UICamera drag
-	/// clear the SubInfo children.
+	/// and touch clear the SubInfo children.
 	/// </summary>
 	public void Init()
 	{

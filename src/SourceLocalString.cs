@@ -50,7 +50,6 @@ public class SourceLocalString : LocalStringBase
 
 			switch (cols[0])
 			{
-				case "KingdomActionName":	SetSimpleString(m_KingdomActionNameDict, cols[1], cols[2]); break;
 				case "PopupTitle":			SetSimpleString(m_PopupTitleDict, cols[1], cols[2]); break;
 				case "ButtonString":		SetSimpleString(m_ButtonStringDict, cols[1], cols[2]); break;
 				case "MessageString":		SetSimpleString(m_MessageStringDict, cols[1], cols[2]); break;

@@ -102,9 +102,6 @@ public static class StringUtil
 	// 입력 문자열 체크 (닉네임 등)
 	public static bool InputStringValidate(string inputText)
 	{
-		if (inputText == null)
-			return false;
-
 		return GL.InputStringValidate(inputText);
 	}
 }

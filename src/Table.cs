@@ -43,11 +43,6 @@ public class Table
     /// </summary>
     public void SetValue(int x, int y, int value)
     {
-        if (!PositionIsValid(x, y))
-        {
-            return;
-        }
-
         Block block = new Block(value);
         block.SetPosition(x, y);
         m_Blocks[x, y] = block;
@@ -56,11 +51,6 @@ public class Table
     /// <summary> The block leaves its cell for (x, y); moved_from and merged are kept. </summary>
     public void MoveBlock(Block block, int x, int y)
     {
-        if (!PositionIsValid(x, y))
-        {
-            return;
-        }
-
         RemoveBlock(block);
         m_Blocks[x, y] = block;
         block.SetPosition(x, y);
@@ -69,9 +59,6 @@ public class Table
     /// <summary> Empties the block's cell; the block itself keeps its value and position. </summary>
     public void RemoveBlock(Block block)
     {
-        if (block != null && GetBlock(block.blockPos.x, block.blockPos.y) == block)
-        {
-            m_Blocks[block.blockPos.x, block.blockPos.y] = null;
-        }
+        m_Blocks[block.blockPos.x, block.blockPos.y] = null;
     }
 }

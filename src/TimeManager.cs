@@ -26,7 +26,6 @@ public class TimeManager : MonoBehaviour
 	#region Init
 	public void Init()
 	{
-		m_ServerTimeOffset = TimeSpan.Zero;
 	}
 	#endregion
 
@@ -45,9 +44,7 @@ public class TimeManager : MonoBehaviour
 		GL.Inst.HttpNetMgr.ServerTime(delegate(CommonCBData cbData)
 		{
 			ApplyServerTime(cbData);
-
-			if (callBack != null)
-				callBack(cbData);
+			callBack(cbData);
 		}, false);
 	}
 
@@ -59,8 +56,9 @@ public class TimeManager : MonoBehaviour
 
 	private void ApplyServerTime(CommonCBData cbData)
 	{
+		// A failed request answers a plain CommonCBData.
 		ServerTimeCBData serverTimeCBData = cbData as ServerTimeCBData;
-		if (cbData.ResCode != CommonCBData.SUCCESS || serverTimeCBData == null)
+		if (serverTimeCBData == null)
 			return;
 
 		m_ServerTimeOffset = serverTimeCBData.CurrServerTime - DateTime.Now;

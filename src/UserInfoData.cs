@@ -35,9 +35,6 @@ public class UserInfoData
 	public Action<long> UserQuestDataUpdatedCallBack;
 
 	private string m_UserID = string.Empty;
-	private GLEnum.KingdomType m_KingdomType = GLEnum.KingdomType.None;
-	private long m_CurrKingdomID = 0;
-	private DateTime m_KingdomCrackStartTime = DateTime.MinValue;
 
 	private Dictionary<int, QuestData> m_QuestDataDict = new Dictionary<int, QuestData>();
 	// 서버 순서 유지
@@ -61,23 +58,10 @@ public class UserInfoData
 		set { PlayerPrefs.SetString(NICKNAME_KEY, value); }
 	}
 
-	public GLEnum.KingdomType KingdomType
-	{
-		get { return m_KingdomType; }
-		set { m_KingdomType = value; }
-	}
-
-	public long CurrKingdomID
-	{
-		get { return m_CurrKingdomID; }
-		set { m_CurrKingdomID = value; }
-	}
-
-	public DateTime KingdomCrackStartTime
-	{
-		get { return m_KingdomCrackStartTime; }
-		set { m_KingdomCrackStartTime = value; }
-	}
+	// 왕국 콘텐츠 없음: 왕국 미선택, 왕국 ID 0, 함락 시각 없음
+	public GLEnum.KingdomType KingdomType { get { return GLEnum.KingdomType.None; } }
+	public long CurrKingdomID { get { return 0; } }
+	public DateTime KingdomCrackStartTime { get { return DateTime.MinValue; } }
 	#endregion
 
 	#region Visual Novel

@@ -12,8 +12,6 @@ public class VNManager : MonoBehaviour
 {
 	public void Init()
 	{
-		// 시작할 때는 진행 중인 비주얼노벨 없음
-		GL.Inst.m_GameVNMode = GLEnum.GameVNMode.None;
 	}
 
 	/// <summary>
