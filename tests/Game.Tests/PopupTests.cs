@@ -153,12 +153,22 @@ public class PopupTests
 	}
 
 	[Fact]
-	public void EachNewPopupStacksNearer()
+	public void APopupLoadsOneStageAFrameAndEachNewOneStacksNearer()
 	{
 		GameHost.StartToMain();
 		GameHost.Tap("Btn_Option_Popup_Open");
-		GameHost.Step(1f);
+		const string TITLE = "OptionPopup(Clone)/PopupPanel/CommonMiniFrameUI(Clone)/Anchor_MM/Offset/TitleUI/LabelOffset/TitleLabel";
+
+		// Frame 1 loads the view, frame 2 fills the frame's title, frame 3 starts the show.
+		Player.Step(GameHost.FRAME);
+		Assert.True(GL.Inst.PopupMgr.HasPopup());
+		Assert.Equal("", GameHost.Label(TITLE) ?? "");
+		Player.Step(GameHost.FRAME);
+		Assert.Equal("Options", GameHost.Label(TITLE));
 		UIPanel options = GameObject.Find("OptionPopup(Clone)/PopupPanel").GetComponent<UIPanel>();
+		Assert.Equal(0f, options.alpha);
+		Player.Step(GameHost.FRAME);
+		Assert.True(options.alpha > 0f);
 
 		GL.Inst.ShowConfirmPopup("Title", "Message", null);
 		GameHost.Step(1f);
