@@ -215,9 +215,9 @@ public class GameResultPopup : ScalablePopupBase {
 
     //------------------------------------------------------------------------------
     void ScoreModeOpen() {
-        // Without a login and a network connection nothing happens: the popup stays open and no
-        // overlay is shown.
-        if ( true == GL.Inst.LoginMgr.IsLogin && true == GL.Inst.IsNetwork ) {
+        // Without a login nothing happens: the popup stays open and no overlay is shown. After a
+        // failed request, the next one sends again.
+        if ( true == GL.Inst.LoginMgr.IsLogin ) {
             GL.Inst.ShowLoadingPopup();
             GL.Inst.HttpNetMgr.AccessToken( 1, GL.Inst.LoginMgr.GameID,
                                            GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false

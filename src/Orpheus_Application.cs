@@ -55,6 +55,7 @@ public class Orpheus_Application : MonoBehaviour
                             Orpheus_StageScene scene = GL.Inst.SceneMgr.CurrScene as Orpheus_StageScene;
                         }
                         break;
+                    case GLEnum.SceneType.LogoScene:
                     case GLEnum.SceneType.VisualNovelScene:
                         break;
                     default:

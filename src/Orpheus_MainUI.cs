@@ -699,9 +699,9 @@ public class Orpheus_MainUI : MonoBehaviour
         }
         else
         {
-            // On failure, NetworkPopupCall retries score-mode entry, not the ranking request.
+            // On failure, confirming the alert asks for the ranking again.
             GL.Inst.GoogleADMgr.ShowTopBanner(null, null);
-            GL.Inst.ShowAlertPopup(AlertPopup.AlertType.Confirm, GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorTitle), GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorService), NetworkPopupCall, true);
+            GL.Inst.ShowAlertPopup(AlertPopup.AlertType.Confirm, GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorTitle), GL.Inst.LocalStringMgr.GetMessageString(GLEnum.MessageStringType.NTMSG_ErrorService), (_check) => { if (_check) Button_SocialRank(); }, true);
         }
     }
 

@@ -201,6 +201,11 @@ public class PopupTests
 		GameHost.Step(1f);
 		Assert.False(GameHost.Shown("AlertPopup(Clone)"));
 		Assert.Equal(new[] { false }, answers);
+
+		// With no popup, it asks to quit.
+		GameHost.Press(KeyCode.Escape);
+		GameHost.Step(1f);
+		Assert.True(GameHost.Shown("AlertPopup(Clone)"));
 		Assert.Empty(Player.Errors);
 	}
 

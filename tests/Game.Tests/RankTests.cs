@@ -112,7 +112,7 @@ public class RankTests
 	}
 
 	[Fact]
-	public void ARefusedTokenOrRankingShowsTheAlertAndStaysWhereItWas()
+	public void ARefusedTokenOrRankingShowsTheAlertAndStaysOnTheMap()
 	{
 		using (GameServer server = new GameServer(0))
 		{
@@ -131,21 +131,68 @@ public class RankTests
 			GameHost.Tap("Btn_Rank_Popup_Open");
 			CloseAlert();
 			Assert.False(GameHost.Shown("ScoreRankListPopup(Clone)"));
+			Assert.Empty(Player.Errors);
+		}
+	}
 
-			// A score-mode result's retry: a refused token shows the alert and keeps the result (it counted as success and replayed).
-			server.RequiredClientVersion = null;
-			GameHost.Tap("Btn_StageScene_Open");
-			Assert.True(GameHost.StepUntilReal(InStage));
-			Stage stage = GameHost.TheStage;
-			Assert.True(GameHost.StepUntil(() => GameHost.Shown("GameResultPopup(Clone)"), 15 * 60 + 5));
+	/// The server stopped, then a new one on its port: the game's requests fail, then reach it.
+	static GameServer Restarted(GameServer server)
+	{
+		server.Dispose();
+		return new GameServer(server.Port);
+	}
+
+	static void ConfirmAlertWith(GameServer server)
+	{
+		Assert.True(GameHost.StepUntilReal(() => GameHost.Shown("AlertPopup(Clone)")));
+		GameHost.Step(1f);
+		server.Start();
+		GameHost.Tap("AlertPopup(Clone)/PopupPanel/Anchor_MM/Offset/ButtonUI/Btn00");
+	}
+
+	[Fact]
+	public void TheRankingsAlertAsksForTheRankingAgain()
+	{
+		GameServer server = new GameServer(0);
+		server.Start();
+		GameHost.StartToMain(url: server.Url);
+		using (server = Restarted(server))
+		{
+			GameHost.Tap("Btn_Rank_Popup_Open");
+			ConfirmAlertWith(server);
+			Assert.True(GameHost.StepUntilReal(() => GameHost.Shown("ScoreRankListPopup(Clone)")));
 			GameHost.Step(1f);
-			server.RequiredClientVersion = "Ver.0";
+			Assert.False(GL.Inst.m_ScoreMode);
+			Assert.Equal(GLEnum.SceneType.Orpheus_Main, GL.Inst.SceneMgr.CurrSceneType);
+			Assert.Empty(Player.Errors);
+		}
+	}
+
+	[Fact]
+	public void AScoreModeResultsFailedTokenAlertsKeepsTheResultAndItsOKStartsScoreModeAgain()
+	{
+		GameServer server = new GameServer(0);
+		server.Start();
+		GameHost.StartToMain(url: server.Url);
+		GameHost.Tap("Btn_StageScene_Open");
+		Assert.True(GameHost.StepUntilReal(InStage));
+		Stage stage = GameHost.TheStage;
+		Assert.True(GameHost.StepUntil(() => GameHost.Shown("GameResultPopup(Clone)"), 15 * 60 + 5));
+		GameHost.Step(1f);
+		using (server = Restarted(server))
+		{
+			// A failed token shows the alert and keeps the result.
 			GameHost.Tap("ButtonGroup/Btn_Left");
 			Assert.True(GameHost.StepUntilReal(() => GameHost.Shown("AlertPopup(Clone)")));
 			GameHost.Step(2f);
 			Assert.True(GameHost.Shown("GameResultPopup(Clone)"));
 			Assert.Same(stage, GameHost.TheStage);
 			Assert.False(GameHost.Shown("LoadingPopup(Clone)"));
+
+			// With the server back, the alert's OK sends again: a new score-mode stage.
+			ConfirmAlertWith(server);
+			Assert.True(GameHost.StepUntilReal(() => InStage() && GameHost.TheStage != stage));
+			Assert.True(GL.Inst.m_ScoreMode);
 			Assert.Empty(Player.Errors);
 		}
 	}

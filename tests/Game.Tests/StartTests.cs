@@ -13,6 +13,8 @@ public class StartTests
 
 		Assert.True(GameHost.StepUntil(() => GameHost.All<LogoLoding>().Length > 0));
 		Assert.Equal(GLEnum.SceneType.LogoScene, GL.Inst.SceneMgr.CurrSceneType);
+		// The back key while it loads does nothing (the quit confirm's strings are not made yet).
+		GameHost.Press(KeyCode.Escape);
 		LogoLoding bar = GameHost.All<LogoLoding>()[0];
 		GameHost.ToMain();
 		Assert.Equal(1f, bar.ProgressValue, 3);
