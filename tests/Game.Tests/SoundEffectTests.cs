@@ -75,6 +75,34 @@ public class SoundEffectTests
 	}
 
 	[Fact]
+	public void EveryEffectTypeShowsAndThePopupAndExploreEffectsAreGoneAfterTheirTime()
+	{
+		GameHost.StartToMain();
+		EffectManager effects = GL.Inst.EffectMgr;
+		effects.ShowEffect(null, GLEnum.EffectType.MapCloudEffect, new object[] { 1000f, 600f });
+		effects.ShowEffect(null, GLEnum.EffectType.MapBirdEffect, new object[] { 1000f, 600f, 1f, 1f });
+		effects.ShowEffect(GLEnum.EffectType.ShineEffect);
+		effects.ShowEffect(GLEnum.EffectType.BackShineEffect);
+		effects.ShowCommonEffect(GLEnum.CommmonPopupEffectType.Build, GameObject.Find("ChapterChoice/ChapterButton"));
+		effects.ShowHeroExploreAtEffectPosition();
+		GameHost.Step(0.1f);
+
+		GameObject popup = GameObject.Find("MainEffectPanel(Clone)/CommonPopupEffect(Clone)");
+		GameObject explore = GameObject.Find("MainEffectPanel(Clone)/ExploreEffect(Clone)");
+		Assert.Equal("Effect_Build", popup.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal("Effect_Explore", explore.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
+		GameHost.Step(1.2f);
+		Assert.True(popup == null && explore == null);
+
+		// The map's clouds and birds and the shines stay; within 9 s a cloud and a bird have set out.
+		GameHost.Step(7.8f);
+		foreach (string effect in new[] { "MapCloudEffect", "MapBirdEffect", "ShineEffect", "BackShineEffect" })
+			Assert.True(GameHost.Shown("MainEffectPanel(Clone)/" + effect + "(Clone)"), effect);
+		Assert.True(GameHost.Shown("MapCloudEffect(Clone)/Cloud(Clone)") && GameHost.Shown("MapBirdEffect(Clone)/Bird(Clone)"));
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void TouchShowsTheTouchEffectUnlessItIsOffAndClearsSubInfo()
 	{
 		GameHost.StartToMain();

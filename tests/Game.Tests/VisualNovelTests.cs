@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -95,6 +96,10 @@ public class VisualNovelTests
 		PlayerPrefs.SetString("dataInfo", "{\"vnIDList\":[1,3]}");
 		GameHost.StartToMain(dataPath);
 
+		// The list and its episodes find their profile atlas (the engine's warnings go to standard error).
+		TextWriter stderr = Console.Error;
+		StringWriter log = new StringWriter();
+		Console.SetError(log);
 		GameHost.Tap("Btn_VisualNovel_Popup_Open");
 		Assert.True(GameHost.StepUntil(() => GameHost.Shown("ItemPanel/ReplayItemUI0/Anchor_R/Offset/ButtonUI/Replay")));
 		Assert.Equal("Chronicles of the Rift", GameHost.Label("ReplayItemUI0/Anchor_M/Offset/DescriptionUI/Title/LabelOffset/TitleLabel"));
@@ -107,7 +112,11 @@ public class VisualNovelTests
 		Assert.Equal("2/3", GameHost.Label("VisualNovelListUI/TitleUI/LabelOffset/CountLabel"));
 		PopupCommonVNCategoryProfileUI[] tiles = GameHost.All<PopupCommonVNCategoryProfileUI>().Where(t => t.m_QuestType == GLEnum.QuestType.None).ToArray();
 		Assert.Equal(new[] { 1, 3, 0 }, tiles.Select(t => t.m_VisualNovelID));
-		UICamera.Tap(tiles[0].transform.Find("ProfileSprite").gameObject, Vector2.zero);
+		Console.SetError(stderr);
+		Assert.DoesNotContain("Not Load Assets", log.ToString());
+		UISprite profile = tiles[0].transform.Find("ProfileSprite").GetComponent<UISprite>();
+		Assert.True(GL.Inst.HasAtlasSprite(profile.atlas, profile.spriteName));
+		UICamera.Tap(profile.gameObject, Vector2.zero);
 
 		// The replay (the log holds the story's Finish scene): from the first scene, with the way
 		// out offered; skip runs to the choice.
