@@ -228,4 +228,22 @@ public class PopupTests
 		Assert.Equal(1, GL.Inst.PopupMgr.GetPopupCount());
 		Assert.Empty(Player.Errors);
 	}
+
+	[Fact]
+	public void TheQuestListsTimerTicksOnceAnIntervalOfScaledTimeAndStopsWithTime()
+	{
+		// SimpleTimer as the quest list sets it up: one second, scaled time.
+		Player.Reset();
+		var timer = new GameObject("timer").AddComponent<SimpleTimer>();
+		int calls = 0;
+		timer.m_CallBack = () => calls++;
+		timer.m_Interval = 1f;
+
+		for (int i = 0; i < 10; i++) Player.Step(0.25f);
+		Assert.Equal(2, calls);
+		Time.timeScale = 0f;
+		for (int i = 0; i < 10; i++) Player.Step(0.25f);
+		Assert.Equal(2, calls);
+		Assert.Empty(Player.Errors);
+	}
 }

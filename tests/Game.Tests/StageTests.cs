@@ -217,6 +217,25 @@ public class StageTests
 		Assert.Equal(4, GL.Inst.LocalDataMgr.m_GameResultPopupInfo.m_stageNumber);
 	}
 
+	[Fact]
+	public void ANewCardOfFourOrMoreShowsItsCountRisingOverItThenTheEffectIsGone()
+	{
+		StartToMap();
+		Stage stage = GameHost.EnterStage(1);
+		stage.OnlyCountEffect(1, 2, 8);
+		MergeEffect effect = GameHost.All<MergeEffect>().Single();
+		UILabel label = effect.transform.Find("Label").GetComponent<UILabel>();
+		Vector3 from = label.transform.localPosition;
+		Assert.Equal("+ 2", label.text);
+
+		GameHost.Step(0.9f);
+		Assert.Equal(from + new Vector3(0, 50, 0), label.transform.localPosition);
+		Assert.False(label.enabled);
+		GameHost.Step(0.2f);
+		Assert.True(effect == null);
+		Assert.Empty(Player.Errors);
+	}
+
 	// ---- the rules the puzzle rests on -------------------------------------------------------
 
 	[Fact]
