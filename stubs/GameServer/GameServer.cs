@@ -2,7 +2,8 @@
 // http://127.0.0.1:<port>/AppRanking/main.do. A request body is SecurityUtil.Encrypt(JSON) with
 // "ProtocolID"; the reply is SecurityUtil.Encrypt(CompressUtil.Compress(JSON)) with "ResCode" (0,
 // or 99 for a protocol it does not answer) and the fields that the protocol's ProcessResponse
-// reads, computed from the request and a small state kept in memory.
+// reads, computed from the request and a small state kept in memory. A GET under /AppRanking/
+// gets ServerConfig.json and the files it names (server descriptions, language files).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +11,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Text;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 
 public sealed class GameServer : IDisposable
 {
@@ -18,6 +21,8 @@ public sealed class GameServer : IDisposable
 	private const string TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 	private const int CODE_DATA_VERSION = 1;
 	private const int RANKING_SIZE = 50;
+	private const string ROOT = "/AppRanking/";
+	private const int LANGUAGE_VERSION = 1;
 
 	private readonly HttpListener m_Listener = new HttpListener();
 	private readonly object m_Lock = new object();
@@ -32,15 +37,41 @@ public sealed class GameServer : IDisposable
 	private readonly Dictionary<int, List<Dictionary<string, object>>> m_SceneLogs = new Dictionary<int, List<Dictionary<string, object>>>();
 	private readonly Dictionary<int, GLEnum.VNSceneMode> m_SceneModes = new Dictionary<int, GLEnum.VNSceneMode>();
 
-	// Quests: the table (as QuestCodeData sends it; a mission without a story has VisualNovelID -1)
-	// and the player's ordered quests.
-	private static readonly (int QuestID, GLEnum.QuestType Type, int MissionID, int VisualNovelID, bool GoldCondition)[] QUEST_TABLE =
+	// Quests: the table (as QuestCodeData sends it; a mission without a story has VisualNovelID -1;
+	// texts are format codes of the story tables: the title, the mission's title, a description
+	// that is also the mission's message) and the player's ordered quests.
+	private static readonly (int QuestID, GLEnum.QuestType Type, int MissionID, int VisualNovelID, bool GoldCondition, long TitleFmID, long MissionTitleFmID, long DescriptionFmID)[] QUEST_TABLE =
 	{
-		(1, GLEnum.QuestType.Main, 101, 1, false),
-		(2, GLEnum.QuestType.Daily, 201, -1, true),
-		(3, GLEnum.QuestType.Main, 301, -1, false),
+		(1, GLEnum.QuestType.Main, 101, 1, false, 1001, 1002, 1003),
+		(2, GLEnum.QuestType.Daily, 201, -1, true, 4001, 2001, 4001),
+		(3, GLEnum.QuestType.Main, 301, -1, false, 1011, 1012, 1013),
 	};
 	private readonly List<Dictionary<string, object>> m_Quests = new List<Dictionary<string, object>>();
+
+	// The languages served (SupportLang), each with its server description and the texts of its
+	// language file: the quest list's (section, tag, tab of a multi section, text per language).
+	private static readonly string[] LANGUAGES = { "English", "Korean" };
+	private static readonly string[] SERVER_DESC = { "The game server stand-in on this machine.", "이 기기의 게임 서버 대역입니다." };
+	private static readonly (string Section, string Tag, string Tab, string[] Text)[] LANGUAGE_TEXTS =
+	{
+		("PopupTitle", "QuestListPopup", null, new[] { "Quests", "퀘스트" }),
+		("PopupTabTitle", "QuestListPopup", "0", new[] { "Main", "메인" }),
+		("PopupTabTitle", "QuestListPopup", "1", new[] { "Daily", "일일" }),
+		("PopupTabTitle", "QuestListPopup", "2", new[] { "Weekly", "주간" }),
+		("PopupTipString", "QuestListPopup", "0", new[] { "Follow the main quests to uncover the gods' story.", "메인 퀘스트를 따라 신들의 이야기를 밝혀내세요." }),
+		("PopupTipString", "QuestListPopup", "1", new[] { "Daily quests renew every day. Don't miss the rewards!", "일일 퀘스트는 매일 새로 갱신됩니다. 보상을 놓치지 마세요!" }),
+		("PopupTipString", "QuestListPopup", "2", new[] { "Weekly quests renew every week.", "주간 퀘스트는 매주 새로 갱신됩니다." }),
+		("ButtonString", "Accept", null, new[] { "Accept", "수락" }),
+		("ButtonString", "Progress", null, new[] { "In Progress", "진행 중" }),
+		("ButtonString", "Invalid", null, new[] { "Expired", "기간 만료" }),
+		("ButtonString", "Reward", null, new[] { "Claim", "보상 받기" }),
+		("ButtonString", "Rewarded", null, new[] { "Claimed", "받기 완료" }),
+		("ButtonString", "QuestMain", null, new[] { "Main", "메인" }),
+		("ButtonString", "QuestDaily", null, new[] { "Daily", "일일" }),
+		("ButtonString", "QuestCondNormal", null, new[] { "Challenge", "도전" }),
+		("MessageString", "QuestNoRewardMessage", null, new[] { "No reward", "보상 없음" }),
+		("MessageString", "NoInfoQuestListMessage", null, new[] { "No quests right now.", "지금은 퀘스트가 없습니다." }),
+	};
 
 	/// <summary>Port 0 takes a free one.</summary>
 	public GameServer(int port)
@@ -101,9 +132,10 @@ public sealed class GameServer : IDisposable
 		try
 		{
 			string path = context.Request.Url.AbsolutePath;
-			if (context.Request.HttpMethod == "GET" && path.EndsWith("/ServerConfig.json"))
+			string file = context.Request.HttpMethod == "GET" ? File(path) : null;
+			if (file != null)
 			{
-				Write(context, 200, JsonUtil.JsonObjectToByteArray(ServerConfig()));
+				Write(context, 200, Encoding.UTF8.GetBytes(file));
 				return;
 			}
 			if (context.Request.HttpMethod != "POST" || path != PATH)
@@ -316,10 +348,10 @@ public sealed class GameServer : IDisposable
 		return QUEST_TABLE.Select(def => (object)new Dictionary<string, object>
 		{
 			{ "QuestID", def.QuestID }, { "QuestType", (int)def.Type }, { "DailyQuestType", (int)GLEnum.DailyQuestType.Normal },
-			{ "QuestTarget", (int)GLEnum.QuestTargetType.Self }, { "QuestTitleFmID", 0 }, { "DescriptionFmID", 0 }, { "ProfileSpriteName", "" },
+			{ "QuestTarget", (int)GLEnum.QuestTargetType.Self }, { "QuestTitleFmID", def.TitleFmID }, { "DescriptionFmID", def.DescriptionFmID }, { "ProfileSpriteName", "" },
 			{ "MissionDataList", new List<object> { new Dictionary<string, object>
 			{
-				{ "MissionID", def.MissionID }, { "MissionTitleFmID", 0 }, { "MissionMessageFmID", 0 }, { "ReqTime", 0 }, { "VisualNovelID", def.VisualNovelID },
+				{ "MissionID", def.MissionID }, { "MissionTitleFmID", def.MissionTitleFmID }, { "MissionMessageFmID", def.DescriptionFmID }, { "ReqTime", 0 }, { "VisualNovelID", def.VisualNovelID },
 				{ "EndConditionList", def.GoldCondition ? new List<object> { new Dictionary<string, object>
 				{
 					{ "ConditionID", 1 }, { "ConditionType", (int)GLEnum.QuestEndType.Gold }, { "Condition1", 100 },
@@ -374,8 +406,9 @@ public sealed class GameServer : IDisposable
 		return log;
 	}
 
-	/// <summary>A short story of its own for any ID: scenes ID*100+1 and +2 move on, +3 finishes it;
-	/// each has one branch, node 0, as a scene without a choice has.</summary>
+	/// <summary>A short story of its own for any ID, shaped as the bundled stories: scenes ID*100+1
+	/// and +2 move on, +3 finishes it; each has a background, Elin, one branch (node 0, as a scene
+	/// without a choice has), no map pan, title card or hero, and waits for a tap (CN -1).</summary>
 	private List<object> SceneDataList(int visualNovelID)
 	{
 		List<object> scenes = new List<object>();
@@ -386,22 +419,64 @@ public sealed class GameServer : IDisposable
 			m_SceneModes[sceneID] = sceneMode;
 			scenes.Add(new Dictionary<string, object>
 			{
-				{ "SceneID", sceneID }, { "SM", (int)sceneMode }, { "BI", "" }, { "BS", "" },
-				{ "C1", "Scene " + i + " of story " + visualNovelID + "." }, { "C2", "" }, { "C3", "" },
-				{ "BL", new List<object> { new Dictionary<string, object> { { "ID", 0 }, { "NS", i < 3 ? sceneID + 1 : 0 }, { "NC", 0 } } } },
+				{ "SceneID", sceneID }, { "SM", (int)sceneMode }, { "BI", "VN_BG_Sky" }, { "BE", 0 }, { "BS", "" },
+				{ "MB", 0 }, { "MN", "" }, { "SX", 0 }, { "SY", 0 }, { "EX", 0 }, { "EY", 0 }, { "MT", 0 }, { "MSS", 0 }, { "MES", 0 }, { "MST", 0 },
+				{ "TN", "" }, { "ML", new List<object>() },
+				{ "C1", "Scene " + i + " of story " + visualNovelID + "." }, { "C2", "" }, { "C3", "" }, { "C4", "" }, { "C5", "" },
+				{ "CB", "" }, { "CE1", 0 }, { "CE2", 0 }, { "CE3", 0 }, { "CN", -1f },
+				{ "BL", new List<object> { new Dictionary<string, object> { { "ID", 0 }, { "NS", i < 3 ? sceneID + 1 : 0 }, { "NB", 0 }, { "NC", 0 } } } },
+				{ "EL", new List<object>() }, { "RL", new List<object>() },
+				{ "CL", new List<object> { new Dictionary<string, object> { { "CO", 0 }, { "ID", 1 }, { "CT", 0 }, { "CP", 1 }, { "FT", 0 } } } },
+				{ "HI", 0 }, { "HN", "" }, { "HS", "" }, { "HF", "" }, { "HSE", 0 }, { "HE", "" }, { "HEX", 0 }, { "HEY", 0 },
 			});
 		}
 		return scenes;
 	}
 
-	private Dictionary<string, object> ServerConfig()
+	/// <summary>The files under ROOT: the config, and per language of its SupportLang the server
+	/// description (ServerDescUrl with the language's name) and the language file (named as
+	/// ServerLocalString asks for it); null for any other path.</summary>
+	private string File(string path)
 	{
-		string root = "http://127.0.0.1:" + Port + "/AppRanking/";
-		return new Dictionary<string, object>
+		string root = "http://127.0.0.1:" + Port + ROOT;
+		if (path == ROOT + "ServerConfig.json")
 		{
-			{ "SupportLang", new Dictionary<string, object> { { "Url", root }, { "Ver", 1 }, { "Support", new List<object> { "English", "Korean" } } } },
-			{ "ServerDescUrl", root + "Server_{0}.xml" },
-		};
+			return JsonUtil.JsonSerialize(new Dictionary<string, object>
+			{
+				{ "SupportLang", new Dictionary<string, object> { { "Url", root }, { "Ver", LANGUAGE_VERSION }, { "Support", LANGUAGES.ToList<object>() } } },
+				{ "ServerDescUrl", root + GLConst.SERVERDESC_FILENAME },
+			});
+		}
+		for (int i = 0; i < LANGUAGES.Length; i++)
+		{
+			if (path == ROOT + string.Format(GLConst.SERVERDESC_FILENAME, LANGUAGES[i]))
+			{
+				return new XElement("server", new XAttribute("icon", SNConst.GetServerIconName(1)), new XAttribute("name", "127.0.0.1:" + Port), SERVER_DESC[i]).ToString();
+			}
+			if (path == ROOT + string.Format(GLConst.LANGUAGE_FILENAME, LANGUAGE_VERSION, LANGUAGES[i]))
+			{
+				return LanguageFile(i);
+			}
+		}
+		return null;
+	}
+
+	/// <summary>The XML that ServerLocalString parses: under "resources", a "data" element per
+	/// section, of type "simple" ("string" elements by tag) or "multi" ("target" elements by tag
+	/// holding "string" elements by tab).</summary>
+	private static string LanguageFile(int language)
+	{
+		XElement resources = new XElement("resources");
+		foreach (string section in new[] { "KingdomActionName", "PopupTitle", "PopupTabTitle", "PopupTipString", "ButtonString", "MessageString" })
+		{
+			IEnumerable<(string Section, string Tag, string Tab, string[] Text)> texts = LANGUAGE_TEXTS.Where(text => text.Section == section);
+			bool multi = section == "PopupTabTitle" || section == "PopupTipString";
+			resources.Add(new XElement("data", new XAttribute("name", section), new XAttribute("type", multi ? "multi" : "simple"), multi
+				? texts.GroupBy(text => text.Tag).Select(target => new XElement("target", new XAttribute("tag", target.Key),
+					target.Select(text => new XElement("string", new XAttribute("tag", text.Tab), text.Text[language]))))
+				: texts.Select(text => new XElement("string", new XAttribute("tag", text.Tag), text.Text[language]))));
+		}
+		return resources.ToString();
 	}
 
 	private static Dictionary<string, object> Reply(int resCode, params object[] fields)

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Xml.Linq;
+using UnityEngine;
 using Xunit;
 
 // One job per protocol family, sent from the game's own code (GL.Inst.HttpNetMgr) to the server
@@ -99,6 +101,31 @@ public class NetworkTests
 			Assert.Equal(0, GameHost.Send<QuestProgressEndCBData>((net, cb) => net.QuestProgressEnd(1003, cb)).QuestResCode);
 			GameHost.Send<QuestListCBData>((net, cb) => net.QuestList(cb));
 			Assert.True(user.GetUserQuestData(1003).IsFinish);
+		}
+	}
+
+	[Fact]
+	public void TheServerConfigsDescriptionAndLanguageFileLoadAndTheLanguagesTextsTakeOver()
+	{
+		using (GameServer server = new GameServer(0))
+		{
+			server.Start();
+			GameHost.StartToMain(url: server.Url);
+			HttpNetworkManager http = (HttpNetworkManager)GL.Inst.HttpNetMgr;
+			LoadServerConfigCBData config = GameHost.Send<LoadServerConfigCBData>((net, cb) => http.LoadServerConfig("http://127.0.0.1:" + server.Port + "/AppRanking/ServerConfig.json", cb));
+
+			// nothing in the game parses the description: it comes as the XML text the config names
+			LoadServerDescCBData desc = GameHost.Send<LoadServerDescCBData>((net, cb) => http.LoadServerDesc(string.Format(config.ServerDescUrl, SystemLanguage.Korean), cb));
+			Assert.Equal("이 기기의 게임 서버 대역입니다.", XElement.Parse(desc.XMLString).Value);
+
+			// the device's language (English) is downloaded, parsed and kept for the next start
+			bool? ok = null;
+			GL.Inst.LocalStringMgr.LoadServerString(config.SupportLangData, result => ok = result);
+			Assert.True(GameHost.StepUntilReal(() => ok != null));
+			Assert.True(ok);
+			Assert.Equal("Weekly", GL.Inst.LocalStringMgr.GetPopupTabTitle(GLEnum.PopupType.QuestListPopup, 2));
+			Assert.Equal("Claim", GL.Inst.LocalStringMgr.GetButtonString(GLEnum.ButtonStringType.Reward));
+			Assert.Equal((SystemLanguage.English, 1), (DM.Inst.ConfigData.SavedLanguageCode, DM.Inst.ConfigData.LanguageVer));
 		}
 	}
 

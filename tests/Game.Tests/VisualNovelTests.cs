@@ -208,13 +208,15 @@ public class VisualNovelTests
 			DM.Inst.VNDataMgr.SetCurrVisualNovel(1, quest, GL.Inst.SceneMgr.CurrSceneType);
 			DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
 			GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
-			WaitForScene("Scene 1 of story 1.", true);
-			Assert.False(GameHost.Shown(UI + "Anchor_TL/OutBtn"));
-			Next();
-			WaitForScene("Scene 2 of story 1.", true);
-			Next();
-			WaitForScene("Scene 3 of story 1.", true);
-			Next();
+			// Each scene waits for the player's tap.
+			for (int i = 1; i <= 3; i++)
+			{
+				WaitForScene("Scene " + i + " of story 1.", true);
+				Assert.False(GameHost.Shown(UI + "Anchor_TL/OutBtn"));
+				GameHost.Step(5f);
+				Assert.Equal("Scene " + i + " of story 1.", Line(1));
+				Next();
+			}
 
 			// Its end posted, the quest is ordered on the way back to the map.
 			Assert.True(GameHost.StepUntilReal(() => GL.Inst.SceneMgr.CurrSceneType == GLEnum.SceneType.Orpheus_Main
