@@ -1,6 +1,7 @@
 // Stand-in for the game engine (not the engine): the social API (sign-in, achievements, leaderboards).
-// The sign-in service is not rebuilt: a local user signs in (unless Player.SocialSignIn is false);
-// reports are recorded in Player.SocialReports and printed. Callbacks run at once.
+// The sign-in service is not rebuilt: a local user signs in (unless Player.SocialSignIn is false),
+// one user per persistent data folder, as each phone is one; reports are recorded in
+// Player.SocialReports and printed. Callbacks run at once.
 using System;
 using UnityEngine.StandIn;
 
@@ -11,7 +12,7 @@ namespace UnityEngine
 		public class LocalUser
 		{
 			internal bool authenticated;
-			public string id { get { return authenticated ? "local-" + Environment.MachineName : null; } }
+			public string id { get { return authenticated ? "local-" + Environment.MachineName + "-" + Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(System.IO.Path.GetFullPath(Player.DataPath)))).Substring(0, 8) : null; } }
 			public string userName { get { return authenticated ? Environment.UserName : null; } }
 
 			public void Authenticate(Action<bool> callback)
