@@ -146,16 +146,16 @@ static class Program
 
 	// The engine's ray hits the topmost collider at the tap. Kept simple here: a plane that the code
 	// stretches over the screen (a popup's PopupBGPlane, its PopupFGPlane while it slides, a story's
-	// BranchBG while its choice rows show) takes every tap on what lies under it: what is in a panel
-	// of no greater depth, but not the plane's siblings (the choice rows beside BranchBG lie above
-	// it). The code gives a popup's panels the depth -z: each popup lies above those before it, its
-	// PopupPanel above its PopupBGPlane, its PopupFGPlane above both; the views give the scenes'
-	// panels no depth (0), so they lie under every popup.
-	static readonly string[] PLANES = { "PopupBGPlane", "PopupFGPlane", "BranchBG" };
+	// BranchBG while its choice rows show, its VisualNovelFG while its text types) takes every tap on
+	// what lies under it: what is in a panel of no greater depth, but not BranchBG's siblings (the
+	// choice rows beside it lie above it). The code gives a popup's panels the depth -z: each popup
+	// lies above those before it, its PopupPanel above its PopupBGPlane, its PopupFGPlane above both;
+	// the views give the scenes' panels no depth (0), so they lie under every popup.
+	static readonly string[] PLANES = { "PopupBGPlane", "PopupFGPlane", "BranchBG", "VisualNovelFG" };
 
 	static bool Covered(GameObject go)
 	{
-		GameObject plane = Player.Objects.LastOrDefault(p => PLANES.Contains(p.name) && p != go && Depth(p) >= Depth(go) && !Under(go, p.transform.parent));
+		GameObject plane = Player.Objects.LastOrDefault(p => PLANES.Contains(p.name) && p != go && Depth(p) >= Depth(go) && !(p.name == "BranchBG" && Under(go, p.transform.parent)));
 		if (plane != null) Console.WriteLine("covered by " + PathOf(plane) + ": " + PathOf(go));
 		return plane != null;
 	}
