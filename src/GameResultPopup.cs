@@ -144,6 +144,12 @@ public class GameResultPopup : ScalablePopupBase {
     }
 
     //------------------------------------------------------------------------------
+    public override bool CanEscapePopup() {
+        // As with a tap on the background, the back key leaves the result to the buttons.
+        return false;
+    }
+
+    //------------------------------------------------------------------------------
     public void OnBtnClick_Right() {
         GL.Inst.SoundMgr.PlayGlobalSound( GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal );
 

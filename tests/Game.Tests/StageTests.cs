@@ -157,6 +157,9 @@ public class StageTests
 		{
 			GameHost.ShowResult(r);
 			SceneBase old = GL.Inst.SceneMgr.CurrScene;
+			// The back key leaves the result to the buttons.
+			GameHost.Press(KeyCode.Escape);
+			GameHost.Step(1f);
 			GameHost.Tap("ButtonGroup/" + button);
 			Assert.True(GameHost.StepUntil(() => GL.Inst.SceneMgr.CurrScene != old && GL.Inst.SceneMgr.CurrSceneType == type));
 			GameHost.Step(type == GLEnum.SceneType.Orpheus_Stage ? 4.5f : 1f);
