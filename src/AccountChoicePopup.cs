@@ -56,6 +56,11 @@ public class AccountChoicePopup : MiniFramePopupBase
     {
         // 부모 DestroyPopup
         base.DestroyPopup();
+
+        if (m_IsLoginSuccess && m_SuccessCallBack != null)
+        {
+            m_SuccessCallBack();
+        }
     }
 
     //------------------------------------------------------------------------------
