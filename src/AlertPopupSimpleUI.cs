@@ -38,10 +38,11 @@ public class AlertPopupSimpleUI : MonoBehaviour {
 		if(popupWidth > GL.Inst.UICameraScreenSize.x - 200)
 		{
 			// A message too wide for the screen is clamped to the screen width minus 200 and
-			// wrapped; height is read before this, so the taller wrapped text is not measured.
+			// wrapped; height is read again afterwards, so the taller wrapped text is measured.
 			m_SimpleMsgLabel.overflowMethod = UILabel.Overflow.ResizeHeight;
 			popupWidth = GL.Inst.UICameraScreenSize.x - 200;
 			m_SimpleMsgLabel.width = (int)popupWidth;
+			simpleMsgHeight = m_SimpleMsgLabel.printedSize.y * m_SimpleMsgLabel.transform.localScale.y;
 
 			Vector3 pos = m_SimpleMsgLabelObj.transform.localPosition;
 			pos.x = 0;
