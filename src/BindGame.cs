@@ -568,8 +568,7 @@ public class BindGame
 
                 HandleStageCompletion(stage_index, GetScore(), GetRank(), reward_story_index);               
             }          
-
-            if ((fail_on_full && GetVacantCount() == 0) || !CanMove())
+            else if ((fail_on_full && GetVacantCount() == 0) || !CanMove())
             {
                 SetRank(0);
                 reward_story_index = -1;

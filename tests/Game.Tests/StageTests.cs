@@ -361,11 +361,11 @@ public class StageTests
 		Assert.False(game.StageIsCompleted());
 		Assert.False(Popup);
 
-		// Then the target card too: the stage is cleared.
-		game.table.SetValue(2, 3, 8);
-		game.table.SetValue(3, 3, 8);
-		Assert.True(game.Move(DIRECTION.RIGHT));
+		// Then the target card too, by a move that leaves no move: the stage is cleared, not failed.
+		SetBoard(game, "2 4 2 4", "4 2 4 2", "2 4 2 8", "8 8 64 32");
+		Assert.True(game.Move(DIRECTION.LEFT));
 		Assert.True(game.StageIsCompleted());
+		Assert.False(game.StageIsFailed());
 		Assert.True(GameHost.StepUntil(() => Popup));
 		GameHost.Step(0.5f);
 		Assert.Equal("Result_Clear", GameHost.ResultShown);
