@@ -65,9 +65,8 @@ public class CommonCorpsFlagUI : MonoBehaviour
 		
 		bool isLeft = m_FlagSide == FlagSide.Left;
 		
-		// The components are passed straight into the quaternion instead of going through Euler
-		// angles, and they are not normalised.
-		m_FlagSpriteObj.transform.localRotation = new Quaternion(0, 0, isLeft ? 90 : -90, 0);
+		// The rotation is built from Euler angles around the z axis.
+		m_FlagSpriteObj.transform.localRotation = Quaternion.Euler(0, 0, isLeft ? 90 : -90);
 		m_FlagSpriteObj.transform.localPosition = new Vector3(isLeft ? m_FlagOffset : -m_FlagOffset, 0, 0);
 	}
 	
