@@ -137,12 +137,15 @@ public class CommonGoogleADManager : MonoBehaviour, IGoogleADManager
     }
 
     /// <summary>
-    /// The interstitial is destroyed and then loaded again on the same object after every close or
-    /// failure.
+    /// The interstitial is destroyed and then replaced by a new object that is loaded after every
+    /// close or failure.
     /// </summary>
     void RequestInterstitial(object sender, EventArgs args)
     {
         m_InterstitialAd.Destroy();
+        m_InterstitialAd = new GoogleMobileAds.Api.InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
+        m_InterstitialAd.OnAdFailedToLoad += InterstitialFailed;
+        m_InterstitialAd.OnAdClosed += InterstitialClose;
         m_InterstitialAd.LoadAd(m_AdRequest);
     }
     public void ShowTopBanner(Action _onAdShowToLoad, Action _onAdFailedToLoad)
