@@ -1880,7 +1880,7 @@ public class GL
 
 
         // The loading popup stays up until the chained callbacks finish; on a failed ResCode it is
-        // not hidden here.
+        // hidden when the error alert is confirmed.
         m_HttpNetworkMgr.SetCurrentTerritory(territoryID, DefaultSetCurrentTerritoryCallBack);
     }
 
@@ -1902,7 +1902,7 @@ public class GL
 
     public void DefaultSetCurrentTerritoryCallBack(CommonCBData cbData)
     {
-        if (CheckNTCommonCBData(cbData))
+        if (CheckNTCommonCBData(cbData, DefaultNTFailErrorCallBack))
         {
             // The territory is set and then the full territory info is fetched before the scene
             // changes.
@@ -1912,7 +1912,7 @@ public class GL
 
     public void DefaultTerritoryInfoCallBack(CommonCBData cbData)
     {
-        if (CheckNTCommonCBData(cbData))
+        if (CheckNTCommonCBData(cbData, DefaultNTFailErrorCallBack))
         {
             HideLoadingPopup();
             m_SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.TerritoryScene);
@@ -1921,7 +1921,7 @@ public class GL
 
     public void TerritoryInfoForReportCallBack(CommonCBData cbData)
     {
-        if (CheckNTCommonCBData(cbData))
+        if (CheckNTCommonCBData(cbData, DefaultNTFailErrorCallBack))
         {
             HideLoadingPopup();
 
