@@ -364,9 +364,8 @@ public class LocalDataManager : MonoBehaviour
 	#region Json Data
 	public static void WriteToJSON(Dictionary<string, object> _obj, string _path)
 	{
-		// OpenOrCreate does not truncate, so a shorter new JSON leaves the old file's tail bytes
-		// after it.
-		FileStream fs = new FileStream(_path, FileMode.OpenOrCreate, FileAccess.Write);
+		// Create truncates any existing file, so only the new JSON remains.
+		FileStream fs = new FileStream(_path, FileMode.Create, FileAccess.Write);
 		StreamWriter sw = new StreamWriter(fs);
 		sw.WriteLine(JsonUtil.JsonSerialize(_obj));
 
@@ -2176,6 +2175,7 @@ public class LocalDataManager : MonoBehaviour
 				m_LastDate = DateTime.Now;
 				PlayCount = 0;
 			}
+			PlayerPrefs.SetString(GamePlayToday, m_LastDate.ToString());
 		}
 
 		public DateTime LastDate
