@@ -396,8 +396,8 @@ public class LogoScene : FadableScene
 	}
 
 	/// <summary>
-	/// Both outcomes set appStartOK and call NextScene. Only success records the server ID and
-	/// builds the global sound list.
+	/// Both outcomes set appStartOK and call NextScene, a failure once its alert is confirmed. Only
+	/// success records the server ID and builds the global sound list.
 	/// </summary>
 	private void LoadResourceCompletionCallBack(ResCompResult result)
 	{
@@ -417,7 +417,10 @@ public class LogoScene : FadableScene
 			GL.Inst.ShowAlertPopup(GLEnum.MessageStringType.NTMSG_ErrorTitle, messageString, NTErrorCallBackServerChange);
 		}
 		LogoScene.appStartOK = true;
-		NextScene();
+		if (is_success)
+		{
+			NextScene();
+		}
 	}
 
 	private void NTErrorCallBackServerChange(bool ok)
