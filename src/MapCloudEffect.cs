@@ -72,6 +72,7 @@ public class MapCloudEffect : MonoBehaviour
 		
 		GameObject cloud = GameObject.Instantiate(origin) as GameObject;
 		cloud.transform.parent = m_CloudObjects[iRandomIndex].transform.parent;
+		cloud.transform.localScale = m_CloudObjects[iRandomIndex].transform.localScale;
 		cloud.SetActive(true);
 		
 		UISprite mapCloud = cloud.GetComponent<UISprite>();
