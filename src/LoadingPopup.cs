@@ -132,9 +132,9 @@ public class LoadingPopup : LoadingPopupBase
     {
         base.DoShowing(elapsedTime);
 
-        // If the duration is zero or less, it divides by the elapsed time instead, so progress
-        // jumps to 1. The icon springs up from 0.7 scale.
-        float progress = elapsedTime / (m_ShowDuration <= 0.0f ? elapsedTime : m_ShowDuration);
+        // If the duration is zero or less, progress jumps to 1. The icon springs up from 0.7
+        // scale.
+        float progress = m_ShowDuration <= 0.0f ? 1.0f : elapsedTime / m_ShowDuration;
         float iconScaleVal = MathUtil.SpringProgress(progress, POPUP_SCALE_FROM, ICON_ANIM_VELOCITY);
         IconScale(iconScaleVal);
     }
@@ -143,7 +143,7 @@ public class LoadingPopup : LoadingPopupBase
     {
         base.DoHiding(elapsedTime);
 
-        float progress = elapsedTime / (m_HideDuration <= 0.0f ? elapsedTime : m_HideDuration);
+        float progress = m_HideDuration <= 0.0f ? 1.0f : elapsedTime / m_HideDuration;
         // The icon scale eases from 1 down toward 0.7 as progress goes to 1.
         float iconScaleVal = MathUtil.QuinticIn(progress, 1.0f, -ICON_ANIM_VELOCITY);
         IconScale(iconScaleVal);

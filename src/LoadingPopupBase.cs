@@ -21,7 +21,7 @@ public class LoadingPopupBase : ScalablePopupBase
 
     protected override void DoShowing(float elapsedTime)
     {
-        float progress = elapsedTime / (m_ShowDuration <= 0.0f ? elapsedTime : m_ShowDuration);
+        float progress = m_ShowDuration <= 0.0f ? 1.0f : elapsedTime / m_ShowDuration;
         float popupAlphaVal = MathUtil.CircularOut(progress, 0.01f, 1.0f);
         float bgPlaneAlphaVal = MathUtil.CircularOut(progress, 0.01f, POPUP_BGPLANE_ALPHA_MAX);
         SetPopupAlpha(popupAlphaVal);
@@ -30,7 +30,7 @@ public class LoadingPopupBase : ScalablePopupBase
 
     protected override void DoHiding(float elapsedTime)
     {
-        float progress = elapsedTime / (m_HideDuration <= 0.0f ? elapsedTime : m_HideDuration);
+        float progress = m_HideDuration <= 0.0f ? 1.0f : elapsedTime / m_HideDuration;
         // Popup alpha falls from 1 to 0 and the plane from 0.2 to 0, both with quintic ease-in.
         float popupAlphaVal = MathUtil.QuinticIn(progress, 1.0f, -1.0f);
         float bgPlaneAlphaVal = MathUtil.QuinticIn(progress, POPUP_BGPLANE_ALPHA_MAX, -POPUP_BGPLANE_ALPHA_MAX);

@@ -312,9 +312,8 @@ public class MovablePopupBase : PopupBase
 		float startY = m_ShowingStartPos.y;
 		float diffY = m_ShowingEndPos.y - m_ShowingStartPos.y;
 
-		// With a zero or negative duration the divisor becomes elapsedTime, giving ratio 1 and an
-		// immediate jump to the end.
-		float durationRatio = elapsedTime / ((m_ShowDuration <= 0.0f) ? elapsedTime : m_ShowDuration);
+		// With a zero or negative duration the ratio is 1, giving an immediate jump to the end.
+		float durationRatio = (m_ShowDuration <= 0.0f) ? 1.0f : elapsedTime / m_ShowDuration;
 
 		// Eases out: fast at first, slowing into place.
 		float newY = MathUtil.QuinticOut(durationRatio, startY, diffY);
@@ -328,7 +327,7 @@ public class MovablePopupBase : PopupBase
 		float diffY = m_ShowingStartPos.y - m_ShowingEndPos.y;
 
 		// Same zero-duration guard as showing, jumping straight off screen.
-		float durationRatio = elapsedTime / ((m_HideDuration <= 0.0f) ? elapsedTime : m_HideDuration);
+		float durationRatio = (m_HideDuration <= 0.0f) ? 1.0f : elapsedTime / m_HideDuration;
 
 		// Eases in: slow start, accelerating off screen.
 		float newY = MathUtil.QuinticIn(durationRatio, startY, diffY);
@@ -355,10 +354,11 @@ public class MovablePopupBase : PopupBase
 	//! Util - Position, Size, Alpha, Color, Atlas Animation
 	protected void SetPopupPos(Vector3 localPos)
 	{
-		// Every entry must be non-null; an anchor without an Offset child makes this throw.
+		// Null entries from anchors without an Offset child are skipped.
 		foreach (GameObject movableOffsetObj in m_MovableOffsetObjs)
 		{
-			movableOffsetObj.transform.localPosition = localPos;
+			if (movableOffsetObj != null)
+				movableOffsetObj.transform.localPosition = localPos;
 		}
 	}
 

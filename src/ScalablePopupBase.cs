@@ -44,9 +44,9 @@ public class ScalablePopupBase : MovablePopupBase
 
     protected override void DoShowing(float elapsedTime)
     {
-        // A zero or negative duration divides elapsedTime by itself, so the percentage is 1 and
-        // the popup jumps straight to its final alpha and scale.
-        float elapsedPercentage = elapsedTime / (m_ShowDuration <= 0f ? elapsedTime : m_ShowDuration);
+        // With a zero or negative duration the percentage is 1, and the popup jumps straight to
+        // its final alpha and scale.
+        float elapsedPercentage = m_ShowDuration <= 0f ? 1f : elapsedTime / m_ShowDuration;
 
         float popupAlpha = MathUtil.CircularOut(elapsedPercentage, 0f, 1f);
         float bgPlaneAlpha = MathUtil.CircularOut(elapsedPercentage, 0f, POPUP_BGPLANE_ALPHA_MAX);
@@ -61,7 +61,7 @@ public class ScalablePopupBase : MovablePopupBase
 
     protected override void DoHiding(float elapsedTime)
     {
-        float elapsedPercentage = elapsedTime / (m_HideDuration <= 0f ? elapsedTime : m_HideDuration);
+        float elapsedPercentage = m_HideDuration <= 0f ? 1f : elapsedTime / m_HideDuration;
 
         float popupAlpha = MathUtil.QuinticIn(elapsedPercentage, 1f, -1f);
         float bgPlaneAlpha = MathUtil.QuinticIn(elapsedPercentage, POPUP_BGPLANE_ALPHA_MAX, -POPUP_BGPLANE_ALPHA_MAX);
