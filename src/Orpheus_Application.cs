@@ -13,7 +13,8 @@ public class Orpheus_Application : MonoBehaviour
     //------------------------------------------------------------------------------
     void Start()
     {
-        PlayerPrefs.SetInt("LastMainMissionID", 100);
+        if (!PlayerPrefs.HasKey("LastMainMissionID"))
+            PlayerPrefs.SetInt("LastMainMissionID", 100);
 
         // 게임매니저 Start
         GL.Inst.Start();
