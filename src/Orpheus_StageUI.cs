@@ -800,19 +800,18 @@ public class Orpheus_StageUI : MonoBehaviour
 
     public void Item_Hammer()
     {
-        // The count is decremented before the check, so a call at zero leaves hammerCount at -1.
-        // The next Item_AddShow_Hammer would then index -1.
+        // A call at zero returns without changing hammerCount.
+        if (hammerCount <= 0) { return; }
         hammerCount--;
         // The sprite at the new count is the rightmost one still shown. For example, with 3
         // hammers, sprite index 2 is hidden.
-        if (hammerCount < 0) { return; }
         m_ItemHammerArr[hammerCount].enabled = false;
     }
 
     public void Item_Clock()
     {
+        if (clockCount <= 0) { return; }
         clockCount--;
-        if (clockCount < 0) { return; }
         m_ItemClockAnimator.SetTrigger("TimePlus");
 
         // The particle effect is stopped first so that a fast second use restarts it instead of
@@ -997,9 +996,9 @@ public class Orpheus_StageUI : MonoBehaviour
     public void Update_TimeUpEffect()
     {
         float dis = timerDistance * (Time.deltaTime / m_Timer_During);
-        // This animates toward m_Score_Value, not m_Timer_Value, and writes to the score label.
-        timerPrevValue = GetMovedValue(timerPrevValue, m_Score_Value, dis);
-        m_Score.text = ((int)timerPrevValue).ToString();
+        // This animates toward m_Timer_Value and writes to the timer labels.
+        timerPrevValue = GetMovedValue(timerPrevValue, m_Timer_Value, dis);
+        SetTimer((int)timerPrevValue);
 
         // As in C_SetScore, one more frame is drawn after time runs out, but there is no final
         // snap to the target value.
