@@ -202,9 +202,9 @@ public class PopupCommonMiniTabFrameUI : MonoBehaviour
 		
 		//팝업배경 X오프셋
 		vTmpPos = m_BGSpriteObj.transform.localPosition;
-		// This adds to the current x rather than setting it, so each call to ChangePopupSize
-		// shifts the background by the offset again.
-		vTmpPos.x += m_PopupXOffset;
+		// The background is centred on the X offset, so repeated calls to ChangePopupSize
+		// leave it in the same place.
+		vTmpPos.x = m_PopupXOffset;
 		m_BGSpriteObj.transform.localPosition  = vTmpPos;		
 		
 		//닫기버튼 X오프셋
@@ -270,8 +270,8 @@ public class PopupCommonMiniTabFrameUI : MonoBehaviour
     //============================================================
     public void ChangePopupSize( float width, float height)
 	{
-		// The X offset is applied again on every resize, because the background position is
-		// shifted relative to where it already is.
+		// The X offset is applied from the centre on every resize, so the background stays
+		// aligned with the tabs, tip bar and close button.
 		m_PopupWidth = width;
 		m_PopupHeight = height;
 		
