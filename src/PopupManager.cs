@@ -312,7 +312,7 @@ public class PopupManager : MonoBehaviour
 
         foreach (PopupBase popup in m_PopupCreatedList)
         {
-            popupList.Add(popup);
+            m_PopupDestroyList.Add(popup);
         }
 
         foreach (PopupBase popup in m_PopupLoadedList)
