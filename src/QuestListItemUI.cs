@@ -312,6 +312,10 @@ public class QuestListItemUI : PopupCommonItemUIBase, System.IComparable<QuestLi
 				                                     GL.Inst.SceneMgr.CurrSceneType);
 				GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
 			}
+			else
+			{
+				GL.Inst.HideLoadingPopup();
+			}
 		}
 	}
 
