@@ -133,6 +133,11 @@ public abstract class RecyclerView : MonoBehaviour
     private Transform m_LastItemTrans;
 
     /// <summary>
+    /// 첫번째 투명 아이템의 TRANS
+    /// </summary>
+    private Transform m_FirstItemTrans;
+
+    /// <summary>
     /// 아이템 그릴수 없는 크기
     /// </summary>
     private float m_RestSize;
@@ -217,6 +222,9 @@ public abstract class RecyclerView : MonoBehaviour
             StopCoroutine(m_EffectEndCoroutine);
             m_EffectEndCoroutine = null;
         }
+
+        if (m_FirstItemTrans != null) { Destroy(m_FirstItemTrans.gameObject); m_FirstItemTrans = null; }
+        if (m_LastItemTrans != null) { Destroy(m_LastItemTrans.gameObject); m_LastItemTrans = null; }
 
         if (m_ItemViewStatusArray == null) { return; }
 
@@ -323,7 +331,7 @@ public abstract class RecyclerView : MonoBehaviour
             // cover the visible range.
             if (ItemItemCount >= m_MaxViewItemCount)
             {
-                AddTransItemUI(0);
+                m_FirstItemTrans = AddTransItemUI(0);
                 m_LastItemTrans = AddTransItemUI(ItemItemCount - 1);
             }
 
@@ -344,6 +352,10 @@ public abstract class RecyclerView : MonoBehaviour
         if (m_IsItemEffect && ItemItemCount > 0)
         {
             ShowEffectItemUI();
+        }
+        else if (ItemItemCount > 0)
+        {
+            m_EffectEndCoroutine = StartCoroutine(ShowEffectFinish(0f));
         }
     }
 
@@ -366,9 +378,10 @@ public abstract class RecyclerView : MonoBehaviour
 
         // Items equal under T's comparer are swapped in place, so changed contents of an existing
         // row are stored even when nothing is added or removed.
+        T comparer = new T();
         foreach (T newData in newDataList)
         {
-            int index = newItemDataList.IndexOf(newData);
+            int index = newItemDataList.FindIndex(oldData => comparer.Equals(oldData, newData));
             if (index != -1)
             {
                 m_ItemDataList[index] = newData;
@@ -520,7 +533,7 @@ public abstract class RecyclerView : MonoBehaviour
         // this point the data has more rows than fit in the window.
         if (m_LastItemTrans == null && m_TotalItemCount == m_MaxViewItemCount - 1)
         {
-            AddTransItemUI(0);
+            m_FirstItemTrans = AddTransItemUI(0);
             m_LastItemTrans = AddTransItemUI(m_TotalItemCount);
         }
 
