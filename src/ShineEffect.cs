@@ -52,8 +52,8 @@ public class ShineEffect : MonoBehaviour
 		tweenScale.to = m_ToScale;
 		tweenScale.duration = m_Duration;
 		tweenScale.method = UITweener.Method.EaseOut;
-		// With PingPong, scale and alpha swing back and forth, each leg lasting m_Duration
-		// seconds.
+		// With PingPong, scale swings back and forth, each leg lasting m_Duration
+		// seconds; alpha fades once over m_Duration seconds.
 		tweenScale.style = UITweener.Style.PingPong;
 		tweenScale.ignoreTimeScale = m_IgnoreTimeScale;
 		
@@ -66,7 +66,7 @@ public class ShineEffect : MonoBehaviour
 		tweenAlpha.duration = m_Duration;
 		tweenAlpha.method = UITweener.Method.EaseOut;
 		tweenAlpha.ignoreTimeScale = m_IgnoreTimeScale;
-		tweenAlpha.style = UITweener.Style.PingPong;
+		tweenAlpha.style = UITweener.Style.Once;
 		
 		// The alpha tween carries the callback that hands the effect to DestroyViaEffectManager.
 		tweenAlpha.onFinished = GL.Inst.GetEventDelegateList( eventDelegaate, "DestroyViaEffectManager");

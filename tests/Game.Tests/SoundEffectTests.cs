@@ -94,10 +94,11 @@ public class SoundEffectTests
 		GameHost.Step(1.2f);
 		Assert.True(popup == null && explore == null);
 
-		// The map's clouds and birds and the shines stay; within 9 s a cloud and a bird have set out.
+		// The map's clouds and birds and the back shine stay, the shine is gone after its fade; within 9 s a cloud and a bird have set out.
 		GameHost.Step(7.8f);
-		foreach (string effect in new[] { "MapCloudEffect", "MapBirdEffect", "ShineEffect", "BackShineEffect" })
+		foreach (string effect in new[] { "MapCloudEffect", "MapBirdEffect", "BackShineEffect" })
 			Assert.True(GameHost.Shown("MainEffectPanel(Clone)/" + effect + "(Clone)"), effect);
+		Assert.False(GameHost.Shown("MainEffectPanel(Clone)/ShineEffect(Clone)"));
 		Assert.True(GameHost.Shown("MapCloudEffect(Clone)/Cloud(Clone)") && GameHost.Shown("MapBirdEffect(Clone)/Bird(Clone)"));
 		Assert.Empty(Player.Errors);
 	}
