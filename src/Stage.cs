@@ -516,7 +516,15 @@ public class Stage : MonoBehaviour
 		}
 		// Input is sampled before this check so that press and move positions keep updating during
 		// animation. Swipes are only turned into directions while the board is IDLE.
-		if(m_Status != STATUS.IDLE) return;
+		if(m_Status != STATUS.IDLE)
+		{
+			if(action == ACTION.TOUCH_UP)
+			{
+				m_Position_TouchDown = Vector2.zero;
+				m_Position_TouchMove = Vector2.zero;
+			}
+			return;
+		}
 	    if(isTouch == true)
 		{
 			if(action == ACTION.TOUCH_DOWN || action == ACTION.TOUCH_MOVE)
