@@ -33,12 +33,19 @@ public class StaticCoroutine : MonoBehaviour
         }
     }
  
+    private int m_Running = 0;
+
     IEnumerator Perform(IEnumerator coroutine)
     {
+        m_Running++;
         yield return StartCoroutine(coroutine);
-        // When the coroutine ends, the runner destroys itself, so the next DoCoroutine creates a
-        // fresh one.
-        Die();
+        m_Running--;
+        // When the last running coroutine ends, the runner destroys itself, so the next
+        // DoCoroutine creates a fresh one.
+        if (m_Running == 0)
+        {
+            Die();
+        }
     }
  
     static public void DoCoroutine(IEnumerator coroutine)
