@@ -40,6 +40,11 @@ public class VNItemUI : PopupCommonItemUIBase, IRecyclerView
     {
         m_VisualNovelData = vnData as VisualNovelData;
 
+        if (m_VisualNovelData.IsExistSceneData == false && gameObject.activeInHierarchy)
+        {
+            StartCoroutine(GetSceneData());
+        }
+
         SetUIData();
     }
 

@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)m_Comps[0]; } }
 		public bool activeSelf { get { return m_Active; } }
-		internal bool activeInHierarchy { get { var p = transform.m_Parent; return m_Active && (p == null || p.m_GO.activeInHierarchy); } }
+		public bool activeInHierarchy { get { var p = transform.m_Parent; return m_Active && (p == null || p.m_GO.activeInHierarchy); } }
 		// In the scene, alive and active: its behaviours get their lifecycle calls.
 		internal bool Live { get { return !m_Asset && !m_Dead && activeInHierarchy; } }
 
