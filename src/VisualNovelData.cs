@@ -663,10 +663,10 @@ public class VisualNovelDataMgr
 
             foreach (int id in list)
             {
-                // The list holds the raw bit positions recorded by CreatCategoryVNNoData, so a
-                // match needs categoryID equal to that bit plus one. Example: bit 2 stored matches
-                // categoryID 3.
-                if (categoryID == (id + 1))
+                // The list holds the category IDs recorded by CreatCategoryVNNoData, which are
+                // also the bit positions, so a match needs categoryID equal to the stored value.
+                // Example: 2 stored matches categoryID 2.
+                if (categoryID == id)
                 {
                     return true;
                 }
@@ -741,8 +741,8 @@ public class VisualNovelDataMgr
         foreach (var userquestdata in userQuestDataList)
         {
             int visualNovelID = userquestdata.MissionData.VisualNovelID;
-            // Selects quests whose story carries this category's bit, using the IsCategoryNoData
-            // off-by-one mapping. An empty quest list returns an empty list.
+            // Selects quests whose story carries this category's bit, using IsCategoryNoData. An
+            // empty quest list returns an empty list.
             if (IsCategoryNoData(visualNovelCategoryData.CategoryID, visualNovelID))
             {
                 VisualNovelReplayData.ReplayData replayData = new VisualNovelReplayData.ReplayData(userquestdata, GetVisualNovelData(visualNovelID).Order);
