@@ -6,7 +6,7 @@ using UnityEngine.StandIn;
 using Utile.Enums;
 using Xunit;
 
-// The chapter map, the card puzzle of a stage and its result (issue 7).
+// The chapter map, the card puzzle of a stage and its result.
 public class StageTests
 {
 	const int P = Block.VALUE_PENALTY;
