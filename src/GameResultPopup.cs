@@ -225,7 +225,7 @@ public class GameResultPopup : ScalablePopupBase {
         // failed request, the next one sends again.
         if ( true == GL.Inst.LoginMgr.IsLogin ) {
             GL.Inst.ShowLoadingPopup();
-            GL.Inst.HttpNetMgr.AccessToken( 1, GL.Inst.LoginMgr.GameID,
+            GL.Inst.HttpNetMgr.AccessToken( GLConst.APP_ID, GL.Inst.LoginMgr.GameID,
                                            GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack, false
             );
         }

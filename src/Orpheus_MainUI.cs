@@ -538,7 +538,7 @@ public class Orpheus_MainUI : MonoBehaviour
         Button_ContentBGIClick();
 
         GL.Inst.ShowLoadingPopup();
-        GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
+        GL.Inst.HttpNetMgr.AccessToken(GLConst.APP_ID, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
     }
 
 
@@ -557,7 +557,7 @@ public class Orpheus_MainUI : MonoBehaviour
 
         if (GL.Inst.LoginMgr.IsLogin && GL.Inst.IsNetwork)
         {
-            GL.Inst.HttpNetMgr.AccessToken(1, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
+            GL.Inst.HttpNetMgr.AccessToken(GLConst.APP_ID, GL.Inst.LoginMgr.GameID, GL.Inst.LoginMgr.m_LoginType, AccessTokenCallBack);
         }
         else
         {
