@@ -129,7 +129,7 @@ public class ConfigData
     {
         get
         {
-            return ConfigData.CPlayerPrefs.GetInt(SHOW_MOVIE_KEY, 1) == GL.INT_TRUE;
+            return ConfigData.CPlayerPrefs.GetInt(SHOW_MOVIE_KEY, GL.INT_TRUE) == GL.INT_TRUE;
         }
         set
         {
@@ -510,7 +510,7 @@ public class ConfigData
 	public bool AppAccessPermision
 	{
 		get{
-			return ConfigData.CPlayerPrefs.GetInt(ACCESS_PERMISTION, 0) == GL.INT_TRUE;
+			return ConfigData.CPlayerPrefs.GetInt(ACCESS_PERMISTION, GL.INT_FALSE) == GL.INT_TRUE;
 		}
 		set{
 			ConfigData.CPlayerPrefs.SetInt(ACCESS_PERMISTION, value ? GL.INT_TRUE : GL.INT_FALSE);
@@ -544,7 +544,7 @@ public class ConfigData
 	public bool ShowADReward
 	{
 		get{
-			return ConfigData.CPlayerPrefs.GetInt(SHOW_AD_REWARD_KEY, 1) == GL.INT_TRUE;
+			return ConfigData.CPlayerPrefs.GetInt(SHOW_AD_REWARD_KEY, GL.INT_TRUE) == GL.INT_TRUE;
 		}
 		set{
 			ConfigData.CPlayerPrefs.SetInt(SHOW_AD_REWARD_KEY, value ? GL.INT_TRUE : GL.INT_FALSE);

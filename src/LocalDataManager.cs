@@ -782,14 +782,14 @@ public class LocalDataManager : MonoBehaviour
 			{
 				// Any non-zero stored value counts as cleared. A missing key gives 0, meaning not
 				// cleared.
-				return m_allClear = PlayerPrefs.GetInt("StageInfo_" + chapter + "_AllClear", 0) == 0 ? false : true;
+				return m_allClear = PlayerPrefs.GetInt("StageInfo_" + chapter + "_AllClear", GL.INT_FALSE) == GL.INT_FALSE ? false : true;
 			}
 			/// <summary>
 			/// 챕터 올클리어 정보 저장
 			/// </summary>
 			public void Clear_Save()
 			{
-				PlayerPrefs.SetInt("StageInfo_" + chapter + "_AllClear", m_allClear == false ? 0 : 1);
+				PlayerPrefs.SetInt("StageInfo_" + chapter + "_AllClear", m_allClear == false ? GL.INT_FALSE : GL.INT_TRUE);
 			}
 			/// <summary>
 			/// 스테이지 올클리어 판정

@@ -206,19 +206,19 @@ public class Stage : MonoBehaviour
 	public DateTime EndTime{get;set;}
 	public bool ReportFirstGrass
 	{
-		get{return PlayerPrefs.GetInt("ReportFirstGrass", 0) == 1 ? true : false;}
+		get{return PlayerPrefs.GetInt("ReportFirstGrass", GL.INT_FALSE) == GL.INT_TRUE ? true : false;}
 		set
 		{
-			PlayerPrefs.SetInt("ReportFirstGrass", value ? 1 : 0);
+			PlayerPrefs.SetInt("ReportFirstGrass", value ? GL.INT_TRUE : GL.INT_FALSE);
 			return;
 		}
 	}
 	public bool ReportGrassOpen
 	{
-		get{return PlayerPrefs.GetInt("ReportGrassOpen", 0) == 1 ? true : false;}
+		get{return PlayerPrefs.GetInt("ReportGrassOpen", GL.INT_FALSE) == GL.INT_TRUE ? true : false;}
 		set
 		{
-			PlayerPrefs.SetInt("ReportGrassOpen", value ? 1 : 0);
+			PlayerPrefs.SetInt("ReportGrassOpen", value ? GL.INT_TRUE : GL.INT_FALSE);
 			return;
 		}
 	}
