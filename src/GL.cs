@@ -1938,7 +1938,7 @@ public class GL
     {
         // Only ResCode 0 counts as success. The overloads that take a fail callback or a callback
         // dictionary also show the network error popup with them on failure.
-        if (cbData.ResCode == 0)
+        if (cbData.ResCode == CommonCBData.SUCCESS)
         {
             return true;
         }
@@ -1948,7 +1948,7 @@ public class GL
 
     public bool CheckNTCommonCBData(CommonCBData cbData, Action<bool> failCallBack)
     {
-        if (cbData.ResCode == 0)
+        if (cbData.ResCode == CommonCBData.SUCCESS)
         {
             return true;
         }
@@ -1959,7 +1959,7 @@ public class GL
 
     public bool CheckNTCommonCBData(CommonCBData cbData, Dictionary<int, Action<bool>> callBackDict)
     {
-        if (cbData.ResCode == 0)
+        if (cbData.ResCode == CommonCBData.SUCCESS)
         {
             return true;
         }

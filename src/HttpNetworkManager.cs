@@ -182,7 +182,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
         {
             // On a skipped request the callback runs synchronously, before this method returns,
             // with ResCode -4 and no other fields set. A null callBack throws here.
-            callBack(new CommonCBData { ResCode = -4 });
+            callBack(new CommonCBData { ResCode = CommonCBData.NT_ALREADY });
         }
     }
 
@@ -202,7 +202,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
         }
         else
         {
-            callBack(new CommonCBData { ResCode = -4 });
+            callBack(new CommonCBData { ResCode = CommonCBData.NT_ALREADY });
         }
     }
 
@@ -232,7 +232,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
         }
         else
         {
-            callBack(new CommonCBData { ResCode = -4 });
+            callBack(new CommonCBData { ResCode = CommonCBData.NT_ALREADY });
         }
 
     }
@@ -255,7 +255,7 @@ public class HttpNetworkManager : NetworkManagerBase, IHttpNetworkManager
         {
             // Skipped list requests report ResCode -4 synchronously, the same as the other guarded
             // calls.
-            callBack(new CommonCBData { ResCode = -4 });
+            callBack(new CommonCBData { ResCode = CommonCBData.NT_ALREADY });
         }
     }
 

@@ -157,7 +157,7 @@ public class LocalStringManager : MonoBehaviour
 		{
 			// An unknown ID yields an empty string, not null, because the default FormatData
 			// carries empty contents.
-			FormatData value = new FormatData(-1L);
+			FormatData value = new FormatData(FormatData.DEF_FMID);
 			m_FormatDataDict.TryGetValue(formatID, out value);
 			return value.Contents;
 		}
@@ -391,7 +391,7 @@ public class LocalStringManager : MonoBehaviour
 		// code-data version is reset to -1 in that case.
 		if (languageCode == SystemLanguage.Unknown || languageCode != savedLanguageCode || supportLangData.Ver != languageVer)
 		{
-			configData.CodeDataVersion = -1;
+			configData.CodeDataVersion = ConfigData.CODEDATA_VERSION_NONE;
 			if (languageCode == SystemLanguage.Unknown)
 			{
 				SystemLanguage systemLanguage = Application.systemLanguage;
@@ -646,28 +646,27 @@ public class ServerLocalString : LocalStringBase
 		{
 			Dictionary<int, Action<bool>> dictionary = new Dictionary<int, Action<bool>>();
 			// Each of these result codes reports failure to the caller through NTErrorCallBack.
-			dictionary.Add(1, delegate
+			dictionary.Add(CommonCBData.SESSION_TIMEOUT, delegate
 			{
 				NTErrorCallBack(resultCallBack);
 			});
-			dictionary.Add(2, delegate
+			dictionary.Add(CommonCBData.CLIENT_VERSION, delegate
 			{
 				NTErrorCallBack(resultCallBack);
 			});
-			dictionary.Add(3, delegate
+			dictionary.Add(CommonCBData.CODEDATA_VERSION, delegate
 			{
 				NTErrorCallBack(resultCallBack);
 			});
-			dictionary.Add(10, delegate
+			dictionary.Add(CommonCBData.BANNED_USER, delegate
 			{
 				NTErrorCallBack(resultCallBack);
 			});
-			dictionary.Add(99, delegate
+			dictionary.Add(CommonCBData.FAIL, delegate
 			{
 				NTErrorCallBack(resultCallBack);
 			});
-			Dictionary<int, Action<bool>> dictionary2 = dictionary;
-			if (GL.Inst.CheckNTCommonCBData(cbData, dictionary2))
+			if (GL.Inst.CheckNTCommonCBData(cbData, dictionary))
 			{
 				LoadLocalLanguageCBData loadLocalLanguageCBData = cbData as LoadLocalLanguageCBData;
 				ProcessXMLData(loadLocalLanguageCBData.XMLString, downloadLang, supportLangData.Ver, resultCallBack);

@@ -796,7 +796,7 @@ public class Stage : MonoBehaviour
 		UISprite board_sprite = boardSpriteObj.GetComponent<UISprite>(); 
 		// Values of 10000 or more show one of four sprites, card_10000 to card_10003, picked at
 		// random. The upper bound of the integer Range is exclusive.
-		int rewardInd = value >= 10000 ? UnityEngine.Random.Range(10000, 10004) : value;
+		int rewardInd = value >= Block.VALUE_PENALTY ? UnityEngine.Random.Range(10000, 10004) : value;
 		board_sprite.spriteName = string.Format("card_{0}", rewardInd);
 		board_sprite.depth = BlockSortingOrder(x, y);
 		BlockSprite block = boardSpriteObj.GetComponent<BlockSprite>();
