@@ -203,16 +203,16 @@ public class LogoScene : FadableScene
 		GL.Inst.UICamera.transform.localPosition = new Vector3(0f, 0f, -10f);
 		// The margin is 10% of the camera size. For example, size 720 gives 72. The background is
 		// anchored this far beyond every camera edge, so no border shows.
-		int num = (int)((float)GL.Inst.UICameraSize * 0.1f);
+		int margin = (int)(GL.Inst.UICameraSize * 0.1f);
 		this.m_LogoBGSprite.updateAnchors = UIRect.AnchorUpdate.OnStart;
 		this.m_LogoBGSprite.leftAnchor.target = GL.Inst.UICamera.transform;
-		this.m_LogoBGSprite.leftAnchor.absolute = -num;
+		this.m_LogoBGSprite.leftAnchor.absolute = -margin;
 		this.m_LogoBGSprite.rightAnchor.target = GL.Inst.UICamera.transform;
-		this.m_LogoBGSprite.rightAnchor.absolute = num;
+		this.m_LogoBGSprite.rightAnchor.absolute = margin;
 		this.m_LogoBGSprite.topAnchor.target = GL.Inst.UICamera.transform;
-		this.m_LogoBGSprite.topAnchor.absolute = num;
+		this.m_LogoBGSprite.topAnchor.absolute = margin;
 		this.m_LogoBGSprite.bottomAnchor.target = GL.Inst.UICamera.transform;
-		this.m_LogoBGSprite.bottomAnchor.absolute = -num;
+		this.m_LogoBGSprite.bottomAnchor.absolute = -margin;
 		this.m_LogoBGSprite.ResetAnchors();
 		Vector3 localPosition = Vector3.zero;
 		// Places the top-left anchor 50 units in from the left and top edges.
@@ -302,15 +302,14 @@ public class LogoScene : FadableScene
 		// only then.
 		if (this.m_CurrDeltaTime == 0f)
 		{
-			bool flag = this.SetLogoTexture();
-			if (flag)
+			if (this.SetLogoTexture())
 			{
 				this.DoFadeIn();
 			}
 		}
 		// Each logo stays for 0.5 seconds of accumulated frame time after its fade-in finishes,
 		// because fading frames return early above.
-		if (this.m_CurrDeltaTime < 0.5f)
+		if (this.m_CurrDeltaTime < SHOW_DURATION)
 		{
 			this.m_CurrDeltaTime += Time.deltaTime;
 		}
@@ -347,7 +346,7 @@ public class LogoScene : FadableScene
 	{
 		// Setting the timer to its limit makes the next ShowLogoUpdate advance to the following
 		// logo at once.
-		this.m_CurrDeltaTime = 0.5f;
+		this.m_CurrDeltaTime = SHOW_DURATION;
 		this.m_IsVideoPlay = false;
 	}
 
@@ -386,13 +385,13 @@ public class LogoScene : FadableScene
 	private void UpdateLoadBundleData()
 	{
 		this.m_ActionDelayDeltaTime += Time.deltaTime;
-		if (this.m_ActionDelayDeltaTime < 0.25f)
+		if (this.m_ActionDelayDeltaTime < ACTION_DELAY_DURATION)
 		{
 			return;
 		}
 		this.m_LoadBundleData = false;
 		this.m_ActionDelayDeltaTime = 0f;
-		GL.Inst.ResourceMgr.LoadResource(new System.Action<ResCompResult>(this.LoadResourceCompletionCallBack), BundleProgresscAtion);
+		GL.Inst.ResourceMgr.LoadResource(this.LoadResourceCompletionCallBack, BundleProgresscAtion);
 	}
 
 	/// <summary>
