@@ -93,7 +93,7 @@ public class QuestListPopup : TabbedFramePopupBase
 		m_CommonFrameUI.Tip = GL.Inst.LocalStringMgr.GetPopupTipString(GLEnum.PopupType.QuestListPopup, 0);
 		m_CommonFrameUI.TipSpace = 70f;
 
-		int tabCount = 3;
+		int tabCount = (int)GLEnum.QuestListType.Count;
 		string[] tabTitles = new string[tabCount];
 		for (int i = 0; i < tabCount; ++i)
 		{

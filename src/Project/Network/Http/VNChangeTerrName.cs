@@ -21,7 +21,7 @@ namespace Project.Network.Http
 		{						
 			// The header ID goes into the packet under PROTOCOLID_KEYSTRING and is used by the
 			// base class for logging, so it is set before building the dictionary.
-			m_HeaderID = 1671;
+			m_HeaderID = HeaderIDs.VNChangeTerrName;
 
 			Dictionary<string, object> dataDict = new Dictionary<string, object>()
 			{

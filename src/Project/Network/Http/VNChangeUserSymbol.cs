@@ -24,7 +24,7 @@ namespace Project.Network.Http
 		{			
 			// Set here rather than in a field initializer so the ID is in place by the time the
 			// base class logs and sends the packet.
-			m_HeaderID = 1672;
+			m_HeaderID = HeaderIDs.VNChangeUserSymbol;
 
 			Dictionary<string, object> dataDict = new Dictionary<string, object>()
 			{
