@@ -64,7 +64,7 @@ public class Orpheus_StageScene : FadableScene
 
         this.bgSpriteCheck = GL.Inst.BgSpriteCheck;
         this.temp_CameraPixelRect = GL.Inst.UICamera.pixelRect;
-        bool check = GL.Inst.AdjustUICameraPixelRect_9_16(GL.Inst.UICamera);
+        GL.Inst.AdjustUICameraPixelRect_9_16(GL.Inst.UICamera);
 
         m_ShowBGPattern = true;
         m_BGColor = Color.black;

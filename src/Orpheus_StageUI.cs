@@ -687,9 +687,7 @@ public class Orpheus_StageUI : MonoBehaviour
     {
         // This advances the stored stage indexes. When it returns false there is no next stage,
         // and the player returns to the main scene.
-        bool _checkStageIdx = GL.Inst.LocalDataMgr.m_StageInfo.SetNextStageIndex();
-        
-        if (_checkStageIdx)
+        if (GL.Inst.LocalDataMgr.m_StageInfo.SetNextStageIndex())
         {
             int tutorialVNID = GL.Inst.LocalDataMgr.m_StageInfo.chapter[GL.Inst.LocalDataMgr.m_StageInfo.indexChapter].stage[GL.Inst.LocalDataMgr.m_StageInfo.indexStage].tutorialVNID;
 
@@ -1045,8 +1043,7 @@ public class Orpheus_StageUI : MonoBehaviour
             DM.Inst.VNDataMgr.SetCurrVisualNovel(_visualNovelID, null, GL.Inst.SceneMgr.CurrSceneType);
             DM.Inst.VNDataMgr.ClearCurrVisualNovelLogData();
 
-            GLEnum.SceneType _tmpNextScene = GLEnum.SceneType.VisualNovelScene;
-            GL.Inst.SceneMgr.CurrScene.LaunchNextScene(_tmpNextScene, false);
+            GL.Inst.SceneMgr.CurrScene.LaunchNextScene(GLEnum.SceneType.VisualNovelScene, false);
         };
 
         if (GL.Inst.LocalDataMgr.isEditorC)

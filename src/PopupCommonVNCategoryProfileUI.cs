@@ -237,7 +237,7 @@ public class PopupCommonVNCategoryProfileUI : MonoBehaviour
             VisualNovelLogData vnLogData = new VisualNovelLogData()
             {
                 SceneID = data.SceneDataList[data.SceneDataList.Count - 1].SceneID,
-                SceneMode = (GLEnum.VNSceneMode)((data.SceneDataList[data.SceneDataList.Count - 1].SceneMode == 1) ? (int)GLEnum.VNSceneMode.Finish : (int)GLEnum.VNSceneMode.MoveNext)
+                SceneMode = (data.SceneDataList[data.SceneDataList.Count - 1].SceneMode == 1) ? GLEnum.VNSceneMode.Finish : GLEnum.VNSceneMode.MoveNext
             };
             DM.Inst.VNDataMgr.AddCurrVisualNovelLogData(vnLogData);
             GL.Inst.SoundMgr.PlayGlobalSound(GLEnum.SoundPlayType.OneShot, GLEnum.GlobalSound.EFM_ButtonNormal);

@@ -314,9 +314,9 @@ public class QuickPopupBase : PopupBase
         // This includes the popup panel itself and any nested panels.
         UIPanel[] panels = m_PopupPanelObj.transform.GetComponentsInChildren<UIPanel>();
 
-        foreach (UIPanel probe in panels)
+        foreach (UIPanel panel in panels)
         {
-            probe.alpha = alpha;
+            panel.alpha = alpha;
         }
     }
 
