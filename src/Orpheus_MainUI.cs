@@ -641,10 +641,10 @@ public class Orpheus_MainUI : MonoBehaviour
 
     void OnCreateVN()
     {
-        GL.Inst.HttpNetMgr.VisualNovelLogList(id, VisualNovelLogListCallBack1);
+        GL.Inst.HttpNetMgr.VisualNovelLogList(id, CreateVNLogListCallBack);
     }
 
-    void VisualNovelLogListCallBack1(CommonCBData cbData)
+    void CreateVNLogListCallBack(CommonCBData cbData)
     {
         if (GL.Inst.CheckNTCommonCBData(cbData, NTErrorCallBackLogin))
         {
@@ -661,10 +661,10 @@ public class Orpheus_MainUI : MonoBehaviour
 
     void OnLoadVN()
     {
-        GL.Inst.HttpNetMgr.VisualNovelLogList(id, VisualNovelLogListCallBack2);
+        GL.Inst.HttpNetMgr.VisualNovelLogList(id, LoadVNLogListCallBack);
     }
 
-    void VisualNovelLogListCallBack2(CommonCBData cbData)
+    void LoadVNLogListCallBack(CommonCBData cbData)
     {
         if (GL.Inst.CheckNTCommonCBData(cbData) && DM.Inst.VNDataMgr.HasCurrVisualNovelLogEnd())
         {
