@@ -100,13 +100,14 @@ public abstract class LocalStringBase : ILocalString
 
 	public virtual string GetRandomTipString()
 	{
-		int num = m_PopupTipStringList.Count;
-		if (num <= 0)
+		int tipCount = m_PopupTipStringList.Count;
+		if (tipCount <= 0)
 		{
 			return string.Empty;
 		}
-		// The upper bound of the integer Range is exclusive, so the index stays within 0..num-1.
-		int index = UnityEngine.Random.Range(0, num);
+		// The upper bound of the integer Range is exclusive, so the index stays within
+		// 0..tipCount-1.
+		int index = UnityEngine.Random.Range(0, tipCount);
 		return m_PopupTipStringList[index];
 	}
 
@@ -202,50 +203,50 @@ public class LocalStringManager : MonoBehaviour
 			{
 				return contents;
 			}
-			string text = GetFormatContents(formatID);
+			string template = GetFormatContents(formatID);
 			// With no template for the ID, the unformatted contents are returned.
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(template))
 			{
 				GL.Inst.DebugLogWarning("FormatCodeData::GetFormatContents formatData is NULL!!! : " + formatID);
 				return contents;
 			}
-			string[] array = StringUtil.CommaStringSplit(contents);
-			for (int i = 0; i < array.Length; i++)
+			string[] tokens = StringUtil.CommaStringSplit(contents);
+			for (int i = 0; i < tokens.Length; i++)
 			{
-				string text2 = array[i];
+				string token = tokens[i];
 				// A date token is exactly 21 characters: a quote, yyyy-MM-dd HH:mm:ss (19
 				// characters), then a quote. The index checks count the opening quote, so the
 				// dashes sit at 5 and 8, the space at 11 and the colons at 14 and 17.
-				if (text2.Length == 21 && text2[0] == '"' && text2[text2.Length - 1] == '"' && text2[5] == '-' && text2[8] == '-' && text2[11] == ' ' && text2[14] == ':' && text2[17] == ':')
+				if (token.Length == 21 && token[0] == '"' && token[token.Length - 1] == '"' && token[5] == '-' && token[8] == '-' && token[11] == ' ' && token[14] == ':' && token[17] == ':')
 				{
 					try
 					{
 						// The display style is read from the template's own placeholder, written
 						// as {i:Style}. If the placeholder has no style, or an unknown one, the
 						// style is None.
-						GLEnum.DateFormatUIType dateFormatUIType = GetDateFormatUIType(text, i);
+						GLEnum.DateFormatUIType dateFormatUIType = GetDateFormatUIType(template, i);
 						if (dateFormatUIType != GLEnum.DateFormatUIType.None)
 						{
-							string arg = string.Format("{{{0}:{1}}}", i, dateFormatUIType);
-							string arg2 = string.Format("{{{0}}}", i);
-							text.Replace(arg, arg2);
+							string styledPlaceholder = string.Format("{{{0}:{1}}}", i, dateFormatUIType);
+							string plainPlaceholder = string.Format("{{{0}}}", i);
+							template.Replace(styledPlaceholder, plainPlaceholder);
 						}
 						// The invariant culture makes parsing independent of the device locale. If
 						// parsing fails, the token keeps its quotes and goes into the template as
 						// is.
-						DateTime dateTime = DateTime.ParseExact(text2.Substring(1, text2.Length - 2), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-						array[i] = GL.Inst.TimeMgr.DateTimeToString(dateFormatUIType, dateTime);
+						DateTime dateTime = DateTime.ParseExact(token.Substring(1, token.Length - 2), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+						tokens[i] = GL.Inst.TimeMgr.DateTimeToString(dateFormatUIType, dateTime);
 					}
 					catch (FormatException)
 					{
-						GL.Inst.DebugLogWarning("LocalStringManager::GetFormatContents DateTime.ParseExact Error!!! : " + text2);
+						GL.Inst.DebugLogWarning("LocalStringManager::GetFormatContents DateTime.ParseExact Error!!! : " + token);
 					}
 				}
-				else if (text2.Length >= 2 && text2[0] == '"' && text2[text2.Length - 1] == '"')
+				else if (token.Length >= 2 && token[0] == '"' && token[token.Length - 1] == '"')
 				{
 					// Any other quoted token is literal text, so only the surrounding quotes are
 					// removed.
-					array[i] = text2.Substring(1, text2.Length - 2);
+					tokens[i] = token.Substring(1, token.Length - 2);
 				}
 				else
 				{
@@ -253,14 +254,14 @@ public class LocalStringManager : MonoBehaviour
 					// text, which is empty if the code is unknown. Zero or non-numeric tokens stay
 					// unchanged and are logged.
 					long result = 0L;
-					long.TryParse(text2, out result);
+					long.TryParse(token, out result);
 					if (result != 0)
 					{
-						array[i] = GetFormatContents(result);
+						tokens[i] = GetFormatContents(result);
 					}
 					else
 					{
-						GL.Inst.DebugLogWarning("FormatCodeData::GetFormatContents long.Parse Fail : " + text2);
+						GL.Inst.DebugLogWarning("FormatCodeData::GetFormatContents long.Parse Fail : " + token);
 					}
 				}
 			}
@@ -268,16 +269,16 @@ public class LocalStringManager : MonoBehaviour
 			{
 				// If the template has more placeholders than tokens, or a bad brace, the raw
 				// contents are returned instead of the exception reaching the caller.
-				return string.Format(text, array);
+				return string.Format(template, tokens);
 			}
-			catch (FormatException ex2)
+			catch (FormatException ex)
 			{
-				GL.Inst.DebugLogWarning($"LocalStringManager::GetFormatContents Format Exception Error : {text}({formatID}) / {contents}\n({ex2})");
+				GL.Inst.DebugLogWarning($"LocalStringManager::GetFormatContents Format Exception Error : {template}({formatID}) / {contents}\n({ex})");
 				return contents;
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				GL.Inst.DebugLogWarning($"LocalStringManager::GetFormatContents Format Error : {text}({formatID}) / {contents}\n({ex3})");
+				GL.Inst.DebugLogWarning($"LocalStringManager::GetFormatContents Format Error : {template}({formatID}) / {contents}\n({ex})");
 				return contents;
 			}
 		}
@@ -296,11 +297,11 @@ public class LocalStringManager : MonoBehaviour
 			return stringBuilder.ToString();
 		}
 
-		private GLEnum.DateFormatUIType GetDateFormatUIType(string oriString, int num)
+		private GLEnum.DateFormatUIType GetDateFormatUIType(string oriString, int index)
 		{
-			// Takes the text between "{num:" and the next "}". For num = 2 that is the part after
-			// "{2:".
-			string left = $"{{{num}:";
+			// Takes the text between "{index:" and the next "}". For index = 2 that is the part
+			// after "{2:".
+			string left = $"{{{index}:";
 			string right = "}";
 			string partString = StringUtil.GetPartString(oriString, left, right);
 			if (Enum.IsDefined(typeof(GLEnum.DateFormatUIType), partString))
@@ -415,7 +416,7 @@ public class LocalStringManager : MonoBehaviour
 		{
 			// If the cache already matches, the callback reports success at once without
 			// downloading.
-			resultCallBack?.Invoke(obj: true);
+			resultCallBack?.Invoke(true);
 		}
 	}
 
@@ -495,36 +496,36 @@ public class LocalStringManager : MonoBehaviour
 	/// </summary>
 	public string GetTitleValueString(object title, object value)
 	{
-		string text = null;
+		string titleText = null;
 		if (title is string)
 		{
-			text = (string)title;
+			titleText = (string)title;
 		}
 		else if (title is GLEnum.ButtonStringType)
 		{
-			text = GetButtonString((GLEnum.ButtonStringType)title);
+			titleText = GetButtonString((GLEnum.ButtonStringType)title);
 		}
 		else if (title is GLEnum.MessageStringType)
 		{
-			text = GetMessageString((GLEnum.MessageStringType)title);
+			titleText = GetMessageString((GLEnum.MessageStringType)title);
 		}
 		else
 		{
 			GL.Inst.DebugLogWarning("LocalStringManager::GetTitleValueString - Title is Empty");
 			return string.Empty;
 		}
-		string text2 = null;
+		string valueText = null;
 		if (value is string)
 		{
-			text2 = (string)value;
+			valueText = (string)value;
 		}
 		else if (value is GLEnum.ButtonStringType)
 		{
-			text2 = GetButtonString((GLEnum.ButtonStringType)value);
+			valueText = GetButtonString((GLEnum.ButtonStringType)value);
 		}
 		else if (value is GLEnum.MessageStringType)
 		{
-			text2 = GetMessageString((GLEnum.MessageStringType)value);
+			valueText = GetMessageString((GLEnum.MessageStringType)value);
 		}
 		else
 		{
@@ -532,7 +533,7 @@ public class LocalStringManager : MonoBehaviour
 			return string.Empty;
 		}
 		// The shared template places the title at {0} and the value at {1}.
-		return string.Format(GetButtonString(GLEnum.ButtonStringType.TitleAndValueFormat), text, text2);
+		return string.Format(GetButtonString(GLEnum.ButtonStringType.TitleAndValueFormat), titleText, valueText);
 	}
 
 	public void AddRandomTipString(string tip)
@@ -626,14 +627,14 @@ public class ServerLocalString : LocalStringBase
 
 	public ServerLocalString(SystemLanguage lang, Action<bool> resultCallBack)
 	{
-		string text = DM.Inst.LoadLangXMLFromFile(lang);
-		if (!string.IsNullOrEmpty(text))
+		string xmlData = DM.Inst.LoadLangXMLFromFile(lang);
+		if (!string.IsNullOrEmpty(xmlData))
 		{
-			ProcessXMLData(text, resultCallBack);
+			ProcessXMLData(xmlData, resultCallBack);
 		}
 		else
 		{
-			resultCallBack?.Invoke(obj: false);
+			resultCallBack?.Invoke(false);
 		}
 	}
 
@@ -676,7 +677,7 @@ public class ServerLocalString : LocalStringBase
 
 	private void NTErrorCallBack(Action<bool> resultCallBack)
 	{
-		resultCallBack?.Invoke(obj: false);
+		resultCallBack?.Invoke(false);
 	}
 
 	/// <summary>
@@ -685,14 +686,14 @@ public class ServerLocalString : LocalStringBase
 	/// </summary>
 	private void ProcessXMLData(string xmlData, SystemLanguage downloadLang, int ver, Action<bool> resultCallBack)
 	{
-		bool flag = ParseXMLData(xmlData);
-		if (flag)
+		bool parsed = ParseXMLData(xmlData);
+		if (parsed)
 		{
 			DM.Inst.SaveLangXMLToFile(downloadLang, xmlData);
 			DM.Inst.ConfigData.SavedLanguageCode = downloadLang;
 			DM.Inst.ConfigData.LanguageVer = ver;
 		}
-		resultCallBack?.Invoke(flag);
+		resultCallBack?.Invoke(parsed);
 	}
 
 	/// <summary>
@@ -702,8 +703,8 @@ public class ServerLocalString : LocalStringBase
 	/// </summary>
 	private void ProcessXMLData(string xmlData, Action<bool> resultCallBack)
 	{
-		bool flag = ParseXMLData(xmlData);
-		if (flag)
+		bool parsed = ParseXMLData(xmlData);
+		if (parsed)
 		{
 			DM.Inst.ConfigData.LanguageCode = DM.Inst.ConfigData.SavedLanguageCode;
 		}
@@ -713,7 +714,7 @@ public class ServerLocalString : LocalStringBase
 			DM.Inst.ConfigData.SavedLanguageCode = SystemLanguage.Unknown;
 			DM.Inst.ConfigData.LanguageVer = 0;
 		}
-		resultCallBack?.Invoke(flag);
+		resultCallBack?.Invoke(parsed);
 	}
 
 	private bool ParseXMLData(string xmlData)
@@ -738,14 +739,14 @@ public class ServerLocalString : LocalStringBase
 			}
 			// All six sections must be present, or the whole parse fails. Sections read before a
 			// missing one stay filled in the dictionaries.
-			bool flag = false;
-			flag |= !SetSimpleLocalString(xmlNode, "KingdomActionName", m_KingdomActionNameDict);
-			flag |= !SetSimpleLocalString(xmlNode, "PopupTitle", m_PopupTitleDict);
-			flag |= !SetMultiLocalString(xmlNode, "PopupTabTitle", m_PopupTabTitleDict);
-			flag |= !SetMultiLocalString(xmlNode, "PopupTipString", m_PopupTipStringDict);
-			flag |= !SetSimpleLocalString(xmlNode, "ButtonString", m_ButtonStringDict);
-			flag |= !SetSimpleLocalString(xmlNode, "MessageString", m_MessageStringDict);
-			return !flag;
+			bool anyMissing = false;
+			anyMissing |= !SetSimpleLocalString(xmlNode, "KingdomActionName", m_KingdomActionNameDict);
+			anyMissing |= !SetSimpleLocalString(xmlNode, "PopupTitle", m_PopupTitleDict);
+			anyMissing |= !SetMultiLocalString(xmlNode, "PopupTabTitle", m_PopupTabTitleDict);
+			anyMissing |= !SetMultiLocalString(xmlNode, "PopupTipString", m_PopupTipStringDict);
+			anyMissing |= !SetSimpleLocalString(xmlNode, "ButtonString", m_ButtonStringDict);
+			anyMissing |= !SetSimpleLocalString(xmlNode, "MessageString", m_MessageStringDict);
+			return !anyMissing;
 		}
 		catch (Exception ex)
 		{
@@ -771,8 +772,8 @@ public class ServerLocalString : LocalStringBase
 		XmlNode xmlNode = FindXMLSimpleData(parent, name);
 		if (xmlNode != null)
 		{
-			List<TagText> xMLString = GetXMLString(xmlNode);
-			foreach (TagText item in xMLString)
+			List<TagText> tagTexts = GetXMLString(xmlNode);
+			foreach (TagText item in tagTexts)
 			{
 				// Tags with no matching enum member are skipped with a warning and do not fail the
 				// parse.
@@ -807,8 +808,8 @@ public class ServerLocalString : LocalStringBase
 				{
 					T key = (T)Enum.Parse(typeof(T), attribute);
 					Dictionary<int, string> dictionary = new Dictionary<int, string>();
-					List<TagText> xMLString = GetXMLString(childNode);
-					foreach (TagText item in xMLString)
+					List<TagText> tagTexts = GetXMLString(childNode);
+					foreach (TagText item in tagTexts)
 					{
 						int result = 0;
 						// A non-numeric tab tag becomes key 0, so two such tags in one group throw
