@@ -63,7 +63,7 @@ public class SoundManager : MonoBehaviour
 
 		// This must equal the number of GLEnum.GlobalSound values that are tried;
 		// StopAllGlobalSound uses the same count.
-		int count = 17;
+		int count = (int)GLEnum.GlobalSound.Count;
 
 		AudioSource audioSrc = null;
 		AudioClip audioClip = null;
@@ -124,17 +124,17 @@ public class SoundManager : MonoBehaviour
 		switch(m_CurrSceneType) 
 		{
 		case GLEnum.SceneType.LogoScene:
-			for(int i=0; i<1; i++) 
+			for(int i=0; i<(int)GLEnum.LogoSceneSound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.LogoSceneSound)i).ToString(), true);
 			break;
 
 		case GLEnum.SceneType.LoginScene:
-			for(int i=0; i<1; i++) 
+			for(int i=0; i<(int)GLEnum.LoginSceneSound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.LoginSceneSound)i).ToString(), true);
 			break;
 			
 		case GLEnum.SceneType.TerritoryScene:		
-			for(int i=0; i<6; i++) 
+			for(int i=0; i<(int)GLEnum.TerritorySceneSound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.TerritorySceneSound)i).ToString(), false);
 			break;
 			
@@ -155,23 +155,23 @@ public class SoundManager : MonoBehaviour
 			break;
 			
 		case GLEnum.SceneType.ShrineScene:
-			for(int i=0; i<2; i++) 
+			for(int i=0; i<(int)GLEnum.ShrineSceneSound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.ShrineSceneSound)i).ToString(), false);
 			break;
 
 		case GLEnum.SceneType.BattleScene:
 		case GLEnum.SceneType.BattleFieldScene:
-			for(int i=0; i<12; i++) 
+			for(int i=0; i<(int)GLEnum.BattleSceneSound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.BattleSceneSound)i).ToString(), false);
 			break;
 
 		case GLEnum.SceneType.Orpheus_Main:
-			for(int i=0; i<1; i++) 
+			for(int i=0; i<(int)GLEnum.Orpheus_Main_Sound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.Orpheus_Main_Sound)i).ToString(), true);
 			break;
 
 		case GLEnum.SceneType.Orpheus_Stage:
-			for(int i=0; i<17; i++) 
+			for(int i=0; i<(int)GLEnum.Orpheus_Stage_Sound.Count; i++) 
 				AddAudioClip(m_CurrSceneType, ((GLEnum.Orpheus_Stage_Sound)i).ToString(), true);
 			break;
 		}
@@ -284,7 +284,7 @@ public class SoundManager : MonoBehaviour
 
 	public void StopAllGlobalSound() 
 	{
-		int iCount = 17;
+		int iCount = (int)GLEnum.GlobalSound.Count;
 
 		for(int i=0; i<iCount; i++) 
 			StopGlobalSound((GLEnum.GlobalSound)i);
@@ -659,27 +659,27 @@ public class SoundManager : MonoBehaviour
 		switch(m_CurrSceneType) 
 		{
 		case GLEnum.SceneType.LogoScene:
-			for(int i=0; i<1; i++) 
+			for(int i=0; i<(int)GLEnum.LogoSceneSound.Count; i++) 
 				LoadAudioClip(path, ((GLEnum.LogoSceneSound)i).ToString());
 			break;
 			
 		case GLEnum.SceneType.LoginScene:
-			for(int i=0; i<1; i++) 
+			for(int i=0; i<(int)GLEnum.LoginSceneSound.Count; i++) 
 				LoadAudioClip(path, ((GLEnum.LoginSceneSound)i).ToString());
 			break;
 			
 		case GLEnum.SceneType.TerritoryScene:
-			for(int i=0; i<6; i++) 
+			for(int i=0; i<(int)GLEnum.TerritorySceneSound.Count; i++) 
 				LoadAudioClip(path, ((GLEnum.TerritorySceneSound)i).ToString());
 			break;
 			
 		case GLEnum.SceneType.VisualNovelScene:
-			for(int i=0; i<0; i++) 
+			for(int i=0; i<(int)GLEnum.VisualNovelSceneSound.Count; i++) 
 				LoadAudioClip(path, ((GLEnum.VisualNovelSceneSound)i).ToString());
 			break;
 			
 		case GLEnum.SceneType.ShrineScene:
-			for(int i=0; i<2; i++) 
+			for(int i=0; i<(int)GLEnum.ShrineSceneSound.Count; i++) 
 				LoadAudioClip(path, ((GLEnum.ShrineSceneSound)i).ToString());
 			break;
 		}
