@@ -368,20 +368,20 @@ public abstract class RecyclerView : MonoBehaviour
     /// <param name="isSort">데이터 정렬 유무</param>
     protected void UpdateRecyclerView<T, U>(List<T> newDataList, bool isSort=false) where T : IEqualityComparer<T>, new() where U : Component, IRecyclerView
     {
-        var newItemDataList = m_ItemDataList as List<T>;
+        var oldItemDataList = m_ItemDataList as List<T>;
         // An empty old list means the list is treated as fresh: scroll position is reset and the
         // full fade-in plays instead of the new-items-only one.
-        bool isReset = newItemDataList.Count == 0;
+        bool isReset = oldItemDataList.Count == 0;
 
-        List<T> AddDatas = ExceptAddData(newItemDataList, newDataList);
-        List<T> RemoveDatas = ExceptRemoveData(newItemDataList, newDataList);
+        List<T> AddDatas = ExceptAddData(oldItemDataList, newDataList);
+        List<T> RemoveDatas = ExceptRemoveData(oldItemDataList, newDataList);
 
         // Items equal under T's comparer are swapped in place, so changed contents of an existing
         // row are stored even when nothing is added or removed.
         T comparer = new T();
         foreach (T newData in newDataList)
         {
-            int index = newItemDataList.FindIndex(oldData => comparer.Equals(oldData, newData));
+            int index = oldItemDataList.FindIndex(oldData => comparer.Equals(oldData, newData));
             if (index != -1)
             {
                 m_ItemDataList[index] = newData;

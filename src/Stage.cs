@@ -789,7 +789,7 @@ public class Stage : MonoBehaviour
 		// null.
 		if(value <= 0) return null;// 0은 생성하지 않는다
 		// block prefab을 생성 
-		GameObject boardSpriteObj = (GameObject)Instantiate(Resources.Load(SCENE_RES_PATH + "CardSpriteObj")) as GameObject;// 각 새로운카드마다 생성
+		GameObject boardSpriteObj = (GameObject)Instantiate(Resources.Load(SCENE_RES_PATH + "CardSpriteObj"));// 각 새로운카드마다 생성
 		boardSpriteObj.transform.parent = m_CardObjGroup.transform;
 		boardSpriteObj.name = string.Format("card_{0}", value);
 		boardSpriteObj.transform.localPosition = GetBlockPosition(x, y); // 보드의 맨 아래부터 쌓이도록... 

@@ -1169,10 +1169,10 @@ public class VisualNovelReplayData : IEqualityComparer<VisualNovelReplayData>
             m_VisualNovelOrder = visualNovelOrder;
         }
 
-        public ReplayData(LocalDataManager.CT_VisualNovel_Basic.Data userQuestData, int visualNovelOrder)
+        public ReplayData(LocalDataManager.CT_VisualNovel_Basic.Data basicData, int visualNovelOrder)
         {
-            m_VisualNovelID = userQuestData.VisualNovelID;
-            m_Title = LocalDataManager.Basic_Description_Language(userQuestData);
+            m_VisualNovelID = basicData.VisualNovelID;
+            m_Title = LocalDataManager.Basic_Description_Language(basicData);
             m_ProfileName = string.Empty;
             m_VisualNovelOrder = visualNovelOrder;
         }

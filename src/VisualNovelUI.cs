@@ -1581,7 +1581,7 @@ public partial class VisualNovelUI : MonoBehaviour
         // first text label
         // 대사윗텍스트 
         labelsHeight += TEXT_TOP_GAP;
-        localPos.y = -30;
+        localPos.y = -TEXT_TOP_GAP;
         m_Content01LabelObj.transform.localPosition = localPos;
         m_DummyLabel.text = m_SceneData.Content1;
         if (string.IsNullOrEmpty(m_DummyLabel.text) == false)
