@@ -434,19 +434,18 @@ public class GL
     {
         get
         {
-            string utcOffset = string.Empty;
+            string pattern = string.Empty;
 
-            // Android-only Java bridge. The returned string is a date pattern, although it is
-            // stored in a variable named utcOffset.
+            // Android-only Java bridge. The returned string is a date pattern.
             using (AndroidJavaClass datePattern = new AndroidJavaClass(DATEPATTERN_CLASSNAME))
             {
                 if (datePattern != null)
                 {
-                    utcOffset = datePattern.CallStatic<string>(GET_DATEFORMATPATTERN_FUNCNAME);
+                    pattern = datePattern.CallStatic<string>(GET_DATEFORMATPATTERN_FUNCNAME);
                 }
             }
 
-            return utcOffset;
+            return pattern;
         }
     }
 
