@@ -67,11 +67,11 @@ public class QuestRewardItemUI : MonoBehaviour {
     switch (m_RewardData.RewardType) {
     case GLEnum.QuestRewardType.PreferPoint:
       // The name part needs the NPC data; if it is missing, only the amount is shown.
-      VisualNovelNPCData nPCData = DM.Inst.VNDataMgr.GetNPCData( m_RewardData.RewardTarget);
+      VisualNovelNPCData npcData = DM.Inst.VNDataMgr.GetNPCData( m_RewardData.RewardTarget);
       
       m_IconSprite.spriteName = SNConst.GetQuestRewardIconSpriteName(m_RewardData.RewardType);        
-      if (nPCData != null) {
-        stringBuilder.Append( GL.Inst.LocalStringMgr.GetButtonString( GLEnum.ButtonStringType.QuestRewardNameFormat, nPCData.Name));
+      if (npcData != null) {
+        stringBuilder.Append( GL.Inst.LocalStringMgr.GetButtonString( GLEnum.ButtonStringType.QuestRewardNameFormat, npcData.Name));
       }
       if (m_RewardData.RewardCount < 0) {        
         stringBuilder.Append( StringUtil.NGUIColorStartSimbol(CLConst.LACK_RESOURCES_COLOR) );      
