@@ -444,8 +444,8 @@ public class StageTests
 		StartToMap();
 		Stage stage = GameHost.EnterStage(1);
 		BindGame game = stage.BindGame;
-		// Swiped until a 4 is on the board (2 points).
-		GameHost.SwipeUntil(() => game.GetValueCount(4) > 0);
+		// Swiped until one 4 is on the board (2 points).
+		GameHost.SwipeUntil(() => game.GetValueCount(4) == 1);
 		GameHost.Step(1f);
 		Assert.Equal(1, game.GetValueCount(4));
 		int score = game.score;
