@@ -137,6 +137,19 @@ public static class GameHost
 		return TheStage;
 	}
 
+	/// A finger pressed at from, drawn by over the frames, then let go.
+	public static void Swipe(Vector3 from, Vector2 by, int frames)
+	{
+		Player.MouseButtons[0] = true;
+		for (int i = 0; i <= frames; i++)
+		{
+			Player.MousePosition = from + (Vector3)(by * i / Math.Max(frames, 1));
+			Player.Step(FRAME);
+		}
+		Player.MouseButtons[0] = false;
+		Player.Step(FRAME);
+	}
+
 	/// Swiped as a player would, cards kept to the bottom left (down, else left, else right, else
 	/// up: a finger drawn 300 pixels over three frames), until done() holds.
 	public static void SwipeUntil(Func<bool> done)
@@ -147,14 +160,7 @@ public static class GameHost
 			foreach (Vector2 swipe in order)
 			{
 				string before = board();
-				Vector3 from = new Vector3(Screen.width / 2f, Screen.height / 3f, 0f);
-				Player.MouseButtons[0] = true;
-				for (int i = 0; i <= 3; i++)
-				{
-					Player.MousePosition = from + (Vector3)(swipe * i / 3f);
-					Player.Step(FRAME);
-				}
-				Player.MouseButtons[0] = false;
+				Swipe(new Vector3(Screen.width / 2f, Screen.height / 3f, 0f), swipe, 3);
 				Step(0.2f);
 				if (before != board())
 					break;

@@ -76,19 +76,6 @@ public class StageTests
 
 	static string Table(BindGame game) { return string.Join("/", Enumerable.Range(0, 4).Select(y => Row(game, y))); }
 
-	/// A finger pressed at from, drawn by over the frames, then let go.
-	static void Swipe(Vector3 from, Vector2 by, int frames)
-	{
-		Player.MouseButtons[0] = true;
-		for (int i = 0; i <= frames; i++)
-		{
-			Player.MousePosition = from + (Vector3)(by * i / Math.Max(frames, 1));
-			Player.Step(GameHost.FRAME);
-		}
-		Player.MouseButtons[0] = false;
-		Player.Step(GameHost.FRAME);
-	}
-
 	[Fact]
 	public void MapShowsEachStagesStateAndStarsFromSavedResultsAndChangesChapter()
 	{
@@ -141,13 +128,13 @@ public class StageTests
 		Vector3 top = new Vector3(Screen.width / 2f, Screen.height * 0.8f, 0f), low = new Vector3(Screen.width / 2f, Screen.height * 0.2f, 0f);
 		Vector2 way = new Vector2(300, 0);
 		string before = Table(game);
-		Swipe(low, way, 3);
+		GameHost.Swipe(low, way, 3);
 		if (Table(game) == before)
-			Swipe(low, way *= -1f, 3);
-		Swipe(top, Vector2.zero, 0);
+			GameHost.Swipe(low, way *= -1f, 3);
+		GameHost.Swipe(top, Vector2.zero, 0);
 		GameHost.Step(0.3f);
 		before = Table(game);
-		Swipe(top + (Vector3)way, way * -1f, 3);
+		GameHost.Swipe(top + (Vector3)way, way * -1f, 3);
 		GameHost.Step(0.3f);
 		Assert.NotEqual(before, Table(game));
 
