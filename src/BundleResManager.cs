@@ -156,9 +156,10 @@ public class BundleResManager : MonoBehaviour
 
         if (m_AssetsDicAtlas != null)
         {
+            // A prefab can't be unloaded on its own (UnloadAsset takes no GameObject);
+            // UnloadUnusedAssets frees it once nothing holds it.
             foreach (GameObject resObj in m_AssetsDicAtlas.Values)
             {
-                Resources.UnloadAsset(resObj);
                 Destroy(resObj);
             }
             m_AssetsDicAtlas.Clear();

@@ -75,16 +75,16 @@ public class LocalDataManager : MonoBehaviour
 		// The score grows with chapter, stage and stars. Chapter 2, stage 3, 2 stars gives
 		// (2*3)*(3*2)*(2+1) = 108. Chapter or stage 0 always gives 0.
 		int score = ((_chapter * 3) * (_stage * 2) * (_starCount + 1));
-		PlayerPrefs.SetInt("TrophyScore", score);
+		PlayerPrefs.SetInt(string.Format("TrophyScoreSave_{0}_{1}", _chapter, _stage), score);
 		return score;
 	}
 
 	public int GetTrophyScore(int _chapter, int _stage)
 	{
 		string tempScoreKey = string.Format("TrophyScoreSave_{0}_{1}", _chapter, _stage);
-		// Reads the single "TrophyScore" key that SetTrophyScore writes, and returns -1 when
-		// nothing has been stored yet.
-		return PlayerPrefs.GetInt("TrophyScore", -1);
+		// Reads the stage's own key that SetTrophyScore writes, and returns -1 when nothing has
+		// been stored for that stage yet.
+		return PlayerPrefs.GetInt(tempScoreKey, -1);
 	}
 
 	public LuckyChance luckyChance;

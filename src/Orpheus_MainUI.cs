@@ -750,9 +750,10 @@ public class Orpheus_MainUI : MonoBehaviour
     {
         if (_isSuccess)
         {
-            // After auto-login, the Google objects are turned on only for the Google Play login
-            // type. SetUI also allows Game Center at start.
-            if (GL.Inst.LoginMgr.IsLogin && GL.Inst.LoginMgr.m_LoginType == GLEnum.LoginType.GooglePlayID)
+            // After auto-login, the Google objects are turned on for the Google Play or Game Center
+            // login type, as SetUI allows at start.
+            if (GL.Inst.LoginMgr.IsLogin && (GL.Inst.LoginMgr.m_LoginType == GLEnum.LoginType.GooglePlayID ||
+                                             GL.Inst.LoginMgr.m_LoginType == GLEnum.LoginType.GameCenterID))
             {
                 GoogleBtnOnOff(true);
             }

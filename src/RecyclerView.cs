@@ -388,9 +388,17 @@ public abstract class RecyclerView : MonoBehaviour
             }
         }
 
-        // Contents are updated but the visible views are not refreshed when no row is added or
-        // removed.
-        if (AddDatas.Count == 0 && RemoveDatas.Count == 0) { return; }
+        // When no row is added or removed, the rows are sorted if asked and the visible views
+        // are rebound to the updated contents.
+        if (AddDatas.Count == 0 && RemoveDatas.Count == 0)
+        {
+            if (isSort) { (m_ItemDataList as List<T>).Sort(); }
+            for (var idx = 0; idx < m_ItemViewStatusArray.Length; idx++)
+            {
+                if (m_ItemViewStatusArray[idx].IsShow) { UpdateUIData(idx, m_ItemViewStatusArray[idx].DataIndex); }
+            }
+            return;
+        }
 
         foreach (T RemoveData in RemoveDatas)
         {

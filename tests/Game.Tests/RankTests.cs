@@ -89,6 +89,16 @@ public class RankTests
 		Assert.Contains("progress " + GPGSIds.achievement_ChapterClear_1 + " 100", Player.SocialReports);
 		Assert.Contains("score " + GPGSIds.leaderboard_score_attack + " " + game.score, Player.SocialReports);
 		Assert.Empty(Player.Errors);
+
+		// On an iPhone signed in with Game Center, the map shows the achievement and leaderboard buttons.
+		DM.Inst.ConfigData.LoginType = GLEnum.LoginType.GameCenterID;
+		GameHost.NewProcess(data);
+		Player.Platform = RuntimePlatform.IPhonePlayer;
+		GameHost.Start();
+		GameHost.ToMain();
+		Assert.Equal(GLEnum.LoginType.GameCenterID, GL.Inst.LoginMgr.m_LoginType);
+		Assert.True(GameHost.Shown("TopMenuRight/Google"));
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
